@@ -1,0 +1,10 @@
+namespace Framework.Presentation
+{
+    /// <summary>
+    /// A view whose DataContext holds its view model.
+    /// </summary>
+    public interface IView
+    {
+        object DataContext { get; set; }
+    }
+}

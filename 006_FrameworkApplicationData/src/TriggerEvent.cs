@@ -1,0 +1,29 @@
+namespace Framework.Application.Data
+{
+    /// <summary>
+    /// Executes a functionality when some events are fired.
+    /// </summary>
+    /// <remarks>
+    /// The events prefixed with [S]uccessful cannot be prevented from happening,
+    /// but any uncompleted dependent functionality will be undone.
+    /// </remarks>
+    public enum TriggerEvent
+    {
+        /// <summary>
+        /// Indicates that a trigger should run once the business object has been initialized.
+        /// </summary>
+        Enter,
+        /// <summary>
+        /// Indicates that a trigger should run before the data has been updated.
+        /// </summary>
+        Before,
+        /// <summary>
+        /// Indicates that a trigger should run after the data has been updated.
+        /// </summary>
+        After,
+        /// <summary>
+        /// Indicates that a trigger should run before the business object has been disposed.
+        /// </summary>
+        Leave
+    }
+}

@@ -1,0 +1,22 @@
+using System.Windows;
+using Framework.Application.Data;
+using Framework.Application.Domain.UI;
+using Framework.Application.FixedLength.Properties;
+using Framework.Application.WPF;
+using Framework.Application.WPF.UI;
+using Xceed.Wpf.Toolkit.PropertyGrid;
+
+namespace Framework.Application.FixedLength
+{
+    public partial class FixedLengthConnectionCtrl
+    {
+        /// <summary>
+        /// Connection settings panel; its fields, including column count and row delimiter, are
+        /// declared in XAML.
+        /// </summary>
+        public FixedLengthConnectionCtrl()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Collections.Concurrent;
+using System.Threading;
+using Microsoft.Data.OData;
+
+namespace Framework.Application.OData
+{
+    /// <summary>
+    /// Enumerates feed entries while they are downloaded. A background task fills the queue and the
+    /// enumerator drains it.
+    /// </summary>
+    public sealed class ODataReader : IEnumerable<ODataEntry>, IDisposable
+    {
+        private readonly Uri _Uri;
+        private readonly BlockingCollection<ODataEntry> _Queue;
+        private readonly CancellationTokenSource _Cancellation;
+        
+        private Uri Uri
+        {
+            get { return _Uri; }
+        }
+
+        private BlockingCollection<ODataEntry> Queue
+        {
+            get { return _Queue; }
+        }
+
+        private CancellationTokenSource Cancellation
+        {
+            get { return _Cancellation; }
+        }
+
+        public ODataReader(Uri uri, CancellationTokenSource cancellation)
+        {
+            _Uri = uri;
+            _Cancellation = cancellation;
+            _Queue = new BlockingCollection<ODataEntry>();
+        }
+
+        public IEnumerator<ODataEntry> GetEnumerator()
+        {
+            // The feed is fetched again each time the enumerator is obtained, but every
+            // enumeration shares the same queue.
+            var task = new TaskFactory(Cancellation.Token).StartNew(() =>
+            {
+                new ODataFeeder(Queue).Read(Uri); }
+            );
+
+            using (task)
+            {
+                try
+                {
+                    // Cancelling the token stops the wait for further items with
+                    // OperationCanceledException.
+                    foreach(var item in Queue.GetConsumingEnumerable(Cancellation.Token))
+                    {
+                        yield return item;
+                    }
+                }
+                finally
+                {
+                    // The finally block waits for the producer, so any producer exception comes
+                    // out here as an AggregateException. If the consumer stops early, it blocks
+                    // until the rest of the feed has been read.
+                    task.Wait();
+                }
+            }
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
+        public void Dispose()
+        {
+            // Only the queue is disposed; the cancellation source still belongs to the caller.
+            Queue.Dispose();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Windows;
+using System.Windows.Controls;
+using Framework.Application.Data;
+using Framework.Application.Diagnostics;
+using Framework.Application.Sqlserver.Properties;
+using Framework.Windows.Wpf;
+using Framework.Windows.Wpf.Dialogs;
+using Framework.Windows.Controls;
+
+namespace Framework.Application.SqlServer
+{
+    /// <summary>
+    /// Interaction logic for SqlServerConnectionCtrl.xaml
+    /// </summary>
+    public partial class SqlServerConnectionCtrl : UserControl
+    {
+        public SqlServerConnectionCtrl()
+        {
+            InitializeComponent();
+        }
+
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Globalization;
+using System.Text;
+
+namespace Framework.Converters
+{
+  /// <summary>
+  /// Bridges the untyped IValueConverter to typed overrides. A value of the wrong type, or null for
+  /// a value type, throws InvalidCastException from the cast, even in TryConvert.
+  /// </summary>
+  public abstract class ValueConverter<TIn, TOut> : IValueConverter<TIn, TOut>
+  {
+    #region Methods
+
+    object IValueConverter.Convert(object value, object parameter, CultureInfo culture)
+    {
+      return Convert((TIn)value, parameter, culture);
+    }
+    bool IValueConverter.TryConvert(object value, object parameter, CultureInfo culture, out object result)
+    {
+      TOut res;
+      
+      bool con = TryConvert((TIn)value, parameter, culture, out res);
+
+      result = res;
+
+      return con;
+    }
+
+    public abstract bool TryConvert(TIn value, object parameter, CultureInfo culture, out TOut result);
+    public abstract TOut Convert(TIn value, object parameter, CultureInfo culture);
+
+    #endregion
+  }
+}

@@ -1,0 +1,9 @@
+namespace Framework
+{
+	/// <summary>
+	/// Empty class with no members.
+	/// </summary>
+	public class Dummy
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Framework
+{
+    public interface IIndexable<T, I>
+    {
+        T this[I index]	{ get; set; }
+    }
+}

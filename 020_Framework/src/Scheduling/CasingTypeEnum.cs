@@ -1,0 +1,12 @@
+namespace Framework.Scheduling
+{
+    /// <summary>
+    /// Letter casing applied to generated description text.
+    /// </summary>
+    public enum CasingTypeEnum
+    {
+        Title,
+        Sentence,
+        LowerCase
+    }
+}

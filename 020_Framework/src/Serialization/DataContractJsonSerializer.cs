@@ -1,0 +1,51 @@
+using System.IO;
+using System.Runtime.Serialization.Json;
+
+namespace Framework.Serialization
+{
+    public class DataContractJsonSerializer<T> : ISerializer<T>
+        where T : class
+    {
+        private readonly System.Runtime.Serialization.Json.DataContractJsonSerializer _Serializer;
+        private System.Runtime.Serialization.Json.DataContractJsonSerializer Serializer { get { return _Serializer; } }
+
+        public DataContractJsonSerializer()
+        {
+            _Serializer = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(T));
+        }
+
+        #region ISerializer<T> Members
+
+        public void Serialize(string target, T obj)
+        {
+            using (var stream = new FileStream(target, FileMode.Create))
+            {
+                Serialize(stream, obj);
+                stream.Close();
+            }
+        }
+
+        public void Serialize(Stream target, T obj)
+        {
+            Serializer.WriteObject(target, obj);
+        }
+
+        public T Deserialize(string source)
+        {
+            using (var stream = new FileStream(source, FileMode.Open))
+            {
+                object result = Deserialize(stream);
+                stream.Close();
+
+                return result as T;
+            }
+        }
+
+        public T Deserialize(Stream source)
+        {
+            return Serializer.ReadObject(source) as T;
+        }
+        #endregion
+
+    }
+}

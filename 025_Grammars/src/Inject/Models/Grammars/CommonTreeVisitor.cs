@@ -1,0 +1,166 @@
+using System;
+
+using Antlr.Runtime.Tree;
+
+using Framework.Reflection;
+
+namespace Inject.Models.Grammars
+{
+    /// <summary>
+    /// Shared classifiers for formula AST nodes. Most tests go by token type, but the array and
+    /// postfix tests go by node text.
+    /// </summary>
+    public class CommonTreeVisitor
+    {
+        protected bool IsConditionalExpression(CommonTree ast)
+        {
+            if (ast.Type == FormulaParser.IF_COND)
+            {
+                return true;
+            }
+
+            return false;
+        }
+
+        protected bool IsRelationalExpression(CommonTree ast)
+        {
+            switch (ast.Type)
+            {
+                case FormulaParser.EQ:
+                case FormulaParser.NEQ:
+                case FormulaParser.LT:
+                case FormulaParser.LTE:
+                case FormulaParser.GT:
+                case FormulaParser.GTE:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        protected bool IsLogicalExpression(CommonTree ast)
+        {
+            switch (ast.Type)
+            {
+                case FormulaParser.AND:
+                case FormulaParser.OR:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        protected bool IsArithmeticExpression(CommonTree ast)
+        {
+            switch (ast.Type)
+            {
+                case FormulaParser.MULTI:
+                case FormulaParser.DIV:
+                case FormulaParser.MOD:
+                case FormulaParser.MINUS:
+                case FormulaParser.PLUS:
+                // Token type 37 is counted as arithmetic alongside the named operator tokens.
+                case 37:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        protected bool IsUnaryExpression(CommonTree ast)
+        {
+            switch (ast.Type)
+            {
+                // Token types 43 and 44 count as unary here and also as relative-index below, so a
+                // node can match both tests.
+                case 29:
+                case 30:
+                case 43:
+                case 44:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// Matched on text, not token type. Any node whose text is "[" counts, whatever its type.
+        /// </summary>
+        protected bool IsArrayExpression(CommonTree ast)
+        {
+            switch (ast.Text)
+            {
+                case "[":
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        protected bool IsRelativeIndexExpression(CommonTree ast)
+        {
+            switch (ast.Type)
+            {
+                case 43:
+                case 44:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// Also text-based. "." and the increment and decrement operators are grouped here.
+        /// </summary>
+        protected bool IsPostfixExpression(CommonTree ast)
+        {
+            switch (ast.Text)
+            {
+                case ".":
+                case "++":
+                case "--":
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        protected bool IsLiteral(CommonTree ast)
+        {
+            switch (ast.Type)
+            {
+                case FormulaParser.BOOL:
+                case FormulaParser.DATE_TIME:
+                case FormulaParser.FLOAT:
+                case FormulaParser.INT:
+                case FormulaParser.STRING:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// The integer and floating cases accept any integral or floating type. String, Boolean and
+        /// DateTime must match exactly, and non-literal nodes never match.
+        /// </summary>
+        protected bool MatchLiteralType(Type type, CommonTree ast)
+        {
+            switch (ast.Type)
+            {
+                case FormulaParser.STRING:
+                    return type == typeof(String);
+                case FormulaParser.INT:
+                    return type.IsInteger();
+                case FormulaParser.FLOAT:
+                    return type.IsFloating();
+                case FormulaParser.BOOL:
+                    return type == typeof(Boolean);
+                case FormulaParser.DATE_TIME:
+                    return type == typeof(DateTime);
+                default:
+                    return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using Framework.Collections;
+
+namespace Inject.Models.Modeler
+{
+    public class ConditionGroup : Condition
+    {
+        private readonly ObservableList<Condition> _Conditions;
+
+        public ObservableList<Condition> Conditions
+        {
+            get
+            {
+                return _Conditions;
+            }
+        }
+
+        public ConditionGroup()
+        {
+            _Conditions = new ObservableList<Condition>();
+        }
+
+        /// <summary>
+        /// Children are cloned deeply, but their filter and conjunction are not reassigned, as this
+        /// list does no bookkeeping.
+        /// </summary>
+        protected ConditionGroup(ConditionGroup original)
+        {
+            _Conditions = new ObservableList<Condition>();
+            foreach (Condition condition in original.Conditions)
+                _Conditions.Add(condition.Clone());
+        }
+
+        public override Condition Clone()
+        {
+            return new ConditionGroup(this);
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Inject.Modules.Compiler.Presentation
+{
+    /// <summary>
+    /// Interaction logic for DataEntityWorkflowPane.xaml
+    /// </summary>
+    public partial class DataEntityWorkflowPane : UserControl, IDataEntityWorkflowView
+    {
+        public DataEntityWorkflowPane()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Explicit IView member reading and writing the control's own DataContext, so a value set
+        /// through the interface feeds XAML bindings.
+        /// </summary>
+        object Framework.Presentation.IView.DataContext
+        {
+            get
+            {
+                return this.DataContext;
+            }
+            set
+            {
+                this.DataContext = value;
+            }
+        }
+    }
+}

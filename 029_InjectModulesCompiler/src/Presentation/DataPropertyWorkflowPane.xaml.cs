@@ -1,0 +1,32 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Inject.Modules.Compiler.Presentation
+{
+    /// <summary>
+    /// Interaction logic for DataPropertyWorkflowPane.xaml
+    /// </summary>
+    public partial class DataPropertyWorkflowPane : UserControl, IDataPropertyWorkflowView
+    {
+        public DataPropertyWorkflowPane()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Explicit IView member reading and writing the control's own DataContext, so a value set
+        /// through the interface also feeds XAML bindings.
+        /// </summary>
+        object Framework.Presentation.IView.DataContext
+        {
+            get
+            {
+                return this.DataContext;
+            }
+            set
+            {
+                this.DataContext = value;
+            }
+        }
+    }
+}

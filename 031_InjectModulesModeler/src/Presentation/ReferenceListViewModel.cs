@@ -1,0 +1,141 @@
+#region Using Directives
+
+using System.Collections.Generic;
+
+using Framework.Application.Details.Commands;
+using Framework.Interactivity;
+using Framework.Presentation;
+
+using Inject.Models.Commands;
+using Inject.Models.Integration.Presentation;
+using Inject.Modules.Infrastructure;
+using Inject.Modules.Infrastructure.Integration;
+using Inject.Modules.Infrastructure.Services;
+using Inject.Modules.Modeler.Integration;
+using Inject.Modules.Modeler.Properties;
+using Inject.Models.Modeler;
+using Inject.Models.Runtime;
+using Inject.Runtime;
+
+using Microsoft.Practices.Prism.Commands;
+using Microsoft.Practices.ServiceLocation;
+
+#endregion
+
+namespace Inject.Modules.Modeler.Presentation
+{
+    #region ReferenceListViewModel Class
+
+    /// <summary>
+    /// ReferenceListViewModel class.
+    /// </summary>
+    public class ReferenceListViewModel : ListViewModel<Reference>, IReferenceListViewModel
+    {
+
+        #region Nested Classes
+
+        #endregion
+
+        #region Public Events
+
+        #endregion
+
+        #region Private Fields
+
+        /// <summary>
+        /// Built by BuildToolbar; the Add and Remove entries bind to the base list's AddNewCommand
+        /// and RemoveCommand.
+        /// </summary>
+        private readonly CommandItemCollection<object> _Toolbar;
+
+        #endregion
+
+        #region Constructors
+
+        #endregion
+
+        #region Public Properties
+
+        /// <summary>
+        /// Gets toolbar.
+        /// </summary>
+        public CommandItemCollection<object> Toolbar
+        {
+            // The same collection instance is returned on every read, so bindings see one stable
+            // toolbar.
+            get { return _Toolbar; }
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        #endregion
+
+        #region Protected Methods
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Build.
+        /// </summary>
+        /// <param name="references">
+        /// The references.
+        /// </param>
+        /// <param name="association">
+        /// The association.
+        /// </param>
+        private void Build(IList<Reference> references, Association association)
+        {
+            // Each Reference becomes one item view model sharing the same Association, and the
+            // items keep the order of the given list.
+            var navigations = references;
+            foreach (var navigation in navigations)
+            {
+                // Items are appended, never cleared, so calling this twice on the same list adds
+                // duplicate rows.
+                Items.Add(new ReferenceItemViewModel(navigation, association));
+            }
+        }
+
+        /// <summary>
+        /// Build toolbar.
+        /// </summary>
+        /// <returns>
+        /// The <see cref="CommandItemCollection"/>.
+        /// </returns>
+        private CommandItemCollection<object> BuildToolbar()
+        {
+            var collection = new CommandItemCollection<object>();
+
+            // Both entries reuse the condition icons; only the tooltips identify them as reference
+            // actions.
+            collection.Add(
+              new CommandItem<object>(
+              "Add",
+              @"pack://application:,,,/Inject.Modules.Modeler;component/Assets/Images/add-condition_16x16.png",
+              "A",
+              Resources.AddReferenceToolTip,
+              AddNewCommand));
+            // Remove acts through the base RemoveCommand, whose target is decided by the base list
+            // view model.
+            collection.Add(
+              new CommandItem<object>(
+                "Remove",
+                @"pack://application:,,,/Inject.Modules.Modeler;component/Assets/Images/remove-condition_16x16.png",
+                "R",
+                Resources.RemoveReferenceToolTip,
+                RemoveCommand));
+
+            return collection;
+        }
+
+        #endregion
+
+    }
+
+    #endregion
+
+}
