@@ -3,7 +3,7 @@ using System;
 using Framework.Caching;
 using Framework.Reflection.Factory;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Framework.Reflection.Caching
 {
