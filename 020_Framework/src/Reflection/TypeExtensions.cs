@@ -1,0 +1,31 @@
+using System;
+
+namespace Framework.Reflection
+{
+    public static class TypeExtensions
+    {
+        /// <summary>
+        /// True for Nullable&lt;T&gt;.
+        /// </summary>
+        public static bool IsNullable(this Type type)
+        {
+            return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Nullable<>);
+        }
+
+        /// <summary>
+        /// The T of Nullable&lt;T&gt;, else the type itself.
+        /// </summary>
+        public static Type GetNonNullableType(this Type type)
+        {
+            return type.IsNullable() ? type.GetGenericArguments()[0] : type;
+        }
+
+        /// <summary>
+        /// The default value of the type: null for reference and nullable types.
+        /// </summary>
+        public static object GetDefault(this Type type)
+        {
+            return type.IsValueType && !type.IsNullable() ? Activator.CreateInstance(type) : null;
+        }
+    }
+}
