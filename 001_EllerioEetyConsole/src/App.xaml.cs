@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Threading;
 using Ellerio.Eety.Console.Properties;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Prism.Logging;
 using FileIO = System.IO.File;
 using AppDomain = System.AppDomain;

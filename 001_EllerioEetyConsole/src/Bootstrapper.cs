@@ -1,7 +1,8 @@
 using System.Windows;
 using System.ComponentModel.Composition.Hosting;
 using Microsoft.Practices.Prism.Logging;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Framework;
 using Framework.Converters;
 using Framework.Integration;

@@ -5,7 +5,7 @@ using System.Windows.Threading;
 
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.UnityExtensions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Ellerio.Eety.Desktop
 {

@@ -9,7 +9,7 @@ using Eety.Modules;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.UnityExtensions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Framework.Modularity;
 using Framework.Presentation;

@@ -1,6 +1,6 @@
 using Framework.Application.Infrastructure;
 using Framework.Messaging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Collections;
 

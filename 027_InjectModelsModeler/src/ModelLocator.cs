@@ -1,5 +1,5 @@
 using Framework.Integration;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Models.Modeler
 {

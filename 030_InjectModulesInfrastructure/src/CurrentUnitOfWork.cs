@@ -1,7 +1,7 @@
 using Framework;
 using Framework.Integration;
 using Framework.Integration.InMemory;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Modules.Infrastructure
 {

@@ -12,8 +12,8 @@ using Framework.Integration;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using Inject.Modules.Infrastructure.Properties;
 using Inject.Runtime;
 

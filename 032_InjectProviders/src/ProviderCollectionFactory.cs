@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Framework.Application.Data;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Inject.Models.Runtime;
 using System.ComponentModel.Composition;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Framework;
 using Framework.Events;
 using Framework.Application.Data;

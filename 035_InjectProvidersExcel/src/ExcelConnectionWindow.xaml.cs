@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using Framework.Events;
 using Framework.Presentation;

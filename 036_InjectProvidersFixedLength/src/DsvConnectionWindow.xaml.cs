@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using Framework.Presentation.Behaviors;
 using Inject.Models.Runtime;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Framework.Events;
 
 namespace Inject.Providers.FixedLength

@@ -3,7 +3,7 @@ using System.Linq;
 using Framework.Integration;
 using Inject.Models.Runtime;
 using Inject.Models.Runtime;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Runtime
 {

@@ -2,7 +2,7 @@ using System;
 using Framework.Integration;
 using Inject.Models;
 using Inject.Models.Runtime;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Runtime
 {

@@ -2,7 +2,7 @@ using Framework.Converters;
 using Framework.Integration;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Runtime
 {

@@ -1,6 +1,6 @@
 using Framework.Integration;
 using Inject.Models.Runtime;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Runtime
 {

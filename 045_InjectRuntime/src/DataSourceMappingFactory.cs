@@ -1,7 +1,7 @@
 using Framework.Integration;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Runtime
 {

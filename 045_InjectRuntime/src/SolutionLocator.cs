@@ -1,6 +1,6 @@
 using System;
 using Framework.Integration;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Runtime
 {

@@ -9,7 +9,7 @@ using Framework.Interactivity;
 using Framework.Presentation;
 
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Inject.Modules.Infrastructure;
 

@@ -2,7 +2,7 @@ using Ellerio.Eety.Desktop.Properties;
 
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Prism.Regions;
 using Framework.Presentation;
 using Framework.Interactivity;

@@ -3,7 +3,7 @@ using Framework.Presentation;
 using Framework.Interactivity;
 
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Prism.Events;
 
 using Inject.Modules.Infrastructure.Presentation;

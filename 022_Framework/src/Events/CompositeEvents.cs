@@ -1,6 +1,6 @@
 using Framework.Application.Infrastructure;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,7 +1,7 @@
 using Framework.Core;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Framework.Modularity
 {

@@ -1,6 +1,6 @@
 using Framework.Composition;
 using Microsoft.Practices.Prism.Modularity;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

@@ -1,7 +1,7 @@
 using Framework.Events;
 using Framework.Presentation;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 
 namespace Framework.Presentation

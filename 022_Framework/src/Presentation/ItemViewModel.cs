@@ -8,7 +8,7 @@ using System.Windows.Input;
 
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using Framework.Events;
 using Framework.Integration;

@@ -2,7 +2,7 @@ using System.Linq.Expressions;
 using System.Windows.Input;
 
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using Framework.Collections;
 using Framework.Integration;

@@ -5,7 +5,7 @@ using Inject.Models.Modeler;
 using Inject.Providers;
 using Inject.Models.Runtime;
 using Inject.Runtime;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Model = Inject.Models.Modeler.Model;
 
 namespace Inject.Modules.Compiler.Integration

@@ -5,7 +5,7 @@ using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Providers;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Modules.Compiler.Integration
 {

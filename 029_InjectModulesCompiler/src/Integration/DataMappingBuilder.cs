@@ -4,7 +4,7 @@ using Inject.Models;
 using Inject.Models.Runtime;
 using Inject.Providers;
 using Inject.Runtime;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Model = Inject.Models.Modeler.Model;
 using Inject.Models.Modeler;
 

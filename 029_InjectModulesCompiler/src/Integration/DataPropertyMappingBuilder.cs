@@ -4,7 +4,7 @@ using Framework.Integration;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Runtime;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Model = Inject.Models.Modeler.Model;
 
 namespace Inject.Modules.Compiler.Integration

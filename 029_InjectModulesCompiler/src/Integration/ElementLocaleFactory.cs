@@ -1,6 +1,6 @@
 using System;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Prism.Regions;
 
 using Framework.Data;

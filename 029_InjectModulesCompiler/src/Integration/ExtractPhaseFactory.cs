@@ -4,7 +4,7 @@ using Framework.Application.Data;
 using Framework.Integration;
 using Inject.Models.Runtime;
 using Inject.Models;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Inject.Modules.Compiler.Properties;
 
 namespace Inject.Modules.Compiler.Integration

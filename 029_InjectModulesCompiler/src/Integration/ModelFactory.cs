@@ -6,7 +6,7 @@ using Inject.Models.Runtime;
 using Inject.Models.Modeler;
 using Inject.Providers;
 using Inject.Models;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Modules.Compiler.Integration
 {

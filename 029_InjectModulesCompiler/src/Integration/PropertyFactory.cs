@@ -3,7 +3,7 @@ using Framework.Integration;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 
 namespace Inject.Modules.Compiler.Integration

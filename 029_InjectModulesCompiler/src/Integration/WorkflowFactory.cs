@@ -1,7 +1,7 @@
 using System;
 using Framework.Integration;
 using Inject.Models.Runtime;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Inject.Modules.Compiler.Properties;
 
 

@@ -12,7 +12,7 @@ using Inject.Modules.Infrastructure.Presentation;
 using Inject.Providers;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Modules.Compiler.Presentation
 {

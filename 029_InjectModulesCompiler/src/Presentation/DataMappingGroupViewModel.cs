@@ -7,7 +7,7 @@ using Inject.Modules.Explorer.Integration;
 using Inject.Runtime;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Win32;
 using Framework.Application.Infrastructure;
 using Framework.Interactivity;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Framework.Application.Data;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Modules.Compiler.Presentation
 {

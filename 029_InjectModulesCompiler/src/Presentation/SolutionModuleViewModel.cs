@@ -14,7 +14,7 @@ namespace Inject.Modules.Compiler.Presentation
     using Framework.Interactivity;
     using Microsoft.Practices.Prism.Events;
     using Framework.Events;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     /// <summary>
     /// Base view model for the solution tree node. T picks the file format whose default extension

@@ -7,7 +7,7 @@ using Inject.Models.Runtime;
 using Inject.Modules.Infrastructure.Presentation;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Modules.Compiler.Presentation
 {

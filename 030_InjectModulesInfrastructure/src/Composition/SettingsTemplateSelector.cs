@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Inject.Modules.Infrastructure.Presentation;
 
 namespace Inject.Modules.Infrastructure.Composition

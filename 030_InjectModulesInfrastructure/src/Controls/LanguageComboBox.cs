@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Controls;
 using Xceed.Wpf.Toolkit.PropertyGrid.Editors;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Prism.Logging;
 using Inject.Modules.Infrastructure;
 

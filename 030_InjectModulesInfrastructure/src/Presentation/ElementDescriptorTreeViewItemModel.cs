@@ -7,7 +7,7 @@ using Inject.Modules.Infrastructure.Integration;
 using Inject.Modules.Infrastructure.Properties;
 using Inject.Models;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Prism.Events;
 using Framework.Events;
 using Framework.Application.Infrastructure;

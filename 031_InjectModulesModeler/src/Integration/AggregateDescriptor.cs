@@ -5,7 +5,7 @@ using System.Linq;
 using Inject.Models.Modeler;
 using Inject.Modules.Infrastructure.Integration;
 using Inject.Modules.Modeler.Controls;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Inject.Modules.Modeler.Integration
 {

@@ -1,6 +1,6 @@
 using Framework.Integration;
 using Inject.Models.Modeler;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Linq;
 
 namespace Inject.Modules.Modeler.Integration

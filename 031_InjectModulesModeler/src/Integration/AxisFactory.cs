@@ -1,7 +1,7 @@
 using Framework.Integration;
 using Inject.Models.Modeler;
 using Inject.Models;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 
 namespace Inject.Modules.Modeler.Integration

@@ -36,7 +36,7 @@ namespace Inject.Modules.Modeler.Integration
         {
             // The unit of work is disposed on return, so the created variable leaves its scope
             // before the caller uses it.
-            using (var unitOfWork = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IUnitOfWork>())
+            using (var unitOfWork = CommonServiceLocator.ServiceLocator.Current.GetInstance<IUnitOfWork>())
             {
                 return unitOfWork.Create<TVariable>();
             }

@@ -1,7 +1,7 @@
 using Framework.Integration;
 using Inject.Models.Modeler;
 using Inject.Modules.Modeler.Properties;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Collections.Generic;
 

@@ -3,7 +3,7 @@ using Framework.Properties;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Microsoft.Practices.Prism.Modularity;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.ComponentModel;
 using System.Windows;

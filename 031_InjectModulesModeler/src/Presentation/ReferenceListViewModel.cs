@@ -18,7 +18,7 @@ using Inject.Models.Runtime;
 using Inject.Runtime;
 
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 #endregion
 
