@@ -27,5 +27,40 @@ namespace Framework.Reflection
         {
             return type.IsValueType && !type.IsNullable() ? Activator.CreateInstance(type) : null;
         }
+
+        /// <summary>
+        /// True for the signed and unsigned integral types of 8 to 64 bits.
+        /// </summary>
+        public static bool IsInteger(this Type type)
+        {
+            switch (Type.GetTypeCode(type))
+            {
+                case TypeCode.SByte:
+                case TypeCode.Byte:
+                case TypeCode.Int16:
+                case TypeCode.UInt16:
+                case TypeCode.Int32:
+                case TypeCode.UInt32:
+                case TypeCode.Int64:
+                case TypeCode.UInt64:
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// True for float, double and decimal.
+        /// </summary>
+        public static bool IsFloating(this Type type)
+        {
+            switch (Type.GetTypeCode(type))
+            {
+                case TypeCode.Single:
+                case TypeCode.Double:
+                case TypeCode.Decimal:
+                    return true;
+            }
+            return false;
+        }
     }
 }

@@ -14,7 +14,7 @@ namespace Inject.Models.Grammars
     {
         protected bool IsConditionalExpression(CommonTree ast)
         {
-            if (ast.Type == FormulaParser.IF_COND)
+            if (ast.Type == FormulaParser.ELSE)
             {
                 return true;
             }
@@ -26,12 +26,12 @@ namespace Inject.Models.Grammars
         {
             switch (ast.Type)
             {
-                case FormulaParser.EQ:
-                case FormulaParser.NEQ:
+                case FormulaParser.EQUALS:
+                case FormulaParser.NOTEQUALS:
                 case FormulaParser.LT:
-                case FormulaParser.LTE:
+                case FormulaParser.LTEQ:
                 case FormulaParser.GT:
-                case FormulaParser.GTE:
+                case FormulaParser.GTEQ:
                     return true;
                 default:
                     return false;
@@ -42,8 +42,8 @@ namespace Inject.Models.Grammars
         {
             switch (ast.Type)
             {
-                case FormulaParser.AND:
-                case FormulaParser.OR:
+                case FormulaParser.LAND:
+                case FormulaParser.LOR:
                     return true;
                 default:
                     return false;
@@ -54,7 +54,7 @@ namespace Inject.Models.Grammars
         {
             switch (ast.Type)
             {
-                case FormulaParser.MULTI:
+                case FormulaParser.MULT:
                 case FormulaParser.DIV:
                 case FormulaParser.MOD:
                 case FormulaParser.MINUS:
@@ -129,10 +129,10 @@ namespace Inject.Models.Grammars
         {
             switch (ast.Type)
             {
-                case FormulaParser.BOOL:
-                case FormulaParser.DATE_TIME:
+                case FormulaParser.BOOLEAN:
+                case FormulaParser.DATETIME:
                 case FormulaParser.FLOAT:
-                case FormulaParser.INT:
+                case FormulaParser.INTEGER:
                 case FormulaParser.STRING:
                     return true;
                 default:
@@ -150,13 +150,13 @@ namespace Inject.Models.Grammars
             {
                 case FormulaParser.STRING:
                     return type == typeof(String);
-                case FormulaParser.INT:
+                case FormulaParser.INTEGER:
                     return type.IsInteger();
                 case FormulaParser.FLOAT:
                     return type.IsFloating();
-                case FormulaParser.BOOL:
+                case FormulaParser.BOOLEAN:
                     return type == typeof(Boolean);
-                case FormulaParser.DATE_TIME:
+                case FormulaParser.DATETIME:
                     return type == typeof(DateTime);
                 default:
                     return false;

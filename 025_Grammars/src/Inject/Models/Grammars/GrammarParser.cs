@@ -21,7 +21,7 @@ namespace Inject.Models.Grammars
             FormulaParser parser = new FormulaParser(tokenStream);
             // Only the top-level expression rule is run. The resulting AST root decides whether
             // the visitor returns a constant or a formula.
-            FormulaParser.expression_return result = parser.expression();
+            AstParserRuleReturnScope<CommonTree, IToken> result = parser.expression();
             CommonTree tree = result.Tree;
             // The parser can return without a tree. In that case parsing stops here, before any
             // visitor is built.

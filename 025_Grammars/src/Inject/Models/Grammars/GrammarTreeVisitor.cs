@@ -42,11 +42,11 @@ namespace Inject.Models.Grammars
             {
                 case FormulaParser.STRING:
                     return Literal<String>.Create(ast.Text);
-                case FormulaParser.INT:
+                case FormulaParser.INTEGER:
                     return Literal<Int32>.Create(ast.Text);
-                case FormulaParser.BOOL:
+                case FormulaParser.BOOLEAN:
                     return Literal<Boolean>.Create(ast.Text);
-                case FormulaParser.DATE_TIME:
+                case FormulaParser.DATETIME:
                     return Literal<DateTime>.Create(ast.Text);
                 case FormulaParser.FLOAT:
                     return Literal<Double>.Create(ast.Text);
@@ -59,10 +59,10 @@ namespace Inject.Models.Grammars
         {
             switch (ast.Type)
             {
-                case FormulaParser.BOOL:
-                case FormulaParser.DATE_TIME:
+                case FormulaParser.BOOLEAN:
+                case FormulaParser.DATETIME:
                 case FormulaParser.FLOAT:
-                case FormulaParser.INT:
+                case FormulaParser.INTEGER:
                 case FormulaParser.STRING:
                     return true;
                 default:
@@ -80,11 +80,11 @@ namespace Inject.Models.Grammars
             {
                 case FormulaParser.STRING:
                     return type == typeof(String);
-                case FormulaParser.INT:
+                case FormulaParser.INTEGER:
                     return type == typeof(Int32);
-                case FormulaParser.BOOL:
+                case FormulaParser.BOOLEAN:
                     return type == typeof(Boolean);
-                case FormulaParser.DATE_TIME:
+                case FormulaParser.DATETIME:
                     return type == typeof(DateTime);
                 case FormulaParser.FLOAT:
                     return type == typeof(Double);
@@ -164,7 +164,7 @@ namespace Inject.Models.Grammars
             Func<TResult, TResult, TResult> @operator;
             switch (ast.Type)
             {
-                case FormulaParser.MULTI:
+                case FormulaParser.MULT:
                     @operator = ArithmeticBinaryOperatorLocator<TResult, TResult, TResult>.Multiply;
                     break;
                 case FormulaParser.DIV:
@@ -219,19 +219,19 @@ namespace Inject.Models.Grammars
                 case FormulaParser.LT:
                     @operator = RelationalOperatorLocator<TResult, TResult>.LessThan;
                     break;
-                case FormulaParser.LTE:
+                case FormulaParser.LTEQ:
                     @operator = RelationalOperatorLocator<TResult, TResult>.LessThanOrEqual;
                     break;
                 case FormulaParser.GT:
                     @operator = RelationalOperatorLocator<TResult, TResult>.GreaterThan;
                     break;
-                case FormulaParser.GTE:
+                case FormulaParser.GTEQ:
                     @operator = RelationalOperatorLocator<TResult, TResult>.GreaterThanOrEqual;
                     break;
-                case FormulaParser.EQ:
+                case FormulaParser.EQUALS:
                     @operator = RelationalOperatorLocator<TResult, TResult>.Equal;
                     break;
-                case FormulaParser.NEQ:
+                case FormulaParser.NOTEQUALS:
                     @operator = RelationalOperatorLocator<TResult, TResult>.NotEqual;
                     break;
                 default:
@@ -253,10 +253,10 @@ namespace Inject.Models.Grammars
             Func<TResult, TResult, Boolean> @operator;
             switch (ast.Type)
             {
-                case FormulaParser.AND:
+                case FormulaParser.LAND:
                     @operator = LogicalBinaryOperatorLocator<TResult, TResult>.And;
                     break;
-                case FormulaParser.OR:
+                case FormulaParser.LOR:
                     @operator = LogicalBinaryOperatorLocator<TResult, TResult>.Or;
                     break;
                 default:
@@ -276,7 +276,7 @@ namespace Inject.Models.Grammars
         /// </summary>
         private bool IsConditionalExpression(CommonTree ast)
         {
-            if (ast.Type == FormulaParser.IF_COND)
+            if (ast.Type == FormulaParser.ELSE)
             {
                 return true;
             }
@@ -288,12 +288,12 @@ namespace Inject.Models.Grammars
         {
             switch (ast.Type)
             {
-                case FormulaParser.EQ:
-                case FormulaParser.NEQ:
+                case FormulaParser.EQUALS:
+                case FormulaParser.NOTEQUALS:
                 case FormulaParser.LT:
-                case FormulaParser.LTE:
+                case FormulaParser.LTEQ:
                 case FormulaParser.GT:
-                case FormulaParser.GTE:
+                case FormulaParser.GTEQ:
                     return true;
                 default:
                     return false;
@@ -304,8 +304,8 @@ namespace Inject.Models.Grammars
         {
             switch (ast.Type)
             {
-                case FormulaParser.AND:
-                case FormulaParser.OR:
+                case FormulaParser.LAND:
+                case FormulaParser.LOR:
                     return true;
                 default:
                     return false;
@@ -316,7 +316,7 @@ namespace Inject.Models.Grammars
         {
             switch (ast.Type)
             {
-                case FormulaParser.MULTI:
+                case FormulaParser.MULT:
                 case FormulaParser.DIV:
                 case FormulaParser.MOD:
                 case FormulaParser.MINUS:
