@@ -6,8 +6,8 @@ using System.Resources;
 using System.Data;
 using System.Data.Common;
 
-using Framework.Core.Common;
-using Framework.Core.Serialization;
+using Framework;
+using Framework.Serialization;
 
 namespace Framework.Presentation
 {

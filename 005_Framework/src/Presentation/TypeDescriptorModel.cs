@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Resources;
 using System.Reflection;
 
-using Framework.Core.Common;
+using Framework;
 
 namespace Framework.Presentation
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq.Expressions;
 using System.Resources;
 
-using Framework.Core.Common;
+using Framework;
 
 namespace Framework.Presentation
 {

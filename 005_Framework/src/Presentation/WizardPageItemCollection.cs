@@ -1,7 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Linq.Expressions;
 
-using Framework.Core.Common;
+using Framework;
 
 namespace Framework.Presentation
 {

@@ -27,5 +27,14 @@ namespace Framework.Reflection
         {
             return type.IsValueType && !type.IsNullable() ? Activator.CreateInstance(type) : null;
         }
+
+        /// <summary>
+        /// True when the value can be stored in a variable of the type as it is (null only where
+        /// the type takes null).
+        /// </summary>
+        public static bool CanAssign(this Type type, object value)
+        {
+            return value == null ? !type.IsValueType || type.IsNullable() : type.IsInstanceOfType(value);
+        }
     }
 }

@@ -1,0 +1,9 @@
+namespace Framework.Presentation
+{
+    /// <summary>
+    /// View model of one data row.
+    /// </summary>
+    public interface IDataRowViewModel : IViewModel
+    {
+    }
+}
