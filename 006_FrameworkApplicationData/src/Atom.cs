@@ -1,5 +1,5 @@
 using System;
-using Framework.Utility;
+using Framework;
 using Framework.Properties;
 
 namespace Framework.Application.Data {

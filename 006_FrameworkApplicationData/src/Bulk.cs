@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Framework.Properties;
-using Framework.Utility;
+using Framework;
 
 namespace Framework.Application.Data {
 	///<summary>

@@ -172,9 +172,7 @@ namespace Framework.Application.Data
 
                 Entity.RaiseTriggers(TriggerTask.Delete, TriggerEvent.Leave, this, null);
 
-                // The format arguments come in the order name, then count, while the other End
-                // messages pass count, then name.
-                this.Trace(Entity, Resources.DataAdapterDeleteEnd, Entity.Name, changes);
+                this.Trace(Entity, Resources.DataAdapterDeleteEnd, changes, Entity.Name);
             }
             catch (Exception e)
             {

@@ -1,7 +1,6 @@
 namespace Framework.Application.Data
 {
     using System.Collections.Generic;
-    using System.Ext;
 
     /// <summary>
     /// Represents a generic data element.

@@ -2,7 +2,6 @@ namespace Framework.Application.Data
 {
     using Framework.Application.Infrastructure;
     using System.ComponentModel.DataAnnotations;
-    using System.Ext;
 
     /// <summary>
     /// Represents a method launched on invokation at an entry point.

@@ -1,6 +1,6 @@
 namespace Framework.Application.Data
 {
-    using Framework.Application.Collections.Generic;
+    using Framework.Collections;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel.Composition;

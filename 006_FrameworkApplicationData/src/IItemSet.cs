@@ -5,7 +5,7 @@ namespace Framework.Application.Data
     using System.Collections.Specialized;
     using System.Linq;
     using System.Linq.Expressions;
-    using Framework.Application.Collections;
+    using Framework.Collections;
 
     /// <summary>
     /// Represents  data set with a particular strucutre.

@@ -1,0 +1,9 @@
+namespace Framework.Application.Data
+{
+    /// <summary>
+    /// Non-generic view of a data set.
+    /// </summary>
+    public interface IDataSet
+    {
+    }
+}
