@@ -61,7 +61,7 @@ namespace Framework.Application.Data
             foreach (var item in source._IdentityMap)
             {
                 clone = item.Value.Clone();
-                clone.Set = source;
+                clone.Set = this;
                 _IdentityMap[item.Key] = clone;
             }
         }

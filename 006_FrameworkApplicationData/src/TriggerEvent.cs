@@ -24,6 +24,14 @@ namespace Framework.Application.Data
         /// <summary>
         /// Indicates that a trigger should run before the business object has been disposed.
         /// </summary>
-        Leave
+        Leave,
+        /// <summary>
+        /// Indicates that a trigger should run as a value is set into a command.
+        /// </summary>
+        SetValue,
+        /// <summary>
+        /// Indicates that a trigger should run once a command has written the values.
+        /// </summary>
+        FixValue
     }
 }

@@ -1,4 +1,4 @@
-using Framework.Application.Reflection;
+using Framework.Reflection;
 
 namespace Framework.Application.Data
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using Framework.Application.Reflection;
+using Framework.Reflection;
 
 namespace Framework.Application.Data
 {
@@ -122,7 +122,7 @@ namespace Framework.Application.Data
         /// </summary>
         /// <param name="entity">The element for which the command is returned.</param>
         /// <returns>The drop column statement for the specified element.</returns>
-        public string BuilDropColumnStatement(IDataEntity entity)
+        public string BuildDropColumnStatement(IDataEntity entity)
         {
             StringBuilder builder = new StringBuilder();
             var colMembers = entity.GetProperties();

@@ -1,0 +1,107 @@
+namespace Framework.Application.Data.Properties
+{
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal Resources()
+        {
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if ((resourceMan == null))
+                {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Framework.Application.Data.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture
+        {
+            get
+            {
+                return resourceCulture;
+            }
+            set
+            {
+                resourceCulture = value;
+            }
+        }
+
+        internal static string DbCommandAdapterDuplicateProperty
+        {
+            get
+            {
+                return ResourceManager.GetString("DbCommandAdapterDuplicateProperty", resourceCulture);
+            }
+        }
+
+        internal static string DbDataAdapterSelectError
+        {
+            get
+            {
+                return ResourceManager.GetString("DbDataAdapterSelectError", resourceCulture);
+            }
+        }
+
+        internal static string DbDataDefinitionCreate
+        {
+            get
+            {
+                return ResourceManager.GetString("DbDataDefinitionCreate", resourceCulture);
+            }
+        }
+
+        internal static string DbDataDefinitionDrop
+        {
+            get
+            {
+                return ResourceManager.GetString("DbDataDefinitionDrop", resourceCulture);
+            }
+        }
+
+        internal static string DbDataManipulationDelete
+        {
+            get
+            {
+                return ResourceManager.GetString("DbDataManipulationDelete", resourceCulture);
+            }
+        }
+
+        internal static string DbDataTablesCreate
+        {
+            get
+            {
+                return ResourceManager.GetString("DbDataTablesCreate", resourceCulture);
+            }
+        }
+
+        internal static string DbTransactionScopeCommitError
+        {
+            get
+            {
+                return ResourceManager.GetString("DbTransactionScopeCommitError", resourceCulture);
+            }
+        }
+
+        internal static string DbTransactionScopeRollbackError
+        {
+            get
+            {
+                return ResourceManager.GetString("DbTransactionScopeRollbackError", resourceCulture);
+            }
+        }
+    }
+}
