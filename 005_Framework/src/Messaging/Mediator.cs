@@ -65,13 +65,15 @@ namespace Framework.Messaging
 		public bool Broadcast<T>(object key, T message)
 		{
 			List<WeakAction> list;
+			WeakAction[] actions;
 			lock(this._Handlers)
 			{
 				if(!this.Handlers.TryGetValue(key, out list))
 					return false;
+				actions = list.ToArray();
 			}
 			// Invoked outside the lock, so handlers may register or broadcast again.
-			foreach(var wa in list)
+			foreach(var wa in actions)
 			{
 				var action = wa.GetMethod();
 				if(action != null)

@@ -296,7 +296,13 @@ namespace Framework.Integration.InMemory
 				}
 			}
 
-			foreach (KeyValuePair<object, List<object>> member in AddedToMembers)
+			// Undoing raises list events of its own, which must not be recorded as new edits.
+			var added = new List<KeyValuePair<object, List<object>>>(AddedToMembers);
+			var removed = new List<KeyValuePair<object, List<object>>>(RemoveFromMembers);
+			AddedToMembers.Clear();
+			RemoveFromMembers.Clear();
+
+			foreach (KeyValuePair<object, List<object>> member in added)
 			{
 				if(member.Key is System.Collections.IList)
 				{
@@ -308,7 +314,7 @@ namespace Framework.Integration.InMemory
 				}
 			}
 
-			foreach (KeyValuePair<object, List<object>> member in RemoveFromMembers)
+			foreach (KeyValuePair<object, List<object>> member in removed)
 			{
 				if(member.Key is System.Collections.IList)
 				{

@@ -1,0 +1,101 @@
+using System.Data;
+using System.Linq;
+using Framework;
+using Framework.Integration;
+using Framework.Integration.InMemory;
+using Xunit;
+
+namespace Eety.Tests.Application
+{
+    public class InMemoryTests
+    {
+        [Fact]
+        public void RepositoryChangesLastAcrossUnitsOfWorkOnceCommitted()
+        {
+            var container = new SingletonContainer();
+            Assert.True(container.TryResolve<PeopleContext>());
+            var person = new Person { Name = "a" };
+
+            using (var uow = new PeopleUnitOfWork(container))
+            {
+                var repository = new Repository<Person>(uow);
+                repository.Save(person);
+                Assert.DoesNotContain(person, repository.Select());
+                uow.Commit();
+            }
+
+            using (var uow = new PeopleUnitOfWork(container))
+            {
+                var repository = new Repository<Person>(uow);
+                Assert.True(uow.Persistent(person));
+                person.Name = "b";
+                repository.Restore(person);
+                Assert.Equal("a", person.Name);
+
+                repository.Delete(person);
+                Assert.Contains(person, repository.Select());
+                uow.Commit();
+                Assert.DoesNotContain(person, repository.Select());
+            }
+        }
+
+        [Fact]
+        public void ContextMadeOnDemandEndsWithItsLastUnitOfWork()
+        {
+            var container = new SingletonContainer();
+            var first = new PeopleUnitOfWork(container);
+            using (new PeopleUnitOfWork(container))
+                first.Dispose();
+            Assert.Empty(container);
+        }
+
+        [Fact]
+        public void ContextTracksTheRootAndTheItemsOfItsListMembers()
+        {
+            var pet = new Pet();
+            var root = new Person();
+            root.Pets.Add(pet);
+
+            var context = new CompositeObjectContext<Person>(root);
+
+            Assert.Equal(new[] { root }, context.GetObjectSet<Person>());
+            Assert.Equal(new[] { pet }, context.GetObjectSet<Pet>());
+        }
+
+        [Fact]
+        public void AddedShowAfterAcceptAndDeletedUntilThen()
+        {
+            var set = new InMemoryObjectSet<Person>(null);
+            Person a = new Person(), b = new Person();
+            set.Attach(a);
+            set.AddObject(b);
+            Assert.Equal(new[] { a }, set);
+
+            set.DeleteObject(a);
+            Assert.Equal(new[] { a }, set);
+
+            set.AcceptChanges();
+            Assert.Equal(new[] { b }, set.ToArray());
+            Assert.False(set.TryGetEntityState(a, out _));
+        }
+
+        [Fact]
+        public void DiscardChangesUndoesPropertyAndListEdits()
+        {
+            var set = new InMemoryObjectSet<Person>(null);
+            var person = new Person { Name = "a" };
+            set.Attach(person);
+
+            person.Name = "b";
+            person.Pets.Add(new Pet());
+            set.TryGetEntityState(person, out var state);
+            Assert.Equal(EntityState.Modified, state);
+
+            set.DiscardChanges(person);
+            set.TryGetEntityState(person, out state);
+            Assert.Equal("a", person.Name);
+            Assert.Empty(person.Pets);
+            Assert.Equal(EntityState.Unchanged, state);
+        }
+    }
+}

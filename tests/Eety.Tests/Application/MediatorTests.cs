@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using Framework.Messaging;
+using Xunit;
+
+namespace Eety.Tests.Application
+{
+    public class MediatorTests
+    {
+        private readonly List<string> _Received = new List<string>();
+
+        private void OnText(string text)
+        {
+            _Received.Add(text);
+        }
+
+        [Fact]
+        public void BroadcastReachesTheHandlersOfItsKeyOnly()
+        {
+            var mediator = new Mediator();
+            mediator.Register<string>("a", OnText);
+            mediator.Register<string>("b", t => _Received.Add("b:" + t));
+
+            Assert.True(mediator.Broadcast("a", "x"));
+            Assert.False(mediator.Broadcast("c", "y"));
+            Assert.Equal(new[] { "x" }, _Received);
+        }
+
+        [Fact]
+        public void HandlerMayRegisterUnderItsKeyWhileBroadcast()
+        {
+            var mediator = new Mediator();
+            mediator.Register<string>("a", t => mediator.Register<string>("a", OnText));
+
+            Assert.True(mediator.Broadcast("a", "x"));
+            Assert.True(mediator.Broadcast("a", "y"));
+            Assert.Equal(new[] { "y" }, _Received);
+        }
+
+        [Fact]
+        public void KeyTakesNoHandlerOfAnotherMessageType()
+        {
+            var mediator = new Mediator();
+            mediator.Register<string>("a", OnText);
+
+            Assert.Throws<ArgumentException>(() => mediator.Register<int>("a", i => { }));
+        }
+    }
+}
