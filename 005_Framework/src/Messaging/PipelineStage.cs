@@ -99,7 +99,12 @@ namespace Framework.Messaging
 			this.Queue.CompleteAdding();
 			this.StageTask.Wait();
 			if(this.NextStage != null)
-				this.Status = this.NextStage.Complete();
+			{
+				// A failure of this stage is kept, whatever the next stage reports.
+				var status = this.NextStage.Complete();
+				if(status != TaskStatus.RanToCompletion)
+					this.Status = status;
+			}
 			return this.Status;
 		}
 	}

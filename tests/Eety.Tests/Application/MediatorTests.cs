@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
 using Framework.Messaging;
 using Xunit;
 
@@ -44,6 +46,34 @@ namespace Eety.Tests.Application
             mediator.Register<string>("a", OnText);
 
             Assert.Throws<ArgumentException>(() => mediator.Register<int>("a", i => { }));
+        }
+
+        private sealed class Stage : PipelineStage<int>
+        {
+            public readonly List<int> Items = new List<int>();
+
+            public Stage(IPipelineStage<int> next) : base(next)
+            {
+            }
+
+            protected override TaskStatus Process(int item, CancellationTokenSource cancellation)
+            {
+                Items.Add(item);
+                return item < 0 ? TaskStatus.Faulted : TaskStatus.RanToCompletion;
+            }
+        }
+
+        [Fact]
+        public void PipelineForwardsGoodItemsAndReportsAFailedStage()
+        {
+            var last = new Stage(null);
+            var first = new Stage(last);
+            first.Start(new CancellationTokenSource());
+            first.Accept(1);
+            first.Accept(-1);
+
+            Assert.Equal(TaskStatus.Faulted, first.Complete());
+            Assert.Equal(new[] { 1 }, last.Items);
         }
     }
 }
