@@ -6,7 +6,7 @@ namespace Framework.Collections
     /// <summary>
     /// A list that tells when it changes.
     /// </summary>
-    public interface IObservableList<T> : IList<T>, INotifyCollectionChanged
+    public interface IObservableList<T> : IList<T>, IObservableEnumerable<T>
     {
     }
 }

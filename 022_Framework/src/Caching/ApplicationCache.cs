@@ -7,7 +7,7 @@ namespace Framework.Caching
     /// <summary>
     /// This class provides application level cache based on the <see cref="Application"/> Properties.
     /// </summary>
-    public class ApplicationCache : IApplicationCache
+    public class ApplicationCache : ICacheAdapter
     {
         /// <summary>
         /// The <see cref="Application"/> Properties.

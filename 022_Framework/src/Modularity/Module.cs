@@ -1,4 +1,4 @@
-using Framework.Core;
+using Framework;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Unity;

@@ -48,7 +48,7 @@ namespace Framework.Navigation
         }
 
         /// <summary>
-        /// A Remove request with a null key clears every view in the map; any other request type is
+        /// A Close request with a null key clears every view in the map; any other request type is
         /// ignored.
         /// </summary>
         public void OnNext(IViewRequest<TKey> request)
@@ -58,7 +58,7 @@ namespace Framework.Navigation
                 case ViewRequestType.Show:
                     ViewMap.RequestView(request.Key, request.ViewModel);
                     break;
-                case ViewRequestType.Remove:
+                case ViewRequestType.Close:
                     if (request.Key == null)
                         ViewMap.RemoveAllViews();
                     else

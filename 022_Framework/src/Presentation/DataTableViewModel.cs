@@ -213,7 +213,7 @@ namespace Framework.Presentation
         {
             int position = (int)@var;
 
-            return position >= 0 && position < Table.Rows.Count - 1;
+            return position >= 0 && position < Table.Rows.Count;
         }
 
         private bool CanMoveBackward(object @var)

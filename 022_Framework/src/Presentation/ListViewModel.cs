@@ -418,14 +418,14 @@ namespace Framework.Presentation
 
         public int LastPosition
         {
-            // The view position is zero-based, so position 0 is reported as 1.
-            get { return DataView.CurrentPosition + 1; }
+            // Gives the number of visible items.
+            get { return DataView.Cast<IListViewItemModel<TEntity>>().Count(); }
         }
 
         public int CurrentPosition
         {
-            // Gives the number of visible items, not the index of the current one.
-            get { return DataView.Cast<IListViewItemModel<TEntity>>().Count(); }
+            // The view position is zero-based, so position 0 is reported as 1.
+            get { return DataView.CurrentPosition + 1; }
         }
 
         /// <summary>

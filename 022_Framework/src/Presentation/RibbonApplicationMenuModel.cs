@@ -26,7 +26,7 @@ namespace Framework.Presentation
         {
             foreach (var item in Commands)
             {
-                item.Command.RaiseCanExecuteChanged();
+                item.Command.RaiseCanExecuteChanged<object>();
             }
         }
     }

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using Microsoft.Practices.Prism.Events;
 using CommonServiceLocator;
-using WindowClosingEventArgs = Framework.Events.WindowClosingEventArgs;
+using WindowClosingEventArgs = System.ComponentModel.CancelEventArgs;
 using WindowClosingEventSubscription = Framework.Events.WindowClosingEventSubscription;
 
 namespace Framework.Presentation.Behaviors
