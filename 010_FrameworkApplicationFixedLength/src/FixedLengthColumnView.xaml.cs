@@ -1,6 +1,6 @@
 using System.Windows;
 using Framework.Application.Data;
-using Framework.Application.Domain.UI;
+using Framework.Presentation;
 using Framework.Application.FixedLength.Properties;
 
 namespace Framework.Application.FixedLength

@@ -1,9 +1,9 @@
 using System.Windows.Controls;
 using Framework.Application.Data;
-using Framework.Application.Domain.UI;
+using Framework.Presentation;
 using Framework.Application.FixedLength.Properties;
 using Framework.Application.Infrastructure;
-using Framework.Application.WPF.UI;
+using Framework.Windows.Controls;
 
 namespace Framework.Application.FixedLength
 {

@@ -4,7 +4,7 @@ using Framework.Application.Data;
 using Framework.Application.Diagnostics;
 using Framework.Application.Sqlserver.Properties;
 using Framework.Windows.Controls;
-using Framework.Windows.Wpf.Dialogs;
+using Framework.Presentation.Behaviors;
 
 namespace Framework.Application.SqlServer
 {

@@ -3,8 +3,8 @@ using System.Windows.Controls;
 using Framework.Application.Data;
 using Framework.Application.Diagnostics;
 using Framework.Application.Sqlserver.Properties;
-using Framework.Windows.Wpf;
-using Framework.Windows.Wpf.Dialogs;
+using Framework.Windows;
+using Framework.Presentation.Behaviors;
 using Framework.Windows.Controls;
 
 namespace Framework.Application.SqlServer

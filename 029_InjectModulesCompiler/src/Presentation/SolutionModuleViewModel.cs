@@ -6,7 +6,7 @@ namespace Inject.Modules.Compiler.Presentation
     using Framework.Presentation;
     using Microsoft.Win32;
     using Framework.Application.Infrastructure;
-    using Framework.Application.Modularity;
+    using Framework.Modularity;
     using Inject.Modules.Infrastructure.Presentation;
     using Inject.Runtime.Infrastructure;
     using Microsoft.Practices.Prism.Commands;

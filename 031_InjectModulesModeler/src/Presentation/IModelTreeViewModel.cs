@@ -5,7 +5,7 @@ using System.Windows.Input;
 using Framework.Application.Details.Commands;
 using Framework.Interactivity;
 using Framework.Presentation;
-using Framework.Windows.Behaviors;
+using Framework.Interactivity.Behaviors;
 
 using Inject.Modules.Infrastructure.Integration;
 using Inject.Modules.Modeler.Integration;
