@@ -106,9 +106,8 @@ namespace Framework.Application.Dsv
                 writer.NewLine = line_delimiter;
             }
 
-            // The header is written on every construction when SchemaOnFirsRow is set, append mode
-            // included.
-            if (connection.SchemaOnFirsRow)
+            // The header is written only into an empty file, so appending adds rows only.
+            if (connection.SchemaOnFirsRow && writer.BaseStream.Length == 0)
             {
                 // Header names pass through Escape too, so string columns get quoted names.
                 RawWriteLine(this.GetColumnsName(entity), writer, this.Delimiter);
