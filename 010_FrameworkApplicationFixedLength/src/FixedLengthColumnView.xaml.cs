@@ -1,6 +1,5 @@
 using System.Windows;
 using Framework.Application.Data;
-using Framework.Application.Domain.UI;
 using Framework.Application.FixedLength.Properties;
 
 namespace Framework.Application.FixedLength

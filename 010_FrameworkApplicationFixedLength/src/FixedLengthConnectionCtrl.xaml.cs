@@ -1,9 +1,6 @@
 using System.Windows;
 using Framework.Application.Data;
-using Framework.Application.Domain.UI;
 using Framework.Application.FixedLength.Properties;
-using Framework.Application.WPF;
-using Framework.Application.WPF.UI;
 using Xceed.Wpf.Toolkit.PropertyGrid;
 
 namespace Framework.Application.FixedLength

@@ -1,9 +1,7 @@
 using System.Windows.Controls;
 using Framework.Application.Data;
-using Framework.Application.Domain.UI;
 using Framework.Application.FixedLength.Properties;
 using Framework.Application.Infrastructure;
-using Framework.Application.WPF.UI;
 
 namespace Framework.Application.FixedLength
 {

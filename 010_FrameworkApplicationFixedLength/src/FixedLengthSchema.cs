@@ -128,8 +128,8 @@ namespace Framework.Application.FixedLength
 
         /// <summary>
         /// A new column starts at each non-whitespace character that follows whitespace, so names
-        /// cannot contain whitespace. The text collected so far is added with the running character
-        /// count.
+        /// cannot contain whitespace. Each column's width runs up to where the next one starts; the last
+        /// one runs to the end of the line.
         /// </summary>
         private void Build(DataFile file, List<Tuple<string, int>> tuples)
         {
@@ -155,11 +155,11 @@ namespace Framework.Application.FixedLength
                     {
                         if (!first)
                         {
-                            tuples.Add(new Tuple<string, int>(identifier.ToString(), count));
+                            tuples.Add(new Tuple<string, int>(identifier.ToString(), count - 1));
 
                             identifier.Clear();
 
-                            count = 0;
+                            count = 1;
 
                             first = true;
                         }
@@ -173,6 +173,11 @@ namespace Framework.Application.FixedLength
                             first = false;
                         }
                     }
+                }
+
+                if (identifier.Length > 0)
+                {
+                    tuples.Add(new Tuple<string, int>(identifier.ToString(), count));
                 }
             }
         }

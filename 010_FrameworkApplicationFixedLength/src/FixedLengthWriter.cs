@@ -83,7 +83,8 @@ namespace Framework.Application.FixedLength
                 stream.NewLine = delimiter;
             }
 
-            if (connection.SchemaOnFirsRow)
+            // The header is written only into an empty file, so appending adds rows only.
+            if (connection.SchemaOnFirsRow && stream.BaseStream.Length == 0)
             {
                 RawWriteLine(GetColumnsName(entity), stream);
             }
@@ -143,8 +144,8 @@ namespace Framework.Application.FixedLength
         }
 
         /// <summary>
-        /// Null becomes empty, then is right-padded with '0'. Values longer than the width are kept
-        /// whole. For example, width 5 turns "12" into "12000" and null into "00000".
+        /// Null becomes empty, then is right-padded with spaces, which the reader trims. Values longer
+        /// than the width are kept whole.
         /// </summary>
         private string PadRight(int field, string value)
         {
@@ -153,7 +154,7 @@ namespace Framework.Application.FixedLength
                 value = string.Empty;
             }
 
-            return value.PadRight(FieldWidths[field], '0');
+            return value.PadRight(FieldWidths[field]);
         }
 
         /// <summary>
