@@ -8,7 +8,7 @@ using System.Text;
 using System.Data;
 
 using Framework.Application.Data;
-using Framework.Application.Data.Specifications;
+using Framework.Integration;
 using Framework.Application.Infrastructure;
 
 #endregion

@@ -36,6 +36,11 @@ namespace Framework.Application.Xml
             get { return true; }
         }
 
+        public void Create()
+        {
+            throw new System.NotSupportedException();
+        }
+
         /// <summary>
         /// Drop removes the table from the loaded DataSet and rewrites the whole file, so the other
         /// tables stay in place.

@@ -10,8 +10,7 @@ using Framework.Application.Infrastructure;
 namespace Framework.Application.Xml
 {
     /// <summary>
-    /// Entity-level factory. No access object is provided, and the returned definition is not the
-    /// XmlEntityDefinition.
+    /// Entity-level factory. No access object is provided.
     /// </summary>
     public class XmlEntityService : IDataEntityService
     {
@@ -29,7 +28,12 @@ namespace Framework.Application.Xml
 
         public IDataDefinition CreateDataDefinition(IDataEntity entity)
         {
-            return new NotImplementedDataDefinition<IDataEntity>(entity);
+            return new XmlEntityDefinition(entity);
+        }
+
+        public IDataManipulation CreateDataManipulation(IDataEntity entity)
+        {
+            return new XmlEntityManipulation(entity);
         }
 
         public IDataAccess CreateAccess(IDataEntity entity)

@@ -40,6 +40,16 @@ namespace Framework.Application.Xml
             get { return false; }
         }
 
+        public void Create()
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public void Drop()
+        {
+            throw new System.NotSupportedException();
+        }
+
         #endregion
     }
 }
