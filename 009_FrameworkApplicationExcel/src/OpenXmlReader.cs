@@ -95,8 +95,8 @@ namespace Framework.Application.Excel
             var worksheetPart = workbookPart.GetPartById(sheet.Id.Value) as WorksheetPart;
             var worksheet = worksheetPart.Worksheet;
             var sheetData = worksheet.GetFirstChild<SheetData>();
-            // Hidden rows are dropped before header and footer rows are counted, so those counts
-            // refer to visible rows only.
+            // Hidden rows are dropped. Blank rows are not stored, so header rows are counted by
+            // sheet row number and footer rows from the end.
             var rows = sheetData
                 .Descendants<Row>()
                 .Where(r => r.Hidden == null || !r.Hidden.Value)
@@ -106,21 +106,19 @@ namespace Framework.Application.Excel
             if (totalRows > 0)
             {
                 // The schema row counts as one more header row. For example, a header of 2 plus a
-                // schema row skips the first 3 visible rows.
+                // schema row skips sheet rows 1 to 3.
                 int start = connection.HeaderSizeInRows;
                 if (connection.SchemaOnFirsRow) start++;
                 int skip = connection.FooterSizeInRows;
 
                 if (start > 0)
                 {
-                    rows = rows.Skip(start).ToList();
+                    rows = rows.Where(r => r.RowIndex.Value > start).ToList();
                 }
-                // totalRows is the count before skipping. With 10 rows, start 3 and a footer of 2,
-                // Take(5) keeps rows 4 to 8. If start plus footer reaches totalRows, the Take
-                // count is zero or negative and no rows are returned.
+                // With rows 1 to 10, start 3 and a footer of 2, rows 4 to 8 are kept.
                 if (skip > 0)
                 {
-                    rows = rows.Take(totalRows - start - skip).ToList();
+                    rows = rows.Take(rows.Count - skip).ToList();
                 }
             }
 
@@ -150,8 +148,8 @@ namespace Framework.Application.Excel
         }
 
         /// <summary>
-        /// Cells are placed by the order they appear in, not by their cell reference. A cell
-        /// missing from the file shifts every later value one slot to the left.
+        /// Cells are placed by their cell reference, so a cell missing from the file leaves its slot
+        /// null.
         /// </summary>
         private string[] Split(Row row)
         {
@@ -160,6 +158,11 @@ namespace Framework.Application.Excel
             int pos = 0;
             foreach (var cell in row.Descendants<Cell>())
             {
+                if (cell.CellReference != null)
+                {
+                    pos = GetColumn(cell.CellReference.Value);
+                }
+
                 // Cells beyond the property count are ignored.
                 if (pos >= result.Length) break;
 
@@ -181,6 +184,21 @@ namespace Framework.Application.Excel
                 pos++;
             }
             return result;
+        }
+
+        /// <summary>
+        /// The zero-based column of a reference such as "B3".
+        /// </summary>
+        private static int GetColumn(string reference)
+        {
+            int column = 0;
+
+            foreach (char c in reference.TakeWhile(char.IsLetter))
+            {
+                column = column * 26 + char.ToUpperInvariant(c) - 'A' + 1;
+            }
+
+            return column - 1;
         }
 
         public IEnumerator<string[]> GetEnumerator()

@@ -107,15 +107,14 @@ namespace Framework.Application.Excel
               var header_size = connection.HeaderSizeInRows;
               var footer_size = connection.FooterSizeInRows;
 
+              // Blank rows are not stored, so header rows are counted by sheet row number.
+              rows = rows.Where(r => r.RowIndex.Value > header_size).ToList();
+              count = rows.Count + header_size;
+
               // Only sheets with at least header + footer rows (+1 for a schema row) get columns.
               // Shorter sheets yield a table with no columns.
               if ((count - (header_size + footer_size + ((has_schema) ? 1 : 0))) >= 0)
               {
-                if (header_size > 0)
-                {
-                  rows = rows.Skip(header_size).ToList();
-                }
-
                 foreach (Cell cell in rows[0].Descendants<Cell>())
                 {
                   // Column names come from the first row's text when SchemaOnFirsRow is set.
