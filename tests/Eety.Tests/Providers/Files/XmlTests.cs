@@ -1,0 +1,67 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Xml;
+using Framework.Application.Data;
+using Framework.Application.Xml;
+using Xunit;
+
+namespace Eety.Tests.Providers.Files
+{
+    public class XmlTests
+    {
+        private static FileModel Model()
+        {
+            var model = new FileModel(".xml", ("Id", typeof(string), 0), ("Name", typeof(string), 0));
+            File.WriteAllText(model.HostName, "<Data><People><Id>1</Id><Name>Ann</Name></People></Data>");
+            return model;
+        }
+
+        [Fact]
+        public void RowsWrittenToTheEntityTableAreReadBack()
+        {
+            using (var model = Model())
+            {
+                var writer = new XmlWriterService();
+                var table = writer.GetTable(model.Entity);
+                table.Rows.Add("2", "O'Brien");
+                writer.WriteData(model.Entity, table);
+
+                var rows = new XmlReaderService().GetTable(model.Entity).Rows.Cast<DataRow>();
+                Assert.Equal(new[] { new object[] { "1", "Ann" }, new object[] { "2", "O'Brien" } }, rows.Select(r => r.ItemArray));
+            }
+        }
+
+        [Fact]
+        public void DocumentTypesAreReadOnlyWhenTheConnectionAllowsThem()
+        {
+            using (var model = Model())
+            {
+                File.WriteAllText(model.HostName, "<!DOCTYPE Data []><Data><People><Id>1</Id></People></Data>");
+
+                Assert.Throws<XmlException>(() => new XmlReaderService().GetData(model));
+                model.Keys[XmlConnectionService.DtdProcessing] = true;
+                Assert.Equal("People", new XmlReaderService().GetData(model).Tables.Cast<DataTable>().Single().TableName);
+            }
+        }
+
+        [Fact]
+        public void ItemPredicatesBecomeTableFilters()
+        {
+            Expression<Func<IItem, bool>> where = i => i["Name"] == null || (string)i["Name"] == "O'Brien" && !((string)i["Id"] != "2");
+            var filter = new IItemExpressionToFilterTranslator().Translate(where);
+
+            var table = new DataTable();
+            table.Columns.Add("Id");
+            table.Columns.Add("Name");
+            table.Rows.Add("1", null);
+            table.Rows.Add("2", "O'Brien");
+            table.Rows.Add("3", "O'Brien");
+
+            Assert.Equal("((Name IS NULL) OR ((Name = 'O''Brien') AND  NOT (Id <> '2')))", filter);
+            Assert.Equal(new[] { "1", "2" }, table.Select(filter).Select(r => (string)r["Id"]));
+        }
+    }
+}
