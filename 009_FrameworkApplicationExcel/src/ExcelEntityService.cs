@@ -20,7 +20,7 @@ namespace Framework.Application.Excel
 
         public IDataDefinition CreateDataDefinition(IDataEntity entity)
         {
-            return new NotImplementedDataDefinition<IDataEntity>(entity);
+            return new ExcelEntityDefinition(entity);
         }
 
         public IDataManipulation CreateDataManipulation(IDataEntity entity)

@@ -101,7 +101,7 @@ namespace Framework.Application.Excel
 
           for (int i = 0; i < properties.Count; i++)
           {
-            row.Cell(col).Value = properties[i];
+            row.Cell(col).Value = properties[i].Name;
             col++;
           }
         }
