@@ -1,6 +1,5 @@
 using System.Windows;
 using Framework.Application.Data;
-using Framework.Presentation;
 using Framework.Application.FixedLength.Properties;
 
 namespace Framework.Application.FixedLength

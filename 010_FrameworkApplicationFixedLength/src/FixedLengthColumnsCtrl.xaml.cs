@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Framework.Application.Data;
-using Framework.Presentation;
-using Framework.Windows;
-using Framework.Windows.Controls;
 using Xceed.Wpf.Toolkit.PropertyGrid;
 
 namespace Framework.Application.FixedLength

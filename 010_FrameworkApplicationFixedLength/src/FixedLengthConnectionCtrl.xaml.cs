@@ -1,9 +1,6 @@
 using System.Windows;
 using Framework.Application.Data;
-using Framework.Presentation;
 using Framework.Application.FixedLength.Properties;
-using Framework.Windows;
-using Framework.Windows.Controls;
 using Xceed.Wpf.Toolkit.PropertyGrid;
 
 namespace Framework.Application.FixedLength

@@ -1,9 +1,7 @@
 using System.Windows.Controls;
 using Framework.Application.Data;
-using Framework.Presentation;
 using Framework.Application.FixedLength.Properties;
 using Framework.Application.Infrastructure;
-using Framework.Windows.Controls;
 
 namespace Framework.Application.FixedLength
 {
