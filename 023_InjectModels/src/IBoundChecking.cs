@@ -14,9 +14,9 @@ namespace Inject.Models
             if(upperBound == null)
                 throw new ArgumentException("upperBound");
             if(lowerBound.BoundType != BoundType.Lower)
-                throw new AssertException<BoundType>(AssertOperator.Equals, BoundType.Lower, lowerBound.BoundType);
+                throw new AssertException<BoundType>(AssertOperator.Equality, BoundType.Lower, lowerBound.BoundType);
             if(upperBound.BoundType != BoundType.Upper)
-                throw new AssertException<BoundType>(AssertOperator.Equals, BoundType.Upper, upperBound.BoundType);
+                throw new AssertException<BoundType>(AssertOperator.Equality, BoundType.Upper, upperBound.BoundType);
             if(lowerBound.IndexType == IndexType.Absolute && !typeof(T).CanAssign(lowerBound.Value))
                 throw new InvalidOperationException("Value.Type");
             if(upperBound.IndexType == IndexType.Absolute && !typeof(T).CanAssign(upperBound.Value))

@@ -85,7 +85,7 @@ namespace Inject.Models
 
             foreach (var property in properties)
             {
-                if (property.IsDefined<StereotypeAttribute>(false))
+                if (AttributeHelper.IsDefined<StereotypeAttribute>(property, false))
                 {
                     var attributes = property.GetCustomAttributes(false).OfType<Attribute>().ToArray();
 
@@ -115,7 +115,7 @@ namespace Inject.Models
 
             foreach (var property in properties)
             {
-                if (property.IsDefined<StereotypeAttribute>(false))
+                if (AttributeHelper.IsDefined<StereotypeAttribute>(property, false))
                 {
                     // A missing or null preset value imposes no condition. SingleOrDefault throws
                     // if two properties share a name.

@@ -1,0 +1,9 @@
+namespace Inject.Models
+{
+    /// <summary>
+    /// Marks a dimension of a model.
+    /// </summary>
+    public interface IDimension
+    {
+    }
+}
