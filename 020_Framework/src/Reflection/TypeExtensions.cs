@@ -64,6 +64,19 @@ namespace Framework.Reflection
         }
 
         /// <summary>
+        /// True for the integral and floating types.
+        /// </summary>
+        public static bool IsNumeric(this Type type)
+        {
+            return type.IsInteger() || type.IsFloating();
+        }
+
+        public static bool IsDateTime(this Type type)
+        {
+            return type == typeof(DateTime);
+        }
+
+        /// <summary>
         /// True when the value can be stored in a variable of the type as it is (null only where
         /// the type takes null).
         /// </summary>
