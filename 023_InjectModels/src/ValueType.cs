@@ -7,6 +7,12 @@ namespace Inject.Models
     {
         Scalar,
 
-        Array
+        Array,
+
+        Value,
+
+        Variable,
+
+        Constant
     }
 }

@@ -90,7 +90,7 @@ namespace Inject.Models.Modeler
             // load.
             stringOperators.Remove(stringOperators.Single(t => t == AggregateOperator.GroupBy));
             // Each list is copied, so the removals that follow do not change lists already stored.
-            _Operators.Add(AllowedTypes.AllNumber, new List<AggregateOperator>(stringOperators));
+            _Operators.Add(AllowedTypes.Numeric, new List<AggregateOperator>(stringOperators));
             stringOperators.Remove(stringOperators.Single(t => t == AggregateOperator.Average));
             stringOperators.Remove(stringOperators.Single(t => t == AggregateOperator.Sum));
             _Operators.Add(AllowedTypes.DateTime, new List<AggregateOperator>(stringOperators));
@@ -106,7 +106,7 @@ namespace Inject.Models.Modeler
         public static List<AggregateOperator> Select(Type type)
         {
             if (type.IsNumeric())
-                return _Operators[AllowedTypes.AllNumber];
+                return _Operators[AllowedTypes.Numeric];
 
             if (type.IsDateTime())
                 return _Operators[AllowedTypes.DateTime];

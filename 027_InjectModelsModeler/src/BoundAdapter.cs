@@ -13,7 +13,7 @@ namespace Inject.Models.Modeler
     {
         readonly Bound _Bound;
 
-        public BoundAdapter(Framework.IBound item)
+        public BoundAdapter(IBound item)
         {
             // Any IBound that is not a Bound gives a null Bound, and every member then throws.
             _Bound = item as Bound;
@@ -55,7 +55,7 @@ namespace Inject.Models.Modeler
         {
             get        
             {
-                if (Bound.IndexType == IndexType.Actual)
+                if (Bound.IndexType == IndexType.Absolute)
                 {
                     return Bound.DimensionAttribute.First;
                 }
@@ -72,7 +72,7 @@ namespace Inject.Models.Modeler
         {
             get
             {
-                if (Bound.IndexType == IndexType.Actual)
+                if (Bound.IndexType == IndexType.Absolute)
                 {
                     return Bound.DimensionAttribute.Last;
                 }
@@ -95,12 +95,12 @@ namespace Inject.Models.Modeler
         /// </summary>
         private object GetDefaultValue()
         {
-            return Bound.IndexType == IndexType.Actual ? Bound.DimensionAttribute.Default : 0;
+            return Bound.IndexType == IndexType.Absolute ? Bound.DimensionAttribute.Default : 0;
         }
 
         public Type TargetType
         {
-            get { return Bound.IndexType == IndexType.Actual ? Bound.DimensionAttribute.Type : typeof(int); }
+            get { return Bound.IndexType == IndexType.Absolute ? Bound.DimensionAttribute.Type : typeof(int); }
         }
     }
 }

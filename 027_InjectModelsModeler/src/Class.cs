@@ -5,15 +5,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using Framework;
 using Framework.Linq;
-using Inject.Models.Analysis.Axes;
-using Inject.Models.Analysis.Cube;
-using Inject.Models.Entities.Analysis.Axes;
-using Inject.Models.Entities.Analysis.Cubes;
-using Inject.Models.Entities.Modeler;
-using Framework.Connections;
-using Inject.Models.Common;
-using Inject.Models.Data;
-using Inject.Models.Data.Interfaces;
 
 namespace Inject.Models.Modeler
 {

@@ -47,8 +47,8 @@ namespace Inject.Models.Modeler
             {
                 item.Filter = Parent;
                 // A non-first entry without a link defaults to AND; an explicit OR is kept.
-                if (index > 0 && item.Conjunction == ConjunctionType.NONE)
-                    item.Conjunction = ConjunctionType.AND;
+                if (index > 0 && item.Conjunction == ConjunctionType.None)
+                    item.Conjunction = ConjunctionType.And;
             }
         }
 
@@ -58,7 +58,7 @@ namespace Inject.Models.Modeler
             // After removing the first entry, the new first entry loses its link, since nothing
             // precedes it.
             if (index == 0 && Count > 0)
-                this[0].Conjunction = ConjunctionType.NONE;
+                this[0].Conjunction = ConjunctionType.None;
         }
     }
 }

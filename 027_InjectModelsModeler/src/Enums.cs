@@ -77,28 +77,28 @@ namespace Inject.Models.Modeler
     /// </summary>
     public enum StringFunction
     {
-        [Type(StringFunctionType.Concatenation)]
+        [Type((int)StringFunctionType.Concatenation)]
         [Description("Concatenation")]
         Concat,
-        [Type(StringFunctionType.Expression)]
+        [Type((int)StringFunctionType.Expression)]
         [Description("Trim start")]
         LTrim,
-        [Type(StringFunctionType.Expression)]
+        [Type((int)StringFunctionType.Expression)]
         [Description("Trim end")]
         RTrim,
-        [Type(StringFunctionType.Expression)]
+        [Type((int)StringFunctionType.Expression)]
         [Description("Trim")]
         Trim,
-        [Type(StringFunctionType.Expression)]
+        [Type((int)StringFunctionType.Expression)]
         [Description("To lower case")]
         ToLower,
-        [Type(StringFunctionType.Expression)]
+        [Type((int)StringFunctionType.Expression)]
         [Description("Tu upper case")]
         ToUpper,
         /// <summary>
         /// SubString is the only member of the Substring kind.
         /// </summary>
-        [Type(StringFunctionType.Substring)]
+        [Type((int)StringFunctionType.Substring)]
         [Description("Substring")]
         SubString,
     }

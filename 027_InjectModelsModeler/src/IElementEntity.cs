@@ -1,9 +1,6 @@
 using System;
 using Framework;
 using System.Diagnostics.Contracts;
-using Inject.Models.Data;
-using Inject.Models.Entities.Analysis.Axes;
-using Inject.Models.Entities.Analysis.Cubes;
 using System.Xml.Serialization;
 
 namespace Inject.Models.Modeler

@@ -1,4 +1,3 @@
-using Inject.Models.Data;
 
 namespace Inject.Models.Modeler
 {
@@ -22,14 +21,12 @@ namespace Inject.Models.Modeler
         {
             switch (value.DataType)
             {
-                case DataType.Int64:
-                case DataType.Int32:
-                case DataType.Int16:
-                case DataType.BigInt:
-                case DataType.Identity:
-                case DataType.UInt16:
-                case DataType.UInt32:
-                case DataType.UInt64:
+                case DataType.Long:
+                case DataType.Integer:
+                case DataType.Short:
+                case DataType.UShort:
+                case DataType.UInteger:
+                case DataType.ULong:
                     return true;
             }
             return false;
@@ -68,17 +65,15 @@ namespace Inject.Models.Modeler
         {
             switch (value.DataType)
             {
-                case DataType.Int64:
-                case DataType.Int32:
-                case DataType.Int16:
-                case DataType.BigInt:
+                case DataType.Long:
+                case DataType.Integer:
+                case DataType.Short:
                 case DataType.Decimal:
                 case DataType.Float:
                 case DataType.Double:
-                case DataType.Identity:
-                case DataType.UInt16:
-                case DataType.UInt32:
-                case DataType.UInt64:
+                case DataType.UShort:
+                case DataType.UInteger:
+                case DataType.ULong:
                     return true;
             }
             return false;

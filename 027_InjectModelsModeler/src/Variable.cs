@@ -1,11 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Framework;
-using Inject.Models.Data;
-using Inject.Models.Data.Providers.MicrosoftSql;
-using Inject.Models.Data.Providers.MicrosoftSql.Providers.SqlClient;
-using Inject.Models.Modeler.Tree;
-using Inject.Models.Entities.Modeler;
 
 namespace Inject.Models.Modeler
 {
