@@ -77,7 +77,7 @@ namespace Inject.Models.Modeler
         /// <summary>
         /// Throws if value is null.
         /// </summary>
-        public static Type Convert(IValue value)
+        public static Type Convert(this IValue value)
         {
             return Convert(value.DataType);
         }

@@ -29,7 +29,7 @@ namespace Inject.Models.Runtime
 	/// </summary>
 	public class DataAssociation : DataElement<DataAssociation>, 
 		IDataAssociation,
-		QuickGraph.IEdge<DataEntity>
+		QuikGraph.IEdge<DataEntity>
   {
     private readonly DataReferenceCollection _References;
 

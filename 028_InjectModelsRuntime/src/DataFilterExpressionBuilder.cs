@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 using System.Linq;
 using System.Linq.Expressions;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 
 using Framework;
 using Framework.Application.Data;
@@ -50,7 +50,7 @@ namespace Inject.Models.Runtime
                 Build(condition, entity, parameters);
             }
 
-            return DynamicExpression.ParseLambda<IItem, bool>(expression.ToString(), parameters.ToArray());
+            return DynamicExpressionParser.ParseLambda<IItem, bool>(null, false, expression.ToString(), parameters.ToArray());
         }
 
         private static void Build(DataConditionExpression condition, StringBuilder expression, List<object> parameters)

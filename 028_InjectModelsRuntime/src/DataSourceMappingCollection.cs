@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Framework;
 using Framework.Application;
-using Inject.Data;
 using Framework.Application.Infrastructure;
 
 namespace Inject.Models.Runtime

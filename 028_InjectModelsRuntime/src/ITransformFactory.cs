@@ -1,4 +1,3 @@
-using Framework.Application.Modeler;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;

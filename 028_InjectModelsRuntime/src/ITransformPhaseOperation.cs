@@ -1,4 +1,3 @@
-using Framework.Application.Modeler;
 using System;
 using Inject.Models.Modeler;
 using Framework.Application.Data;

@@ -5,7 +5,6 @@ using Framework.Application.Data;
 using Framework;
 using System.ComponentModel.Composition;
 using Framework.Integration;
-using Framework.Integration.Service;
 using System.ComponentModel.Composition.Hosting;
 
 namespace Inject.Models.Runtime

@@ -1,6 +1,5 @@
 using Framework;
 using Framework.Application;
-using Inject.Data;
 using Framework.Application.Infrastructure;
 
 namespace Inject.Models.Runtime

@@ -5,7 +5,6 @@ using System.ComponentModel.Composition;
 using Framework.Application.Data;
 using Framework.Application.Infrastructure;
 using Ionic.Zip;
-using Framework.Extensions;
 
 namespace Inject.Models.Runtime
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Framework;
 using Framework.Application;
-using Inject.Data;
 
 namespace Inject.Models.Runtime
 {

@@ -1,7 +1,7 @@
 using Framework.Application.Data;
 using Framework.Application.Infrastructure;
 using Inject.Models.Modeler;
-using QuickGraph;
+using QuikGraph;
 using System;
 
 namespace Inject.Models.Runtime

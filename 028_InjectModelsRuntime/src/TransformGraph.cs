@@ -1,5 +1,5 @@
-using QuickGraph;
-using QuickGraph.Algorithms.TopologicalSort;
+using QuikGraph;
+using QuikGraph.Algorithms.TopologicalSort;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -66,6 +66,12 @@ namespace Inject.Models.Runtime
       ModelUid = original.ModelUid;
       Operation = original.Operation.Clone();
     }
+    public TransformPhaseOperation(TTarget element, ModelElementOperation<TTarget> operation)
+    {
+      ModelUid = element.Uid;
+      _Target = element;
+      Operation = operation;
+    }
     public TransformPhaseOperation()
     {
     }

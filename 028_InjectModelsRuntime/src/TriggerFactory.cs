@@ -1,3 +1,4 @@
+using Framework.Application.Data;
 using Framework.Reflection;
 using System;
 using System.ComponentModel.Composition;

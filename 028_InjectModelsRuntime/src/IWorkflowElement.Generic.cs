@@ -1,0 +1,6 @@
+namespace Inject.Models.Runtime
+{
+    public interface IWorkflowElement<T> : IWorkflowElement, IElement<T>
+    {
+    }
+}
