@@ -43,17 +43,17 @@ namespace Inject.Models.Runtime
 
             // Text and parameter must advance together: each condition's placeholder @n uses the
             // parameter count before its value is added. Example: the second condition is written
-            // as "Age > @1".
+            // as "Int32(Age) > @1".
             foreach (DataConditionExpression condition in conditions)
             {
-                Build(condition, expression, parameters);
+                Build(condition, expression, parameters, entity.Properties.Single(q => q.Identifier == condition.Property).PropertyType);
                 Build(condition, entity, parameters);
             }
 
             return DynamicExpressionParser.ParseLambda<IItem, bool>(null, false, expression.ToString(), parameters.ToArray());
         }
 
-        private static void Build(DataConditionExpression condition, StringBuilder expression, List<object> parameters)
+        private static void Build(DataConditionExpression condition, StringBuilder expression, List<object> parameters, Type type)
         {
             if (condition.Conjunction == ConjunctionType.And)
             {
@@ -66,7 +66,8 @@ namespace Inject.Models.Runtime
                 expression.Append(" or ");
             }
 
-            expression.AppendFormat("{0} {1} @{2}", condition.Property, condition.Operator.GetText(), parameters.Count);
+            // The item gives the value as object, so it is converted to the column type to compare.
+            expression.AppendFormat("{0}({1}) {2} @{3}", type.Name, condition.Property, condition.Operator.GetText(), parameters.Count);
         }
 
         private static void Build(DataConditionExpression condition, DataEntity entity, List<object> parameters)
