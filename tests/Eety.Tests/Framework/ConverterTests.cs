@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Eety.Tests.Framework
 {
-    public class ConverterTests
+    public class ConverterTests : IDisposable
     {
         public ConverterTests()
         {
@@ -21,6 +21,12 @@ namespace Eety.Tests.Framework
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
             new CompositionContainer(new AssemblyCatalog(typeof(ValueConverterLocator).Assembly))
                 .ComposeParts(container.Resolve<IValueConverterLocator>());
+        }
+
+        public void Dispose()
+        {
+            // Later tests of other classes must not find this container.
+            ServiceLocator.SetLocatorProvider(null);
         }
 
         [Fact]
