@@ -32,6 +32,29 @@ namespace Framework.Application.Data
         /// <summary>
         /// Indicates that a trigger should run once a command has written the values.
         /// </summary>
-        FixValue
+        FixValue,
+        /// <summary>
+        /// Indicates that a trigger should run as the identity of a record is mapped between both sides.
+        /// </summary>
+        MapIdentity,
+
+        // Other names the adapters and the workflow views use for the same moments.
+        Instance = Before,
+        Instanced = After,
+        Pre = Before,
+        Post = After,
+        PreOperation = Before,
+        PostOperation = After,
+        BeforeAction = Before,
+        AfterSelection = After,
+        Insertion = Before,
+        Begin = Before,
+        SelectBegin = Before,
+        RetrieveBefore = MapIdentity,
+        RetrieveAfter = After,
+        SelectAfter = Leave,
+        End = Leave,
+        Terminate = Leave,
+        Both = MapIdentity
     }
 }

@@ -31,6 +31,36 @@ namespace Framework.Application.Data
         /// <summary>
         /// Indicates a data request for initializing new records.
         /// </summary>
-        Init = Select  | Save
+        Init = Select  | Save,
+        /// <summary>
+        /// Indicates the workflow step that opens a data source.
+        /// </summary>
+        SourceStart = 16,
+        /// <summary>
+        /// Indicates the workflow step that closes a data source.
+        /// </summary>
+        SourceComplete = 32,
+        /// <summary>
+        /// Indicates the transform phase of a workflow.
+        /// </summary>
+        Transform = 64,
+
+        // Other names the adapters, triggers and workflow views use.
+        Get = Select,
+        Before = Select,
+        Add = Insert,
+        BatchInsert = Insert,
+        Create = Insert,
+        BatchUpdate = Update,
+        Remove = Delete,
+        Write = Save,
+        PreProcess = Save,
+        Other = Init,
+        DataAccess = Init | Delete,
+        Load = DataAccess | SourceStart | SourceComplete,
+        Execution = Load,
+        BuildSameSide = Load,
+        BuildOppositeSide = Transform,
+        All = Load | Transform
     }
 }

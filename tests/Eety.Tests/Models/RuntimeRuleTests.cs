@@ -70,5 +70,21 @@ namespace Eety.Tests.Models
             Assert.Contains("gone", error.Message);
             Assert.Contains("people", error.Message);
         }
+    
+        private class Factory : TriggerFactory
+        {
+            public Factory(TriggerTask task) : base(null, null, null, 0, new string[0], null, task, TriggerEvent.Before)
+            {
+            }
+        }
+
+        [Fact]
+        public void TriggerFactoriesMatchThePhaseTheyRunIn()
+        {
+            Assert.True(new Factory(TriggerTask.Create).Match(TriggerTask.Load));
+            Assert.True(new Factory(TriggerTask.SourceStart).Match(TriggerTask.Execution));
+            Assert.False(new Factory(TriggerTask.Create).Match(TriggerTask.Transform));
+            Assert.True(new Factory(TriggerTask.All).Match(TriggerTask.Transform));
+        }
     }
 }
