@@ -23,9 +23,9 @@ namespace Eety.Tests.Framework
                 .ComposeParts(container.Resolve<IValueConverterLocator>());
         }
 
-        // Other tests log through the locator only when one is set.
         public void Dispose()
         {
+            // Later tests of other classes must not find this container.
             ServiceLocator.SetLocatorProvider(null);
         }
 
