@@ -1,0 +1,16 @@
+using System;
+using Framework.Application.Data;
+
+namespace Framework.Application.Sqlite {
+	/// <summary>
+	/// SQL for SQLite: quoted names, @ parameters, and the new key read with last_insert_rowid().
+	/// </summary>
+	public sealed class SqliteQueryBuilder : DbQueryBuilder {
+		public SqliteQueryBuilder()
+			: base(new SqliteNameFormatter(), new DbDataParameterConverter(), "@") {}
+
+		protected override String IdentityText(IDataEntity entity) {
+			return ";SELECT last_insert_rowid();";
+		}
+	}
+}
