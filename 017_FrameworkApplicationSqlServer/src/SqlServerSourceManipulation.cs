@@ -2,9 +2,8 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Windows;
 using Framework.Application.Data;
-using Framework.Application.Diagnostics;
+using Framework.Application.Infrastructure;
 using Framework.Application.Sqlserver.Properties;
-using Framework.Windows.Wpf.Dialogs;
 
 namespace Framework.Application.SqlServer
 {

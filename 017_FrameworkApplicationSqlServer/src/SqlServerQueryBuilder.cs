@@ -1,0 +1,21 @@
+using Framework.Application.Data;
+
+namespace Framework.Application.SqlServer
+{
+    /// <summary>
+    /// SQL for SQL Server: bracketed names, @ parameters, and the new key read with
+    /// SCOPE_IDENTITY().
+    /// </summary>
+    public sealed class SqlServerQueryBuilder : DbQueryBuilder
+    {
+        public SqlServerQueryBuilder()
+            : base(new SqlServerNameFormatter(), new DbDataParameterConverter(), "@")
+        {
+        }
+
+        protected override string IdentityText(IDataEntity entity)
+        {
+            return ";SELECT SCOPE_IDENTITY();";
+        }
+    }
+}
