@@ -9,7 +9,7 @@ namespace Framework.Application.Oracle
     /// <summary>
     /// Format path separator, object names and aliases.
     /// </summary>
-    public class OracleNameFormatter : INameFormatter
+    public partial class OracleNameFormatter : INameFormatter
     {
         /// <summary>
         /// Format object name.

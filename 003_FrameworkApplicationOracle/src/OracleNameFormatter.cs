@@ -2,7 +2,7 @@ using Framework.Application.Data;
 
 namespace Framework.Application.Oracle
 {
-	public class OracleNameFormatter : DbNameFormatter
+	public partial class OracleNameFormatter : DbNameFormatter
 	{
 		/// <summary>
 		/// Names are upper-cased and double-quoted, so orderId becomes "ORDERID" and matches

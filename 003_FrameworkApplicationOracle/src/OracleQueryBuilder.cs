@@ -22,7 +22,7 @@ namespace Framework.Application.Oracle
 
 		protected override string IdentityText(IDataEntity entity)
 		{
-			return ";\nSELECT SCOPE_IDENTITY() AS NewID;";
+			return string.Empty;
 		}
 	}
 }
