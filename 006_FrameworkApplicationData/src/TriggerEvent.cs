@@ -32,6 +32,14 @@ namespace Framework.Application.Data
         /// <summary>
         /// Indicates that a trigger should run once a command has written the values.
         /// </summary>
-        FixValue
+        FixValue,
+        /// <summary>
+        /// Indicates that a trigger should run as a record is built from read data.
+        /// </summary>
+        Instance,
+        /// <summary>
+        /// Indicates that a trigger should run once a record has been built from read data.
+        /// </summary>
+        Instanced
     }
 }

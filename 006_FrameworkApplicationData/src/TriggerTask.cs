@@ -31,6 +31,10 @@ namespace Framework.Application.Data
         /// <summary>
         /// Indicates a data request for initializing new records.
         /// </summary>
-        Init = Select  | Save
+        Init = Select  | Save,
+        /// <summary>
+        /// Indicates the building of a record read from a source, before it joins the context.
+        /// </summary>
+        Before = 16
     }
 }
