@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Eety.Tests.Framework
 {
-    public class ConverterTests
+    public class ConverterTests : IDisposable
     {
         public ConverterTests()
         {
@@ -21,6 +21,14 @@ namespace Eety.Tests.Framework
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
             new CompositionContainer(new AssemblyCatalog(typeof(ValueConverterLocator).Assembly))
                 .ComposeParts(container.Resolve<IValueConverterLocator>());
+        }
+
+        /// <summary>
+        /// The locator holds no logging service, so it is not left to the tests that log.
+        /// </summary>
+        public void Dispose()
+        {
+            ServiceLocator.SetLocatorProvider(null);
         }
 
         [Fact]

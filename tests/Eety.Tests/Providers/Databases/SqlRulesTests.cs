@@ -1,0 +1,81 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using Framework.Application.Data;
+using Framework.Application.MsAccess;
+using Framework.Application.Oracle;
+using Framework.Application.SqlServer;
+using Framework.Application.SqlServerCe;
+using Xunit;
+
+namespace Eety.Tests.Providers.Databases
+{
+    /// <summary>
+    /// The rules of the servers that don't run here: names, paging, inserts and schema queries.
+    /// </summary>
+    public class SqlRulesTests
+    {
+        private static readonly IDataProperty Id = Db.Property("Id", typeof(int), true, true);
+        private static readonly IDataProperty Name = Db.Property("Name", typeof(string));
+        private static readonly IDataEntity Orders = Db.Entity(null, "Order Lines", "dbo", Id, Name);
+        private static readonly IDataEntity Plain = Db.Entity(null, "Orders", null, Id, Name);
+
+        [Fact]
+        public void IdiomsQuoteNamesInTheServersStyle()
+        {
+            Assert.Equal("[dbo].[Order Lines].[Name]", new SqlServerProviderIdiom().NameFormatter.Format(Orders, Name));
+            Assert.Equal("[Orders]", new SqlServerCeProviderIdiom().NameFormatter.Format(Plain));
+            Assert.Equal("[Orders]", new MsAccessProviderIdiom().NameFormatter.Format(Plain));
+            Assert.Equal("\"ORDERS\".\"NAME\"", new OracleProviderIdiom().NameFormatter.Format(Plain, Name));
+        }
+
+        private static string Page(IDataViewAdapter adapter, int start)
+        {
+            var query = adapter.GetType().GetMethod("GetSelectQuery", BindingFlags.NonPublic | BindingFlags.Instance);
+            return (string)query.Invoke(adapter, new object[] { Plain, start, 10 });
+        }
+
+        [Fact]
+        public void ViewsPageInTheServersSyntax()
+        {
+            Assert.Equal("SELECT TOP 10 * FROM [Orders]", Page(new SqlServerDataViewAdapter(Plain), 1));
+            Assert.Equal("SELECT * FROM (SELECT TOP 30 *, ROW_NUMBER() OVER (ORDER BY (SELECT 1)) AS rnum FROM [Orders]) a WHERE rnum > 20", Page(new SqlServerDataViewAdapter(Plain), 20));
+            Assert.Equal("SELECT TOP 10 * FROM [Orders]", Page(new SqlServerCeDataViewAdapter(Plain), 20));
+            Assert.Equal("SELECT TOP 10 * FROM [Orders]", Page(new MsAccessDataViewAdapter(Plain), 20));
+            Assert.Equal("SELECT * FROM \"ORDERS\" WHERE ROWNUM <=10", Page(new OracleDataViewAdapter(Plain), 1));
+            var later = Page(new OracleDataViewAdapter(Plain), 20);
+            Assert.Contains("ORDER BY \"ID\"", later);
+            Assert.EndsWith("WHERE ROWNUM <= 20 + 10) \"_sd2_\" WHERE \"_sd2_\".RNUM > 20", later);
+        }
+
+        private static string Insert(IDbQueryBuilder builder)
+        {
+            return builder.BuildInsertStatement(new DbCommandAdapter(TriggerTask.Insert, new SqlCommand(), builder.Converter), Orders);
+        }
+
+        [Fact]
+        public void InsertsLeaveTheIdentityToTheServerAndReadItInItsWay()
+        {
+            Assert.Equal("INSERT INTO [dbo].[Order Lines] ([Name]) VALUES (@0);SELECT SCOPE_IDENTITY();", Insert(new SqlServerQueryBuilder()));
+            Assert.Equal("INSERT INTO [dbo].[Order Lines] ([Name]) VALUES (@0)", Insert(new SqlServerCeQueryBuilder()));
+            Assert.Equal("INSERT INTO [dbo].[Order Lines] ([Name]) VALUES (@0)", Insert(new MsAccessQueryBuilder()));
+            Assert.Equal("INSERT INTO \"DBO\".\"ORDER LINES\" (\"NAME\") VALUES (:0)", Insert(new OracleQueryBuilder()));
+        }
+
+        [Fact]
+        public void FileDatabasesListThemselvesAndTheFetchQueriesAreShipped()
+        {
+            var connection = Db.Connection("System.Data.SqlServerCe", "orders.sdf", name: "orders");
+            Assert.Equal("orders", new SqlServerCeSchemaAdapter().GetSchema(connection, DbCollectionType.Databases).Rows[0]["Name"]);
+            Assert.Equal("orders", new MsAccessSchemaAdapter().GetSchema(connection, DbCollectionType.Databases).Rows[0]["Name"]);
+
+            foreach (var type in new[] { typeof(SqlServerSchemaAdapter), typeof(SqlServerCeSchemaAdapter), typeof(MsAccessSchemaAdapter) })
+            {
+                var resources = type.Assembly.GetTypes().Single(t => t.Name == "Resources");
+                foreach (var property in resources.GetProperties(BindingFlags.NonPublic | BindingFlags.Static).Where(p => p.PropertyType == typeof(string)))
+                    Assert.False(string.IsNullOrEmpty((string)property.GetValue(null)), property.Name);
+            }
+        }
+    }
+}
