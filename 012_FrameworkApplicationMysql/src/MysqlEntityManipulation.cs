@@ -19,13 +19,12 @@ namespace Framework.Application.Mysql
         /// </summary>
         protected override string GetDeleteCommandText(IDataEntity entity)
         {
-            StringBuilder builder = new StringBuilder("BEGIN ");
+            StringBuilder builder = new StringBuilder();
             builder.Append("SET FOREIGN_KEY_CHECKS=0;");
             builder.AppendFormat("TRUNCATE TABLE {0};", Formatter.Names.Format(entity));
             // Checks are turned back on so later statements in the session enforce foreign keys
             // again.
             builder.Append("SET FOREIGN_KEY_CHECKS=1;");
-            builder.Append(" END");
             return builder.ToString();
         }
     }

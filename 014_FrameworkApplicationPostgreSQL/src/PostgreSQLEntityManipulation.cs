@@ -16,9 +16,7 @@ namespace Framework.Application.PostgreSQL
         protected override string GetDeleteCommandText(IDataEntity entity)
         {
             StringBuilder combinedScript = new StringBuilder();
-            // BEGIN and END wrap all steps in one transaction.
-            combinedScript.Append("BEGIN; ");
-            // With no associations the script is only the truncate between BEGIN and END.
+            // With no associations the script is only the truncate.
             foreach (IDataAssociation association in entity.GetAssociations())
             {
                 combinedScript.AppendFormat("ALTER TABLE {0} DISABLE CONSTRAINT {1};", Formatter.Names.Format(entity), association.Identifier);
@@ -28,7 +26,6 @@ namespace Framework.Application.PostgreSQL
             {
                 combinedScript.AppendFormat("ALTER TABLE {0} ENABLE CONSTRAINT {1};", Formatter.Names.Format(entity), association.Identifier);
             }
-            combinedScript.Append(" END");
             // return the script
             return combinedScript.ToString();
         }

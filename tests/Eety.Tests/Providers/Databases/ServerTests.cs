@@ -117,22 +117,23 @@ namespace Eety.Tests.Providers.Databases
                 item[note.PropertyUid] = text;
                 return item;
             };
-            IItem a = create("a"), b = create("b");
+            IItem a = create("a"), b = create("b"), c = create("c");
 
-            adapter.Insert(new[] { a, b });
+            adapter.Insert(new[] { a, b, c });
             Assert.IsType<int>(a[id.PropertyUid]);
             Assert.Equal((int)a[id.PropertyUid] + 1, b[id.PropertyUid]);
-            b[note.PropertyUid] = "c";
+            b[note.PropertyUid] = "bb";
             adapter.Update(new[] { b });
             adapter.Delete(new[] { a });
+            adapter.Delete(item => item[note.PropertyUid].Equals("c"));
 
             var read = new List<IItem>();
             adapter.DataReceived += item => { if (item != null) read.Add(item); };
             adapter.Select(item => item[parent.PropertyUid].Equals(1));
             var row = Assert.Single(read);
-            Assert.Equal(new[] { b[id.PropertyUid], "c" }, new[] { row[id.PropertyUid], row[note.PropertyUid] });
+            Assert.Equal(new[] { b[id.PropertyUid], "bb" }, new[] { row[id.PropertyUid], row[note.PropertyUid] });
 
-            adapter.Delete(item => item[note.PropertyUid].Equals("c"));
+            Service.CreateDataManipulation(entity).Delete();
             read.Clear();
             adapter.Select(null);
             Assert.Empty(read);
