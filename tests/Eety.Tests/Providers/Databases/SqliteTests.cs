@@ -7,7 +7,7 @@ namespace Eety.Tests.Providers.Databases
 {
     public class SqliteTests : ServerTests
     {
-        private static readonly string File = Path.GetTempFileName();
+        private static readonly string File = Path.Combine(Path.GetTempPath(), "eety-tests.sqlite");
 
         public SqliteTests()
             : base("System.Data.SQLite", new DbConnectionStringBuilder { { "Data Source", File } }, "Data Source", null, null,
