@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Framework.Application.Data;
-using Framework.Application.Diagnostics;
+using Framework.Application.Infrastructure;
 using Framework.Application.Sqlserver.Properties;
 using Framework.Windows;
 using Framework.Presentation.Behaviors;
