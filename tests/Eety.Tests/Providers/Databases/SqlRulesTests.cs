@@ -72,7 +72,11 @@ namespace Eety.Tests.Providers.Databases
 
             foreach (var type in new[] { typeof(SqlServerSchemaAdapter), typeof(SqlServerCeSchemaAdapter), typeof(MsAccessSchemaAdapter) })
             {
-                var resources = type.Assembly.GetTypes().Single(t => t.Name == "Resources");
+                // The connection controls are WPF types, which Mono can't load.
+                Type[] types;
+                try { types = type.Assembly.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+                var resources = types.Single(t => t != null && t.Name == "Resources");
                 foreach (var property in resources.GetProperties(BindingFlags.NonPublic | BindingFlags.Static).Where(p => p.PropertyType == typeof(string)))
                     Assert.False(string.IsNullOrEmpty((string)property.GetValue(null)), property.Name);
             }
