@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using QuickGraph;
-using QuickGraph.Algorithms;
-using QuickGraph.Algorithms.TopologicalSort;
+using QuikGraph;
+using QuikGraph.Algorithms;
+using QuikGraph.Algorithms.TopologicalSort;
 
 using Inject.Models.Runtime;
 

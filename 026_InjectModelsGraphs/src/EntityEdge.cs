@@ -1,8 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-using QuickGraph;
-using Framework.Models.Serialization;
+using QuikGraph;
 
 using Inject.Models.Runtime;
 

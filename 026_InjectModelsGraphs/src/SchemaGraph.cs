@@ -5,11 +5,11 @@ using System.Windows;
 
 using Microsoft.Practices.Prism.Mvvm;
 
-using QuickGraph;
-using QuickGraph.Algorithms;
-using QuickGraph.Algorithms.Search;
-using QuickGraph.Algorithms.ShortestPath;
-using QuickGraph.Algorithms.TopologicalSort;
+using QuikGraph;
+using QuikGraph.Algorithms;
+using QuikGraph.Algorithms.Search;
+using QuikGraph.Algorithms.ShortestPath;
+using QuikGraph.Algorithms.TopologicalSort;
 
 namespace Inject.Models.Graphs
 {

@@ -1,5 +1,5 @@
 using GraphSharp.Controls;
-using QuickGraph;
+using QuikGraph;
 
 namespace Inject.Models.Graphs
 {

@@ -7,7 +7,6 @@ using Microsoft.Practices.Prism.Commands;
 
 using Framework.Interactivity;
 using Framework.Presentation;
-using Framework.Models.Serialization;
 
 using Inject.Models.Runtime;
 using Inject.Models.Graphs.Properties;
