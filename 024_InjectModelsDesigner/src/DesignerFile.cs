@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using Framework;
 using Framework.Application.Infrastructure;
-using Framework.IO;
 using Ionic.Zip;
 using Ionic.Zlib;
 namespace Inject.Models.Designer

@@ -7,7 +7,7 @@ namespace Inject.Models.Designer
     /// <summary>
     /// Component whose members are read and written dynamically through binders.
     /// </summary>
-    public interface IComponentDescriptor : IComponent, Inject.Models.Designer.IElement
+    public interface IComponentDescriptor : IComponent, Inject.Models.IElement
     {
         Type TargetType { get; }
         Stereotype Stereotype { get; set; }

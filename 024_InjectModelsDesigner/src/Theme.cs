@@ -36,7 +36,7 @@ namespace Inject.Models.Designer
         /// The collections are copied with this theme as parent, so the cloned items point at the
         /// clone and not at the original.
         /// </summary>
-        protected Theme(Theme original)
+        protected Theme(Theme original) : base(original)
         {
             _Templates = new Inject.Models.Designer.Template.TemplateCollection(this, original.Templates);
             _Styles = new Inject.Models.Designer.Style.StyleSheetCollection(this, original.Styles);
