@@ -8,7 +8,6 @@ using Framework;
 using Framework.Reflection;
 using Framework.Presentation;
 using Framework.Converters;
-using Inject.Convert;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;

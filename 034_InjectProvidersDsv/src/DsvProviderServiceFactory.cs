@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using Framework.Application.Data;
 using Framework.Application.Dsv;
+using Framework.Application.Rest;
 using Framework.Converters;
 
 namespace Inject.Providers.Dsv
@@ -23,7 +24,7 @@ namespace Inject.Providers.Dsv
 
 		/// <summary>
 		/// Each service type maps to a factory, and Dictionary.Add throws on a repeated type.
-		/// Transactions and connection scopes use dummy factories.
+		/// Transactions and connection scopes use the REST factories, which do nothing.
 		/// </summary>
 		protected override void Build(Dictionary<Type, Func<IProviderService>> services)
 		{
@@ -32,8 +33,8 @@ namespace Inject.Providers.Dsv
 			services.Add(typeof(ISchemaProvider), () => new DsvSchemaProvider());
 			services.Add(typeof(IDataSourceService), () => new DsvSourceService());
 			services.Add(typeof(IDataEntityService), () => new DsvEntityService());
-			services.Add(typeof(ITransactionScopeFactory), () => new DummyTransactionScopeFactory());
-			services.Add(typeof(IConnectionScopeFactory), () => new DummyConnectionScopeFactory());
+			services.Add(typeof(ITransactionScopeFactory), () => new RestTransactionScopeFactory());
+			services.Add(typeof(IConnectionScopeFactory), () => new RestConnectionScopeFactory());
 		}
 	}
 }

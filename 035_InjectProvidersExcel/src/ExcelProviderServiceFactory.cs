@@ -6,6 +6,7 @@ using Framework.Presentation;
 
 using Framework.Application.Data;
 using Framework.Application.Excel;
+using Framework.Application.Rest;
 
 namespace Inject.Providers.Excel
 {
@@ -35,8 +36,8 @@ namespace Inject.Providers.Excel
 			services.Add(typeof(ISchemaProvider), () => new ExcelSchemaProvider());
 			services.Add(typeof(IDataSourceService), () => new ExcelSourceService());
 			services.Add(typeof(IDataEntityService), () => new ExcelEntityService());
-			services.Add(typeof(ITransactionScopeFactory), () => new DummyTransactionScopeFactory());
-			services.Add(typeof(IConnectionScopeFactory), () => new DummyConnectionScopeFactory());
+			services.Add(typeof(ITransactionScopeFactory), () => new RestTransactionScopeFactory());
+			services.Add(typeof(IConnectionScopeFactory), () => new RestConnectionScopeFactory());
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using Framework.Application.Data;
 using Framework.Application.FixedLength;
+using Framework.Application.Rest;
 
 namespace Inject.Providers.FixedLength
 {
@@ -34,9 +35,9 @@ namespace Inject.Providers.FixedLength
             services.Add(typeof(ISchemaProvider), () => { return new FixedLengthSchemaProvider(); });
             services.Add(typeof(IDataSourceService), () => { return new FixedLengthSourceService(); });
             services.Add(typeof(IDataEntityService), () => { return new FixedLengthEntityService(); });
-            // Transaction and connection scopes come from the Dummy factories.
-            services.Add(typeof(ITransactionScopeFactory), () => { return new DummyTransactionScopeFactory(); });
-            services.Add(typeof(IConnectionScopeFactory), () => { return new DummyConnectionScopeFactory(); });
+            // Transaction and connection scopes come from the REST factories, which do nothing.
+            services.Add(typeof(ITransactionScopeFactory), () => { return new RestTransactionScopeFactory(); });
+            services.Add(typeof(IConnectionScopeFactory), () => { return new RestConnectionScopeFactory(); });
         }
 
         #endregion

@@ -35,7 +35,7 @@ namespace Inject.Providers.Xml
                     Available = false;
                     item.SchemaPath = value;
                     RaisePropertyChanged(() => SchemaPath);
-                    TestCommand.RaiseCanExecuteChanged();
+                    TestCommand.RaiseCanExecuteChanged<object>();
                 }
             }
         }
@@ -52,7 +52,7 @@ namespace Inject.Providers.Xml
                     Dirty = true;
                     Available = false;
                     Item.Keys["DtdProcessing"] = value;
-                    TestCommand.RaiseCanExecuteChanged();
+                    TestCommand.RaiseCanExecuteChanged<object>();
                 }
             }
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using Framework.Application.Data;
 using Framework.Application.Xml;
+using Framework.Application.Rest;
 
 namespace Inject.Providers.Xml
 {
@@ -33,8 +34,8 @@ namespace Inject.Providers.Xml
             services.Add(typeof(ISchemaProvider), () => new XmlSchemaProvider());
             services.Add(typeof(IDataSourceService), () => new XmlSourceService());
             services.Add(typeof(IDataEntityService), () => new XmlEntityService());
-            services.Add(typeof(ITransactionScopeFactory), () => new DummyTransactionScopeFactory());
-            services.Add(typeof(IConnectionScopeFactory), () => new DummyConnectionScopeFactory());
+            services.Add(typeof(ITransactionScopeFactory), () => new RestTransactionScopeFactory());
+            services.Add(typeof(IConnectionScopeFactory), () => new RestConnectionScopeFactory());
         }
     }
 }
