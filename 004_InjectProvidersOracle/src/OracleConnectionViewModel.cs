@@ -1,4 +1,4 @@
-using Inject.Integration.Application.Data;
+using Inject.Providers;
 using M = Inject.Models.Runtime;
 
 namespace Inject.Providers.Oracle

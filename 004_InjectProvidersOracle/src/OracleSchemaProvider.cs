@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using Framework.Application.Collections;
+using Framework.Collections;
 using Framework.Application.Data;
 using Framework.Application.Oracle;
 using Framework.Reflection;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
-using Inject.Integration.Application.Data;
+using Inject.Providers;
 using Framework.Application.Data;
 using Framework.Integration.Data;
 using Framework.Application.Oracle;

@@ -1,5 +1,6 @@
 using Framework.Application.Data;
 using Framework.Application.OData;
+using Framework.Application.Rest;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -29,9 +30,9 @@ namespace Inject.Providers.OData
             services.Add(typeof(ISchemaProvider), () => new ODataSchemaProvider());
             services.Add(typeof(IDataSourceService), () => new ODataSourceService());
             services.Add(typeof(IDataEntityService), () => new ODataEntityService());
-            // Transaction and connection scope use the Dummy factories.
-            services.Add(typeof(ITransactionScopeFactory), () => new DummyTransactionScopeFactory());
-            services.Add(typeof(IConnectionScopeFactory), () => new DummyConnectionScopeFactory());
+            // Transaction and connection scope use the REST factories, which do nothing.
+            services.Add(typeof(ITransactionScopeFactory), () => new RestTransactionScopeFactory());
+            services.Add(typeof(IConnectionScopeFactory), () => new RestConnectionScopeFactory());
         }
     }
 }

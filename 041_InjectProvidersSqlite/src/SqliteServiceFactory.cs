@@ -36,7 +36,7 @@ namespace Inject.Providers.Sqlite
             services.Add(typeof(IConnectionViewFactory), () => new SqliteConnectionViewFactory());
             services.Add(typeof(IConnectionService), () => new DbConnectionService());
             services.Add(typeof(ISchemaProvider), () => new SqliteSchemaProvider());
-            services.Add(typeof(IProviderIdiom), () => new DbProviderIdiom());
+            services.Add(typeof(IProviderIdiom), () => new SqliteProviderIdiom());
             services.Add(typeof(IDataSourceService), () => new SqliteSourceService());
             services.Add(typeof(IDataEntityService), () => new SqliteEntityService());
             services.Add(typeof(ITransactionScopeFactory), () => new DbTransactionScopeFactory());

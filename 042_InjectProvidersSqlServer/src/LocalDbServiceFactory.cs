@@ -1,7 +1,7 @@
 using Framework.Application.Data;
 using Framework.Application.SqlServer;
 using Framework.Integration.Data;
-using Framework.Prism.Presentation;
+using Framework.Presentation;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -12,6 +12,10 @@ namespace Inject.Providers.SqlServer
     /// Services for local and Express database files: its own connection string builder and view
     /// factory, and no IServerDiscovery.
     /// </summary>
+    [Export(typeof(IProviderServiceFactory))]
+    [ExportMetadata("Invariant", "System.Data.SqlClient")]
+    [ExportMetadata("Id", "6A0F3B7E-5C1D-4E2A-9B8F-2D7C41E9A053")]
+    [ExportMetadata("Name", "Microsoft Sql Server Database File")]
     public class LocalDbServiceFactory : ProviderServiceFactory
     {
         public override Boolean IsAvailable(IProvider provider)
