@@ -88,5 +88,20 @@ namespace Eety.Tests.Providers.OData
             Assert.Equal("?$filter=(Id gt 1)", _Query);
             Assert.Equal(new object[] { 1, "Ann", 2, "Bob" }, read.SelectMany(i => new[] { i[id.PropertyUid], i[name.PropertyUid] }));
         }
+
+        [Fact]
+        public void ThePlugInListsTheServiceAndItsEntitySetsAsReadOnlyEntities()
+        {
+            var connection = new Inject.Models.Runtime.Connection { Provider = Plugins.Plugins.Provider("OData"), HostName = _Url };
+            var source = Assert.Single(Inject.Providers.DataSourceCollectionProvider.GetCollection(connection));
+            Inject.Providers.DataSourceSchemaProvider.GetSchema(source);
+
+            Assert.Equal(new[] { "Customers", "Orders" }, source.Entities.Select(e => e.Name));
+            Assert.All(source.Entities, e => Assert.False(e.CanInsert || e.CanUpdate || e.CanDelete));
+            var orders = source.Entities[1];
+            Assert.Equal(new object[] { "Id", typeof(int), true }, new object[] { orders.Properties[0].Name, orders.Properties[0].PropertyType, orders.Properties[0].IsPrimaryKey });
+            var reference = Assert.Single(Assert.Single(orders.Associations).References);
+            Assert.Equal(new[] { "CustomerId", "Id" }, new[] { reference.SourceName, reference.TargetName });
+        }
     }
 }
