@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
-using Framework.ComponentModel.Composition;
+using Framework.Composition;
 namespace Inject.Modules.Infrastructure.Composition
 {
     /// <summary>

@@ -49,11 +49,11 @@ namespace Inject.Modules.Infrastructure.Loggers
             {
                 Log.Logger.Log(GetType(), Level.Info, evt, null);
             }
-            else if (level == TraceLevel.Warn && Log.IsWarnEnabled)
+            else if (level == TraceLevel.Warning && Log.IsWarnEnabled)
             {
                 Log.Logger.Log(GetType(), Level.Warn, evt, null);
             }
-            else if (level == TraceLevel.Verbose && Log.Logger.IsEnabledFor(Level.Notice))
+            else if (level == TraceLevel.Notice && Log.Logger.IsEnabledFor(Level.Notice))
             {
                 Log.Logger.Log(GetType(), Level.Notice, evt, null);
             }
@@ -63,9 +63,9 @@ namespace Inject.Modules.Infrastructure.Loggers
         {
             var evt = new LoggableEvent(sender, target, new SystemStringFormat(CultureInfo.InvariantCulture, format, args));
 
-            // Informational errors are written at log4net's Error level; Critical is checked
+            // Errors are written at log4net's Error level; Critical is checked
             // directly because ILog has no Critical flag.
-            if (level == ErrorLevel.Informational && Log.IsErrorEnabled)
+            if (level == ErrorLevel.Error && Log.IsErrorEnabled)
             {
                 Log.Logger.Log(GetType(), Level.Error, evt, exception);
             }

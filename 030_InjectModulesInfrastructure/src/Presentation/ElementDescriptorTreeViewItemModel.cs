@@ -24,6 +24,8 @@ namespace Inject.Modules.Infrastructure.Presentation
 
     public IElementDescriptor<T> Descriptor { get { return _Descriptor.Value; } }
 
+    public virtual string Title { get { return Name; } }
+
     protected ElementDescriptorTreeViewItemModel(T item, ITreeViewItemModel parent, Func<T, TreeViewItemModel<T>, ITreeViewItemModel> factoryDelegate, Func<T, bool> removeDelegate, Func<IElementDescriptor<T>> descriptorFactory)
       :base(item, parent, factoryDelegate, removeDelegate)
     {
@@ -88,7 +90,7 @@ namespace Inject.Modules.Infrastructure.Presentation
       if(eventAggregator!=null)
       {
         eventAggregator.GetEvent<ViewRequestEvent<Type>>()
-          .Publish(new ViewRequest<Type>(typeof(IElementPropertyView), viewModel, ViewRequestType.Open));
+          .Publish(new ViewRequest<Type>(typeof(IElementPropertyView), viewModel, ViewRequestType.Show));
       }
     }
 

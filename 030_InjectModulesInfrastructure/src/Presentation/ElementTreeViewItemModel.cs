@@ -119,6 +119,15 @@ namespace Inject.Modules.Infrastructure.Presentation
       return CanRemove(null);
     }
 
+    /// <summary>
+    /// Hands the item to the copy/paste store; a paste takes a clone of it from there.
+    /// </summary>
+    protected virtual void OnCopy(object parameter)
+    {
+      CommonServiceLocator.ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<ItemRequestEvent>()
+        .Publish(new ItemRequest(typeof(T), Item, ItemRequestType.Copy));
+    }
+
     protected virtual bool CanCopy(object parameter) { return true; }
 
     protected virtual void OnDrop(object parameter) { }
@@ -200,7 +209,7 @@ namespace Inject.Modules.Infrastructure.Presentation
     public virtual void OpenView(IEventAggregator eventAggregator)
     {
       eventAggregator.GetEvent<ViewRequestEvent<Type>>()
-        .Publish(new ViewRequest<Type>(GetType(), this, ViewRequestType.Open));
+        .Publish(new ViewRequest<Type>(GetType(), this, ViewRequestType.Show));
     }
 
     /// <summary>

@@ -21,6 +21,21 @@ namespace Inject.Modules.Infrastructure.Presentation
 
     public virtual bool IsEditable { get { return false; } }
 
+    public Guid Uid { get { return Item.Uid; } }
+
+    public virtual string Name
+    {
+      get { return Item.Name; }
+      set
+      {
+        if(Item.Name!=value)
+        {
+          Item.Name=value;
+          RaisePropertyChanged(()=>Name);
+        }
+      }
+    }
+
     /// <summary>
     /// PropertyChanged is raised only when the value actually changes.
     /// </summary>

@@ -1,8 +1,8 @@
 using System.Windows.Controls;
 using Framework.Interactivity;
 using Framework.Presentation;
-using Framework.ComponentModel;
-using Framework.ComponentModel.Composition;
+using Framework;
+using Framework.Composition;
 namespace Inject.Modules.Infrastructure.Presentation
 {
     /// <summary>

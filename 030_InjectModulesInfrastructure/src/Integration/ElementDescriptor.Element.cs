@@ -1,0 +1,27 @@
+using System;
+using Inject.Models;
+
+namespace Inject.Modules.Infrastructure.Integration
+{
+    public partial class ElementDescriptor<T>
+    {
+        public virtual string Name
+        {
+            get { return Item.Name; }
+            set
+            {
+                if (Item.Name != value)
+                {
+                    Item.Name = value;
+                    NotifyPropertyChanged(() => Name);
+                }
+            }
+        }
+
+        protected DateTime Revision
+        {
+            get { return Item.Revision; }
+            set { Item.Revision = value; }
+        }
+    }
+}
