@@ -16,7 +16,7 @@ namespace Framework.Application.Infrastructure
     }
 
     /// <summary>
-    /// Recent files, most recent first.
+    /// Recent files, oldest first: the most recent is last.
     /// </summary>
     public class RecentFileCollection : ConfigurationElementCollection
     {
@@ -36,20 +36,20 @@ namespace Framework.Application.Infrastructure
         }
 
         /// <summary>
-        /// Puts the element first (moving it there if its path is listed), then keeps at most max
-        /// entries.
+        /// Puts the element last (moving it there if its path is listed), then keeps the max most
+        /// recent entries.
         /// </summary>
         public void Add(RecentFileElement element, int max)
         {
             BaseRemove(element.Path);
-            BaseAdd(0, element);
+            BaseAdd(element);
             Truncate(max);
         }
 
         public void Truncate(int max)
         {
             while (Count > max)
-                BaseRemoveAt(Count - 1);
+                BaseRemoveAt(0);
         }
     }
 }
