@@ -24,6 +24,10 @@ namespace Framework.Application.Data
         /// <summary>
         /// The item is updated with the changed values of the new one.
         /// </summary>
-        MergeReplace = Merge | Replace
+        MergeReplace = Merge | Replace,
+        /// <summary>
+        /// A new item whose key is already in the context throws.
+        /// </summary>
+        Exception = 8
     }
 }

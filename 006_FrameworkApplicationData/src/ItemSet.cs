@@ -233,8 +233,8 @@ namespace Framework.Application.Data
         }
 
         /// <summary>
-        /// Merges one incoming item. If the key is present, Exclusion flags the stored item Deleted
-        /// and a Keep flag leaves it alone. Otherwise, if the items differ, the stored item is
+        /// Merges one incoming item. If the key is present, Exclusion flags the stored item Deleted,
+        /// Exception throws and a Keep flag leaves it alone. Otherwise, if the items differ, the stored item is
         /// swapped for the result the conflict flags pick. If the key is absent, Exclusion skips
         /// the item, Intersection stores it Unchanged, Union stores it Added, and any other
         /// aggregation stores it Deleted.
@@ -247,6 +247,8 @@ namespace Framework.Application.Data
             {
                 if (aggregation == ContextAggregation.Exclusion)
                     original.State = ItemState.Deleted;
+                else if (conflict == ContextConflict.Exception)
+                    throw new InvalidOperationException(string.Format(Resources.ItemKeyConflict, item.Key));
                 else if ((conflict & ContextConflict.Keep) != ContextConflict.Keep)
                     if (!original.Equals(item))
                     {

@@ -30,6 +30,11 @@ namespace Inject.Models.Runtime
 
         }
 
+        protected TransformFactory(string name, string icon, int priority, string[] arguments)
+            : this(name, icon, priority, arguments, null)
+        {
+        }
+
         public virtual IModelElementTransformTemplate<TTarget> Create(ModelElementOperation<TTarget> transform)
         {
             // A registered delegate template factory for the transform type takes precedence over

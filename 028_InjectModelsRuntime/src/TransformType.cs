@@ -15,7 +15,13 @@ namespace Inject.Models.Runtime
     /// </summary>
     Model = 0,
     Class = 1,
-    Property = 2
+    Property = 2,
+
+    // Other names the runtime transform factories (045) export under.
+    Classifier = Class,
+    Auto = Class,
+    Manual = Property,
+    Valued = Property
   }
 
 }

@@ -21,6 +21,11 @@ namespace Inject.Models.Runtime
         Source = 0,
         Entity = 1,
         Property = 2,
-        Default = 3
+        Default = 3,
+
+        // Other names the runtime trigger factories (045) export under.
+        Extract = Entity,
+        Manual = Property,
+        PropertyDefault = Default
     }
 }

@@ -40,7 +40,7 @@ namespace Inject.Runtime
                     return (d) => Convert.ToSByte(d[0]);
                 case DataType.Double:
                     return (d) => BitConverter.ToDouble(d, 0);
-                case DataType.Single:
+                case DataType.Float:
                     return (d) => BitConverter.ToSingle(d, 0);
                 default:
 	                // Any other data type becomes hex text such as "0A-FF".

@@ -26,13 +26,13 @@ namespace Inject.Runtime
 
         /// <summary>
         /// Returns a fresh set of operation instances on each call, so every target key keeps its
-        /// own running state. Columns whose operator is None are grouping columns and get no
+        /// own running state. Columns whose operator is GroupBy are grouping columns and get no
         /// operation.
         /// </summary>
         private List<IAggregateOperation> Build(Aggregation aggregation)
         {
             var aggregateOperations = new List<IAggregateOperation>();
-            foreach (Aggregate aggregate in Aggregation.Aggregates.Where(a => a.Operator != AggregateOperator.None))
+            foreach (Aggregate aggregate in Aggregation.Aggregates.Where(a => a.Operator != AggregateOperator.GroupBy))
             {
                 aggregateOperations.Add(AggregateOperatorFactory.Create(aggregate));
             }
@@ -50,9 +50,9 @@ namespace Inject.Runtime
                 // Maps each target key to its own operations; the key comes from the grouping
                 // columns copied below.
                 var aggregateOperationses = new Dictionary<IKey, IList<IAggregateOperation>>();
-                // Operator None marks a grouping column. Its value is copied as-is and, through
+                // Operator GroupBy marks a grouping column. Its value is copied as-is and, through
                 // the target key, decides which group a source row joins.
-                var aggregateColumns = Aggregation.Aggregates.Where(a => a.Operator == AggregateOperator.None).ToArray();
+                var aggregateColumns = Aggregation.Aggregates.Where(a => a.Operator == AggregateOperator.GroupBy).ToArray();
                 foreach (IItem fromItem in fromItemSet)
                 {
                     // A new target item is built for every source row. It is only inserted when no

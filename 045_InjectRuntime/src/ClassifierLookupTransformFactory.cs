@@ -1,4 +1,4 @@
-using Framework.Core;
+using Framework;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Runtime.Properties;

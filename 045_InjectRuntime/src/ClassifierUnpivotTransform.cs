@@ -7,7 +7,7 @@ using Inject.Models.Runtime;
 namespace Inject.Runtime
 {
 	/// <summary>
-	/// Turns each source record into one target record per Unpivot mapping, copying the Assign
+	/// Turns each source record into one target record per Value mapping, copying the Key
 	/// mappings onto every generated record.
 	/// </summary>
 	public class ClassifierUnpivotTransform : Transform<Classifier>
@@ -38,16 +38,16 @@ namespace Inject.Runtime
 				var p2_uid = Unpivot.Value.Uid;
 
 				var mappings = Unpivot.Mapping
-					.Where(m => m.Type == UnpivotMappingType.Assign)
+					.Where(m => m.Type == UnpivotMappingType.Key)
 					.ToArray();
 
 				// The keys are source field uids and the values are the labels written to the
-				// pivot field; ToDictionary throws if two Unpivot mappings share a FromUid.
+				// pivot field; ToDictionary throws if two Value mappings share a FromUid.
 				var unpivoted = Unpivot.Mapping
-					.Where(m => m.Type == UnpivotMappingType.Unpivot)
+					.Where(m => m.Type == UnpivotMappingType.Value)
 					.ToDictionary(m => m.FromUid, m => (Object) m.Value);
 
-				// With N source records and K unpivot mappings this writes N times K records, for
+				// With N source records and K value mappings this writes N times K records, for
 				// example 10 records and 3 mappings give 30.
 				foreach (var item in source)
 				{
@@ -100,12 +100,12 @@ namespace Inject.Runtime
                 if (Unpivot.From == null || Unpivot.To == null)
                     return false;
 
-				// Every mapping needs a source; Delete mappings are the only ones allowed without
+				// Every mapping needs a source; None mappings are the only ones allowed without
 				// a target.
 				if (Unpivot.Mapping.Any(a => a.From == null))
 					return false;
 
-				if (Unpivot.Mapping.Any(a => a.To == null && a.Type != UnpivotMappingType.Delete))
+				if (Unpivot.Mapping.Any(a => a.To == null && a.Type != UnpivotMappingType.None))
 					return false;
 				
 				return true;

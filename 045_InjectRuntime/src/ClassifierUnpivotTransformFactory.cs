@@ -1,5 +1,4 @@
 using Inject.Models;
-using Inject.Models.Designer;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Runtime.Properties;

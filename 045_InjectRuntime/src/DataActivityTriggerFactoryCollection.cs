@@ -21,12 +21,12 @@ namespace Inject.Runtime
     }
 
     /// <summary>
-    /// A singleton factory is refused when the phase already holds any activity trigger for the
-    /// same target and mapping types, whatever factory made it.
+    /// A singleton factory is refused when the phase already holds an activity trigger of it for
+    /// the mapping.
     /// </summary>
     private bool CanInsert(DataActivity phase, TriggerTask task, TMapping mapping, ITriggerFactory<TTarget, TMapping> factory) => factory.Match(task) 
                                                                                                                                   && factory.Accept(mapping, false)
-                                                                                                                                  && (!factory.Singleton || phase.Operations.OfType<DataActivityTrigger<TTarget, TMapping>>().SingleOrDefault(o => o.Factory.MappingElementType == typeof(TMapping) && o.Factory.TargetType == typeof(TTarget)) == null);
+                                                                                                                                  && (!factory.Singleton || phase.Operations.OfType<DataActivityTrigger<TTarget, TMapping>>().SingleOrDefault(o => o.MappingUid == mapping.Uid && o.Trigger.Factory.Equals(factory)) == null);
 
     /// <summary>
     /// Unlike the other collection, this refuses any factory already on the mapping, singleton or

@@ -106,7 +106,7 @@ namespace Inject.Runtime
             }
 
             // All rows are added in one call, and a key conflict throws.
-            set.Add(items, ContextAggregation.Add, ContextConflict.Exception);
+            set.Add(items, ContextAggregation.Union, ContextConflict.Exception);
         }
 
         private int GetMaxKey(IItemSet set, Guid index)

@@ -1,6 +1,7 @@
 using System;
 using Framework.Application;
 using Framework.Application.Data;
+using Inject.Models;
 using Inject.Models.Runtime;
 
 namespace Inject.Runtime

@@ -1,6 +1,7 @@
 using System.ComponentModel.Composition;
 using Framework.Application.Data;
 using Framework.Collections;
+using Inject.Models;
 using Inject.Models.Runtime;
 using Inject.Runtime.Properties;
 

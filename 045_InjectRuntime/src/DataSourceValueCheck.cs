@@ -34,7 +34,7 @@ namespace Inject.Runtime
             {
                 IDataAccess dataAccess = DataAccessFactory.Create(entity);
 
-                String expression = DataFilterExpressionBuilder.Build(entity, filter.Filter);
+                var expression = DataFilterExpressionBuilder.Build(entity, filter.Filter);
                 // The result of Exists is discarded, so the check only surfaces failures raised
                 // while building or running the query.
                 dataAccess.Exists(expression);

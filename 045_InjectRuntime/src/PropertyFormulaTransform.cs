@@ -3,7 +3,7 @@ using Framework.Application.Data;
 using Inject.Models.Runtime;
 using Inject.Models.Modeler;
 using Inject.Runtime.Properties;
-using QuickGraph;
+using QuikGraph;
 
 namespace Inject.Runtime
 {

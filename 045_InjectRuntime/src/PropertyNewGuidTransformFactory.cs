@@ -26,7 +26,7 @@ namespace Inject.Runtime
 		/// </summary>
 		public override bool Accept(Property property)
 		{
-			return property.IsReadOnly == false && property.DataType == DataType.GuidType;
+			return property.IsReadOnly == false && property.DataType == DataType.Guid;
 		}
 
 		public override Transform<Property> Create(ModelElementOperation<Property> transform, Property property)

@@ -45,13 +45,15 @@ namespace Inject.Runtime
                     }
                 case DataType.Double:
                 case DataType.DateTime:
-                case DataType.DateSpan:
+                case DataType.TimeSpan:
+                case DataType.Long:
+                case DataType.ULong:
                     {
                         return 8;
                     }
-                case DataType.Single:
-                case DataType.Int32:
-                case DataType.Equation:
+                case DataType.Float:
+                case DataType.Integer:
+                case DataType.UInteger:
                     {
                         return 4;
                     }

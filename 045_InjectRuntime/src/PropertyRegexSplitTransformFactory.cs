@@ -1,6 +1,5 @@
 using Framework.Collections;
 using Inject.Models;
-using Inject.Models.Designer;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Runtime.Properties;

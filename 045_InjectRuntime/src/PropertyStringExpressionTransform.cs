@@ -45,7 +45,7 @@ namespace Inject.Runtime
                             graph.AddVertex(p);
                         }
 
-                        graph.AddEdge(new QuickGraph.Edge<Property>(Target, p));
+                        graph.AddEdge(new QuikGraph.Edge<Property>(Target, p));
                     }
                 }
             }

@@ -26,7 +26,7 @@ namespace Inject.Runtime
     {
       // True only when the factory accepts the element and the phase holds no operation of the
       // same type yet.
-      return factory.Accept(element) && phase.Operations.OfType<TransformPhaseOperation<TTarget>>().Count(i => i.Type == factory.Type) == 0;
+      return factory.Accept(element) && phase.Operations.OfType<TransformPhaseOperation<TTarget>>().Count(i => i.Operation.Factory.Type == factory.Type) == 0;
     }
   }
 }

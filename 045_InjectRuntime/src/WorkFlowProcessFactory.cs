@@ -16,12 +16,12 @@ namespace Inject.Runtime
         }
 
         /// <summary>
-        /// Only a serve-to-check workflow that is not in blocking mode runs as a pipeline; every
+        /// Only a pipeline workflow that is not in blocking mode runs as a pipeline; every
         /// other case runs in memory.
         /// </summary>
         private static bool CreateInMemory(Workflow workflow)
         {
-            if (workflow.ExecutionMode != ExecutionMode.ServeToCheck)
+            if (workflow.ExecutionMode != ExecutionMode.Pipeline)
             {
                 return true;
             }

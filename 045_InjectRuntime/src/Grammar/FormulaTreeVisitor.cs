@@ -84,10 +84,10 @@ namespace Inject.Runtime.Grammar
 
             switch (ast.Type)
             {
-                case FormulaParser.TIMES:
+                case FormulaParser.MULT:
                     function = ArithmeticBinaryOperatorLocator<TResult, TResult, TResult>.Multiply;
                     break;
-                case FormulaParser.POWER:
+                case FormulaParser.POW:
                     function = ArithmeticBinaryOperatorLocator<TResult, TResult, TResult>.Power;
                     break;
                 case FormulaParser.DIV:
@@ -140,10 +140,10 @@ namespace Inject.Runtime.Grammar
 
             switch (ast.Type)
             {
-                case FormulaParser.AND:
+                case FormulaParser.LAND:
                     function = LogicalBinaryOperatorLocator<TResult, TResult>.And;
                     break;
-                case FormulaParser.OR:
+                case FormulaParser.LOR:
                     function = LogicalBinaryOperatorLocator<TResult, TResult>.Or;
                     break;
 
@@ -164,22 +164,22 @@ namespace Inject.Runtime.Grammar
 
             switch (ast.Type)
             {
-                case FormulaParser.LSTHAN:
+                case FormulaParser.LT:
                     function = RelationalOperatorLocator<TResult, TResult>.LessThan;
                     break;
-                case FormulaParser.LETHAN:
+                case FormulaParser.LTEQ:
                     function = RelationalOperatorLocator<TResult, TResult>.LessThanOrEqual;
                     break;
-                case FormulaParser.GTTHAN:
+                case FormulaParser.GT:
                     function = RelationalOperatorLocator<TResult, TResult>.GreaterThan;
                     break;
-                case FormulaParser.GETHAN:
+                case FormulaParser.GTEQ:
                     function = RelationalOperatorLocator<TResult, TResult>.GreaterThanOrEqual;
                     break;
-                case FormulaParser.EQ:
+                case FormulaParser.EQUALS:
                     function = RelationalOperatorLocator<TResult, TResult>.Equal;
                     break;
-                case FormulaParser.NE:
+                case FormulaParser.NOTEQUALS:
                     function = RelationalOperatorLocator<TResult, TResult>.NotEqual;
                     break;
 
@@ -200,10 +200,10 @@ namespace Inject.Runtime.Grammar
 
             switch (ast.Type)
             {
-                case FormulaParser.PLUS:
+                case FormulaParser.UNARY_PLUS:
                     function = ArithmeticUnaryOperatorLocator<TResult, TResult>.Plus;
                     break;
-                case FormulaParser.MINUS:
+                case FormulaParser.UNARY_MINUS:
                     function = ArithmeticUnaryOperatorLocator<TResult, TResult>.Minus;
                     break;
 
@@ -218,7 +218,7 @@ namespace Inject.Runtime.Grammar
         private Expression<TResult> VisitVariable<TResult>(CommonTree ast)
         {
             // Only reached after IsVariable, so the name is known to be in the dictionary.
-            return IndexerValueFactory.Create<TResult>(Enumerator, Variables[ast.Text].Variable.ToType(), Variables[ast.Text].VariableUid);
+            return IndexerValueFactory.Create<TResult>(Enumerator, ((IValue)Variables[ast.Text].Variable).Convert(), Variables[ast.Text].VariableUid);
         }
 
         /// <summary>
@@ -347,7 +347,7 @@ namespace Inject.Runtime.Grammar
         {
             int code = ast.Type;
 
-            return FormulaParser.FunctionExpression == code;
+            return FormulaParser.CALL == code;
         }
 
         private bool IsFunction(CommonTree ast)

@@ -196,6 +196,14 @@ namespace Framework.Properties
             }
         }
 
+        internal static string ItemKeyConflict
+        {
+            get
+            {
+                return ResourceManager.GetString("ItemKeyConflict", resourceCulture);
+            }
+        }
+
         internal static string TryRemoveFailed
         {
             get
