@@ -12,9 +12,8 @@ namespace Inject.Runtime
         private readonly ITransactionScope _Transaction;
         private readonly IConnectionScope _Connection;
 
-        public LoadScope(IConnection connection)
+        public LoadScope(IProviderServiceFactory services, IConnection connection)
         {
-            var services = ProviderServiceFactoryFactory.Create(connection.GetProvider());
             var transactions = services.Create<ITransactionScopeFactory>();
             var connections = services.Create<IConnectionScopeFactory>();
             _Transaction = transactions == null ? null : transactions.Create(connection);

@@ -11,26 +11,30 @@ namespace Inject.Runtime
 {
     /// <summary>
     /// Writes one load source of every context it accepts, on the stage's own thread and in the
-    /// transaction scope of the source's provider, committed once all contexts are written.
+    /// transaction scope of the source's provider, committed once all contexts are written. The
+    /// source, its triggers and its provider's services are made on the thread that builds the
+    /// stage, so stage threads do not create plug-in parts side by side.
     /// </summary>
     public class PipelineLoadStage : PipelineStage<IDataContext<Guid>>, ILoggable
     {
         private readonly LoadPhase _Phase;
         private readonly DataSourceMapping _Source;
         private readonly bool _CompleteTransaction;
-        private DataSource _DataSource;
+        private readonly DataSource _DataSource;
+        private readonly IProviderServiceFactory _Services;
 
         public PipelineLoadStage(LoadPhase phase, PhaseMapping mapping, DataSourceMapping source, bool completeTransaction)
         {
             _Phase = phase;
             _Source = source;
             _CompleteTransaction = completeTransaction;
+            _DataSource = DataSourceFactory.Create(phase, source);
+            _Services = ProviderServiceFactoryFactory.Create(_DataSource.Connection.GetProvider());
         }
 
         protected override void StartProcessing(CancellationTokenSource cancellation)
         {
-            _DataSource = DataSourceFactory.Create(_Phase, _Source);
-            using (var scope = new LoadScope(_DataSource.Connection))
+            using (var scope = new LoadScope(_Services, _DataSource.Connection))
             {
                 try
                 {

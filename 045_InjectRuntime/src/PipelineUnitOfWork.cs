@@ -26,13 +26,16 @@ namespace Inject.Runtime
             _Stage = PipelineLoadStageFactory.Create(workflow, completeTransaction);
         }
 
+        /// <summary>
+        /// The stages start once the context is ready, so no stage thread meets the extraction.
+        /// </summary>
         public TaskStatus Start()
         {
-            _Stage.Start(_Cancellation);
             var status = Run(new WorkflowExtractPhase(_Workflow.GetPhase<ExtractPhase>(), _Context));
             var transform = _Workflow.GetPhase<TransformPhase>();
             if (status == TaskStatus.RanToCompletion && transform != null)
                 status = Run(new WorkflowTransformPhase(transform, _Context));
+            _Stage.Start(_Cancellation);
             if (status == TaskStatus.RanToCompletion)
                 _Stage.Accept(_Context);
             var loaded = _Stage.Complete();

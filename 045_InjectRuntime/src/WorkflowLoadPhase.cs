@@ -42,7 +42,7 @@ namespace Inject.Runtime
                     foreach (var sourceMapping in mapping.Mapping.Sources)
                     {
                         var source = DataSourceFactory.Create(Phase, sourceMapping);
-                        scopes.Add(new LoadScope(source.Connection));
+                        scopes.Add(new LoadScope(ProviderServiceFactoryFactory.Create(source.Connection.GetProvider()), source.Connection));
                         Load(source, Context, this, cancellation.Token);
                     }
                 if (_CompleteTransaction)

@@ -88,6 +88,13 @@ namespace Eety.Tests.Runtime
         public readonly Workflow Workflow = new Workflow { Name = "Run" };
         private readonly List<string> _Files = new List<string>();
 
+        /// <summary>
+        /// Called as the run logs its progress, e.g. as an adapter starts to read.
+        /// </summary>
+        public Action OnTrace;
+
+        public IWorkFlowProcess Process { get; private set; }
+
         public Engine()
         {
             var container = new UnityContainer();
@@ -95,7 +102,12 @@ namespace Eety.Tests.Runtime
             container.RegisterType<IProviderServiceFactoryLocator, ProviderServiceFactoryLocator>(new ContainerControlledLifetimeManager());
             container.RegisterType<ITriggerFactoryLocator, TriggerFactoryLocator>(new ContainerControlledLifetimeManager());
             container.RegisterType<ITransformFactoryLocator, TransformFactoryLocator>(new ContainerControlledLifetimeManager());
-            container.RegisterInstance(Fake<ILoggingService>.Of(m => null));
+            container.RegisterInstance(Fake<ILoggingService>.Of(m =>
+            {
+                if (m == "Trace" && OnTrace != null)
+                    OnTrace();
+                return null;
+            }));
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
             var composition = new CompositionContainer(new AggregateCatalog(new AssemblyCatalog(typeof(WorkFlowProcessFactory).Assembly),
                 new TypeCatalog(typeof(DsvServices), typeof(XmlServices), typeof(SqliteServices))));
@@ -159,7 +171,7 @@ namespace Eety.Tests.Runtime
         {
             var mapping = new DataMapping { Name = table };
             Application.Mappings.Add(mapping);
-            var source = new DataSourceMapping { ConnectionUid = connection.Uid, SourceName = table, ModelUid = Model.Uid };
+            var source = new DataSourceMapping { Name = table, ConnectionUid = connection.Uid, SourceName = table, ModelUid = Model.Uid };
             mapping.Sources.Add(source);
             var entity = new DataEntityMapping { EntityUid = classifier.Uid, EntityName = table, CanSelect = true, CanInsert = true, CanUpdate = true, CanDelete = true };
             source.Entities.Add(entity);
@@ -204,12 +216,17 @@ namespace Eety.Tests.Runtime
         public TaskStatus Run(bool completeTransaction = true)
         {
             using (var done = new ManualResetEventSlim())
-            using (var process = WorkFlowProcessFactory.Create(Workflow, completeTransaction))
+            using (Process = WorkFlowProcessFactory.Create(Workflow, completeTransaction))
             {
-                process.RunCompleted += (s, e) => done.Set();
-                process.Start();
+                var status = TaskStatus.Created;
+                Process.RunCompleted += (s, e) =>
+                {
+                    status = e.Value;
+                    done.Set();
+                };
+                Process.Start();
                 done.Wait();
-                return process.Status;
+                return status;
             }
         }
 

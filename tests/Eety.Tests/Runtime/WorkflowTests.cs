@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using Inject.Models;
 using Inject.Models.Runtime;
+using Inject.Runtime;
 using Xunit;
 
 namespace Eety.Tests.Runtime
@@ -22,11 +25,14 @@ namespace Eety.Tests.Runtime
             data.WriteXml(path, XmlWriteMode.WriteSchema);
         }
 
-        [Fact]
-        public void RowsOfADelimitedFileAreLoadedIntoAnXmlFile()
+        [Theory]
+        [InlineData(ExecutionMode.InMemory)]
+        [InlineData(ExecutionMode.Pipeline)]
+        public void RowsOfADelimitedFileAreLoadedIntoAnXmlFile(ExecutionMode mode)
         {
             using (var engine = new Engine())
             {
+                engine.Workflow.ExecutionMode = mode;
                 var people = engine.Class("Person", ("Id", DataType.Integer), ("Name", DataType.String), ("Born", DataType.DateTime));
                 var csv = engine.Path(".csv");
                 var xml = engine.Path(".xml");
@@ -39,6 +45,94 @@ namespace Eety.Tests.Runtime
 
                 var rows = XDocument.Load(xml).Root.Elements("People").Select(e => new[] { (string)e.Element("Id"), (string)e.Element("Name"), ((DateTime)e.Element("Born")).ToString("yyyy-MM-dd") });
                 Assert.Equal(new[] { new[] { "1", "Ann", "2001-02-03" }, new[] { "2", "Bob", "1999-12-31" } }, rows.OrderBy(r => r[0]));
+            }
+        }
+    
+        private static long[][] Select(string path, string query)
+        {
+            using (var connection = DbProviderFactories.GetFactory("System.Data.SQLite").CreateConnection())
+            {
+                connection.ConnectionString = "Data Source=" + path;
+                connection.Open();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = query;
+                    if (!query.StartsWith("SELECT"))
+                        return new[] { new long[] { command.ExecuteNonQuery() } };
+                    using (var reader = command.ExecuteReader())
+                    {
+                        var rows = new List<long[]>();
+                        while (reader.Read())
+                            rows.Add(Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToInt64(reader.GetValue(i))).ToArray());
+                        return rows.ToArray();
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void RowsAreLoadedIntoADatabaseTableAndAFailingLoadIsRolledBack()
+        {
+            using (var engine = new Engine())
+            {
+                var items = engine.Class("Item", ("Id", DataType.Integer), ("Qty", DataType.Integer));
+                var csv = engine.Path(".csv");
+                var db = engine.Path(".sqlite");
+                Select(db, "CREATE TABLE items (Id INTEGER PRIMARY KEY, Qty INTEGER NOT NULL)");
+                engine.Phase<ExtractPhase>(engine.Map(engine.File("Dsv", csv), items, "items"));
+                engine.Phase<LoadPhase>(engine.Map(engine.Sqlite(db), items, "items"));
+
+                File.WriteAllText(csv, "Id,Qty\r\n1,10\r\n2,20\r\n");
+                Assert.Equal(TaskStatus.RanToCompletion, engine.Run());
+                File.WriteAllText(csv, "Id,Qty\r\n3,30\r\n");
+                Assert.Equal(TaskStatus.RanToCompletion, engine.Run(false));
+                File.WriteAllText(csv, "Id,Qty\r\n4,40\r\n1,99\r\n");
+                Assert.Equal(TaskStatus.Faulted, engine.Run());
+
+                Assert.Equal(new[] { new long[] { 1, 10 }, new long[] { 2, 20 } }, Select(db, "SELECT Id, Qty FROM items ORDER BY Id"));
+            }
+        }
+    
+        [Fact]
+        public void CancellingARunningWorkflowStopsItBeforeTheLoad()
+        {
+            using (var engine = new Engine())
+            {
+                var items = engine.Class("Item", ("Id", DataType.Integer));
+                var input = engine.Path(".csv");
+                var output = engine.Path(".csv");
+                File.WriteAllText(input, "Id\r\n1\r\n2\r\n");
+                engine.Phase<ExtractPhase>(engine.Map(engine.File("Dsv", input), items, "in"));
+                engine.Phase<LoadPhase>(engine.Map(engine.File("Dsv", output), items, "out"));
+                engine.OnTrace = () => engine.Process.Cancel();
+
+                Assert.Equal(TaskStatus.Canceled, engine.Run());
+                Assert.False(engine.Process.IsRunning);
+                Assert.False(File.Exists(output));
+            }
+        }
+
+        [Fact]
+        public void ThePlanListsPhasesSourcesAndTheTriggersAndTransformsTheyRun()
+        {
+            using (var engine = new Engine())
+            {
+                var people = engine.Class("Person", ("Id", DataType.Integer), ("Born", DataType.DateTime));
+                var input = engine.Map(engine.File("Dsv", engine.Path(".csv")), people, "people", typeof(int), typeof(string));
+                Engine.Trigger(input, 1, new DataPropertyBadDateFormatTriggerFactory());
+                engine.Phase<ExtractPhase>(input);
+                Engine.Transform(engine.Phase<TransformPhase>(), people.Properties[1], new PropertyDateToLocalTransformFactory());
+                engine.Phase<LoadPhase>(engine.Map(engine.File("Xml", engine.Path(".xml")), people, "People"));
+
+                var phases = Assert.Single(new WorkflowPlan(engine.Workflow).Items).Children;
+
+                var source = (DataSourcePlanItem)phases[0].Children.Single();
+                Assert.Equal("Dsv:people", source.Name);
+                var property = source.Children.Single().Children.Single();
+                Assert.Same(source, property.Parent.Parent);
+                Assert.Equal(typeof(DataPropertyBadDateFormatTrigger), ((ITriggerPlanItem)property.Children.Single()).Type);
+                Assert.Equal(typeof(PropertyDateToLocalTransform), ((ITransformPlanItem)phases[1].Children.Single()).Type);
+                Assert.Empty(phases[2].Children.Single().Children.Single().Children);
             }
         }
     }
