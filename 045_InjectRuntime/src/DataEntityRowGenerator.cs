@@ -61,7 +61,7 @@ namespace Inject.Runtime
                     // unless autoIncrement is false.
                     if (p.AutoIncrement && p.PropertyType.IsInteger() && autoIncrement != false)
                     {
-                        result[i] = new IntegerIncrement(p.PropertyType, this.GetMaxKey(set, p.PropertyUid));
+                        result[i] = new IntegerIncrement(p.PropertyType, this.GetMaxKey(set, p.PropertyUid) + 1);
                     }
                     else
                     {
@@ -114,7 +114,7 @@ namespace Inject.Runtime
             // The property uid is turned into the set's own index before values are read.
             var dropIndex = set[index];
 
-            // Starts at 0, so an empty set or only negative keys start the increment from 0.
+            // Starts at 0, so an empty set or only negative keys start the increment from 1.
             var result = 0;
             foreach (var item in set)
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
+using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -259,6 +260,34 @@ namespace Eety.Tests.Runtime
         {
             return context[classifier.Uid].Select(i => true).Select(i => classifier.Properties.Select(p => i[p.Uid]).ToArray())
                 .OrderBy(r => r[0]).ToArray();
+        }
+
+        /// <summary>
+        /// Runs a statement on a SQLite file; a query gives its rows as numbers.
+        /// </summary>
+        public static long[][] Sql(string path, string query)
+        {
+            using (var connection = DbProviderFactories.GetFactory("System.Data.SQLite").CreateConnection())
+            {
+                connection.ConnectionString = "Data Source=" + path;
+                connection.Open();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = query;
+                    if (!query.StartsWith("SELECT"))
+                    {
+                        command.ExecuteNonQuery();
+                        return null;
+                    }
+                    using (var reader = command.ExecuteReader())
+                    {
+                        var rows = new List<long[]>();
+                        while (reader.Read())
+                            rows.Add(Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToInt64(reader.GetValue(i))).ToArray());
+                        return rows.ToArray();
+                    }
+                }
+            }
         }
     }
 }

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -48,28 +46,6 @@ namespace Eety.Tests.Runtime
             }
         }
     
-        private static long[][] Select(string path, string query)
-        {
-            using (var connection = DbProviderFactories.GetFactory("System.Data.SQLite").CreateConnection())
-            {
-                connection.ConnectionString = "Data Source=" + path;
-                connection.Open();
-                using (var command = connection.CreateCommand())
-                {
-                    command.CommandText = query;
-                    if (!query.StartsWith("SELECT"))
-                        return new[] { new long[] { command.ExecuteNonQuery() } };
-                    using (var reader = command.ExecuteReader())
-                    {
-                        var rows = new List<long[]>();
-                        while (reader.Read())
-                            rows.Add(Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToInt64(reader.GetValue(i))).ToArray());
-                        return rows.ToArray();
-                    }
-                }
-            }
-        }
-
         [Fact]
         public void RowsAreLoadedIntoADatabaseTableAndAFailingLoadIsRolledBack()
         {
@@ -78,7 +54,7 @@ namespace Eety.Tests.Runtime
                 var items = engine.Class("Item", ("Id", DataType.Integer), ("Qty", DataType.Integer));
                 var csv = engine.Path(".csv");
                 var db = engine.Path(".sqlite");
-                Select(db, "CREATE TABLE items (Id INTEGER PRIMARY KEY, Qty INTEGER NOT NULL)");
+                Engine.Sql(db, "CREATE TABLE items (Id INTEGER PRIMARY KEY, Qty INTEGER NOT NULL)");
                 engine.Phase<ExtractPhase>(engine.Map(engine.File("Dsv", csv), items, "items"));
                 engine.Phase<LoadPhase>(engine.Map(engine.Sqlite(db), items, "items"));
 
@@ -89,7 +65,7 @@ namespace Eety.Tests.Runtime
                 File.WriteAllText(csv, "Id,Qty\r\n4,40\r\n1,99\r\n");
                 Assert.Equal(TaskStatus.Faulted, engine.Run());
 
-                Assert.Equal(new[] { new long[] { 1, 10 }, new long[] { 2, 20 } }, Select(db, "SELECT Id, Qty FROM items ORDER BY Id"));
+                Assert.Equal(new[] { new long[] { 1, 10 }, new long[] { 2, 20 } }, Engine.Sql(db, "SELECT Id, Qty FROM items ORDER BY Id"));
             }
         }
     

@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Framework.Application.Data;
+using Inject.Models;
+using Inject.Models.Modeler;
+using Inject.Models.Runtime;
+using Inject.Runtime;
+using Xunit;
+
+namespace Eety.Tests.Runtime
+{
+    /// <summary>
+    /// The triggers MEF finds in the runtime assembly, raised as the extract and load phases read
+    /// and write delimited files.
+    /// </summary>
+    public class TriggerTests
+    {
+        private static TaskStatus Run(PhaseTask phase)
+        {
+            phase.Start(new CancellationTokenSource());
+            return phase.Status;
+        }
+
+        private static void Trigger(DataEntityMapping entity, ITriggerFactory<DataEntity, DataEntityMapping> factory, params (string Key, object Value)[] arguments)
+        {
+            var trigger = new DataEntityMappingTrigger(factory);
+            foreach (var a in arguments)
+                trigger.Arguments[a.Key] = a.Value;
+            entity.Triggers.Add(trigger);
+        }
+
+        [Fact]
+        public void ExtractReplacesBadFormatsConvertsTheRestAndAddsRows()
+        {
+            using (var engine = new Engine())
+            {
+                var lines = engine.Class("Line", ("Id", DataType.Integer), ("Day", DataType.DateTime), ("Price", DataType.Double), ("Count", DataType.Integer));
+                var csv = engine.Path(".csv");
+                File.WriteAllText(csv, "Id,Day,Price,Count\r\n1,2001-02-03,1.5,7\r\n2,nope,x,1.5\r\n");
+                var input = engine.Map(engine.File("Dsv", csv), lines, "lines", typeof(int), typeof(string), typeof(string), typeof(string));
+                input.Properties[0].AutoIncrement = true;
+                var culture = ("Culture", (object)"en-US");
+                Engine.Trigger(input, 1, new DataPropertyBadDateFormatTriggerFactory(), culture, ("Default", "2000-01-01"));
+                Engine.Trigger(input, 2, new DataPropertyBadDecimalFormatTriggerFactory(), culture, ("Default", "0"));
+                Engine.Trigger(input, 3, new DataPropertyBadIntegerFormatTriggerFactory(), culture, ("Default", "-1"));
+                foreach (var i in new[] { 1, 2, 3 })
+                    Engine.Trigger(input, i, new DataPropertyExtractConverterTriggerFactory(), culture);
+                Trigger(input, new DataEntityAddRowsTriggerFactory(), ("Count", 2), ("Random", false), ("AutoIncrement", true));
+                var phase = engine.Phase<ExtractPhase>(input);
+                var context = DataContextFactory.Create(engine.Workflow);
+
+                Assert.Equal(TaskStatus.RanToCompletion, Run(new WorkflowExtractPhase(phase, context)));
+                Assert.Equal(new[]
+                {
+                    new object[] { 1, new DateTime(2001, 2, 3), 1.5, 7 }, new object[] { 2, new DateTime(2000, 1, 1), 0.0, -1 },
+                    new object[] { 3, null, null, null }, new object[] { 4, null, null, null }
+                }, Engine.Rows(context, lines));
+            }
+        }
+
+        [Fact]
+        public void LoadFillsDefaultValuesTruncatesConvertsBackOrStopsAtAnOverflow()
+        {
+            using (var engine = new Engine())
+            {
+                var people = engine.Class("Person", ("Id", DataType.Integer), ("Name", DataType.String), ("Born", DataType.DateTime), ("Note", DataType.String));
+                var csv = engine.Path(".csv");
+                var output = engine.Map(engine.File("Dsv", csv), people, "people", typeof(int), typeof(string), typeof(string));
+                var values = new ClassifierDefaultValues();
+                values.Values.Add(new PropertyValue { Key = people.Properties[3].Uid, Value = "n/a" });
+                Trigger(output, new DataEntityDefaultValuesTriggerFactory(), ("Values", values));
+                var truncate = Engine.Trigger(output, 1, new DataPropertyTruncateTriggerFactory());
+                Engine.Trigger(output, 2, new DataPropertyLoadConverterTriggerFactory(), ("Culture", "en-US"));
+                var phase = engine.Phase<LoadPhase>(output);
+                var context = DataContextFactory.Create(engine.Workflow);
+                Engine.Insert(context, people, new object[] { 1, "Maximilian-Alexander", new DateTime(2001, 2, 3) });
+
+                Assert.Equal(TaskStatus.RanToCompletion, Run(new WorkflowLoadPhase(phase, context, true)));
+                var written = "Id,Name,Born,Note\r\n1,Maximilian,2/3/2001 12:00:00 AM,n/a\r\n";
+                Assert.Equal(written, File.ReadAllText(csv));
+
+                output.Properties[1].Triggers.Remove(truncate);
+                Engine.Trigger(output, 1, new DataPropertyOverflowTriggerFactory());
+                context = DataContextFactory.Create(engine.Workflow);
+                Engine.Insert(context, people, new object[] { 2, "Maximilian-Alexander", new DateTime(2001, 2, 3) });
+                Assert.Equal(TaskStatus.Faulted, Run(new WorkflowLoadPhase(phase, context, true)));
+                Assert.Equal(written, File.ReadAllText(csv));
+            }
+        }
+    
+        [Fact]
+        public void DatabaseLoadDeletesFilteredRowsAndChecksValues()
+        {
+            using (var engine = new Engine())
+            {
+                var items = engine.Class("Item", ("Id", DataType.Integer), ("Qty", DataType.Integer));
+                var db = engine.Path(".sqlite");
+                Engine.Sql(db, "CREATE TABLE items (Id INTEGER PRIMARY KEY, Qty INTEGER)");
+                Engine.Sql(db, "INSERT INTO items VALUES (1, 10), (2, 20)");
+                var output = engine.Map(engine.Sqlite(db), items, "items");
+                Func<string, DataFilter> filter = column =>
+                {
+                    var f = new DataFilter();
+                    f.Conditions.Add(new DataConditionExpression { Property = column, Operator = OperatorType.GreaterThan, Value = 15 });
+                    return f;
+                };
+                Trigger(output, new DataEntityLoadDeleteRowsTriggerFactory(), ("Filters", filter("Qty")));
+                var check = new DataSourceMappingTrigger { FactoryUid = new ValueCheckTriggerFactory().Uid };
+                check.Arguments["Filters"] = new DataEntityFilter { Entity = "items", Filter = filter("Qty") };
+                output.Source.Triggers.Add(check);
+                var phase = engine.Phase<LoadPhase>(output);
+                var context = DataContextFactory.Create(engine.Workflow);
+                Engine.Insert(context, items, new object[] { 3, 30 });
+
+                Assert.Equal(TaskStatus.RanToCompletion, Run(new WorkflowLoadPhase(phase, context, true)));
+                Assert.Equal(new[] { new long[] { 1, 10 }, new long[] { 3, 30 } }, Engine.Sql(db, "SELECT Id, Qty FROM items ORDER BY Id"));
+
+                ((DataConditionExpression)((DataEntityFilter)check.Arguments["Filters"]).Filter.Conditions.Single()).Property = "Missing";
+                Assert.Equal(TaskStatus.Faulted, Run(new WorkflowLoadPhase(phase, DataContextFactory.Create(engine.Workflow), true)));
+            }
+        }
+    }
+}
