@@ -18,7 +18,6 @@ namespace Inject.Runtime
         private readonly Workflow _Workflow;
         private readonly bool _CompleteTransaction;
         private CancellationTokenSource _Cancellation;
-        private Task _Task;
 
         protected Workflow Workflow
         {
@@ -57,7 +56,7 @@ namespace Inject.Runtime
             var cancellation = new CancellationTokenSource();
             _Cancellation = cancellation;
             Status = TaskStatus.Running;
-            _Task = Task.Factory.StartNew(() => Finish(cancellation), TaskCreationOptions.LongRunning);
+            Task.Factory.StartNew(() => Finish(cancellation), TaskCreationOptions.LongRunning);
         }
 
         private void Finish(CancellationTokenSource cancellation)
@@ -99,11 +98,12 @@ namespace Inject.Runtime
                 _Cancellation.Cancel();
         }
 
+        /// <summary>
+        /// Cancels a run still going; it ends on its own thread.
+        /// </summary>
         public void Dispose()
         {
             Cancel();
-            if (_Task != null)
-                _Task.Wait();
         }
     }
 }
