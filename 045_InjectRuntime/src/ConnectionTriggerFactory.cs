@@ -3,7 +3,6 @@ using Framework.Application.Data;
 using Inject.Models.Runtime;
 using System.ComponentModel.Composition;
 using Inject.Runtime.Properties;
-using Inject.Providers;
 
 namespace Inject.Runtime
 {

@@ -36,10 +36,16 @@ namespace Eety.Tests.Runtime
     [ExportMetadata("Invariant", "System.Data.Dsv")]
     public sealed class DsvServices : ProviderServiceFactory
     {
+        /// <summary>
+        /// What the connection dialog does when it is shown.
+        /// </summary>
+        public static Func<bool> Show;
+
         public override bool IsAvailable(IProvider provider) { return true; }
 
         protected override void Build(Dictionary<Type, Func<IProviderService>> services)
         {
+            services.Add(typeof(IConnectionViewFactory), () => Fake<IConnectionViewFactory>.Of(m => Fake<IConnectionView>.Of(v => v == "Show" ? (object)Show() : null)));
             services.Add(typeof(IDataSourceService), () => new DsvSourceService());
             services.Add(typeof(IDataEntityService), () => new DsvEntityService());
         }

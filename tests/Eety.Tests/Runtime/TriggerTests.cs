@@ -122,5 +122,37 @@ namespace Eety.Tests.Runtime
                 Assert.Equal(TaskStatus.Faulted, Run(new WorkflowLoadPhase(phase, DataContextFactory.Create(engine.Workflow), true)));
             }
         }
+    
+        [Fact]
+        public void AnUnavailableSourceShowsTheConnectionDialogUntilItIsThereOrTheTriesRunOut()
+        {
+            using (var engine = new Engine())
+            {
+                var items = engine.Class("Item", ("Id", DataType.Integer));
+                var csv = engine.Path(".csv");
+                var input = engine.Map(engine.File("Dsv", csv), items, "items");
+                var connection = new DataSourceMappingTrigger { FactoryUid = new ConnectionTriggerFactory().Uid };
+                connection.Arguments[ConnectionTriggerFactory.MaxTries] = 2;
+                input.Source.Triggers.Add(connection);
+                var phase = engine.Phase<ExtractPhase>(input);
+                var shown = 0;
+                DsvServices.Show = () =>
+                {
+                    if (++shown == 2)
+                        File.WriteAllText(csv, "Id\r\n7\r\n");
+                    return true;
+                };
+                var context = DataContextFactory.Create(engine.Workflow);
+
+                Assert.Equal(TaskStatus.RanToCompletion, Run(new WorkflowExtractPhase(phase, context)));
+                Assert.Equal(2, shown);
+                Assert.Equal(new[] { new object[] { 7 } }, Engine.Rows(context, items));
+
+                File.Delete(csv);
+                shown = -10;
+                Run(new WorkflowExtractPhase(phase, DataContextFactory.Create(engine.Workflow)));
+                Assert.Equal(-7, shown);
+            }
+        }
     }
 }
