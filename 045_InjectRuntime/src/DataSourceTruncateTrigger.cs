@@ -19,7 +19,7 @@ namespace Inject.Runtime
 			var target = new DataSource { Name = source.Name, Identifier = source.Identifier, Connection = source.Connection };
 			DataSourceSchemaProvider.GetSchema(target);
 			// Entities are passed in TopologicalSort order before all their rows are deleted.
-			IDataAdapter dataAdapter = DataManipulationFactory.Create(target.TopologicalSort(false));
+			IDataManipulation dataAdapter = DataManipulationFactory.Create(target.TopologicalSort(false));
 			dataAdapter.Delete();
 		}
 	}
