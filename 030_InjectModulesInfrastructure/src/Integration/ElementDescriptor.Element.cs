@@ -5,6 +5,11 @@ namespace Inject.Modules.Infrastructure.Integration
 {
     public partial class ElementDescriptor<T>
     {
+        public Guid Uid
+        {
+            get { return Item.Uid; }
+        }
+
         public virtual string Name
         {
             get { return Item.Name; }

@@ -37,7 +37,7 @@ namespace Inject.Modules.Modeler.Integration
                 // When a property is given, the aggregate uses Max on that property. Rebuild uses
                 // this overload to create one aggregate per key.
                 var item = unitOfWork.Create<Aggregate>();
-                item.Operator = AggregateOperator.Max;
+                item.Operator = AggregateOperator.Maximum;
                 item.ToUid = to.Uid;
                 item.Creation = DateTime.Now;
                 return item;

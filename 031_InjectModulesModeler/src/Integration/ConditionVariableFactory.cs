@@ -1,5 +1,4 @@
 using System.Windows;
-using Framework.Core;
 using Framework.Integration;
 using Inject.Models;
 using Inject.Models.Modeler;
@@ -25,7 +24,7 @@ namespace Inject.Modules.Modeler.Integration
             //Determine the data type of the property used as the condition. The built-in conditions
             //must use a .Net Datetime as the data type - otherwise we need some sort of string parser
             //for the strings, double parser for the double type, etc.
-            if (property.DataType == DataType.Date)
+            if (property.DataType == DataType.DateTime)
             {
                 return Create<DateTimeConditionVariable>();
             }

@@ -1,5 +1,4 @@
 using Inject.Models.Modeler;
-using Inject.Modules.Infrastructure.Extensions;
 using Inject.Modules.Infrastructure.Integration;
 using System.ComponentModel;
 using System.Linq.Expressions;

@@ -18,7 +18,7 @@ namespace Inject.Modules.Modeler.Integration
     /// <summary>
     /// IClassifierSelector interface.
     /// </summary>
-    public interface IClassifierSelector : IElementDescriptor
+    public interface IClassifierSelector : Infrastructure.Integration.IElementDescriptor
     {
 
         #region Methods

@@ -19,7 +19,7 @@ namespace Inject.Modules.Modeler.Integration
     /// <summary>
     /// IPropertySelector interface.
     /// </summary>
-    public interface IPropertySelector : IElementDescriptor, INotifyPropertyChanged
+    public interface IPropertySelector : Infrastructure.Integration.IElementDescriptor, INotifyPropertyChanged
     {
 
         #region Methods

@@ -1,4 +1,3 @@
-using Inject.Models.Extensions;
 using Inject.Models.Modeler;
 using Inject.Modules.Modeler.Controls;
 using System.Collections.Generic;

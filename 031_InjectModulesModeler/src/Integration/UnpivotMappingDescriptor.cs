@@ -2,7 +2,6 @@ using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Modules.Infrastructure.Integration;
 using Inject.Modules.Modeler.Controls;
-using Inject.Runtime;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

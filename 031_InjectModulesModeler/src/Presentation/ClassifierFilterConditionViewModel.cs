@@ -7,18 +7,15 @@ using System.Windows.Input;
 
 using Framework;
 using Framework.Application.Infrastructure;
-using Framework.Application.Invocation;
-using Framework.Application.Invocation.Integration;
 using Framework.Events;
 using Framework.Presentation;
 using Framework.Reflection;
+using Property = Inject.Models.Modeler.Property;
 
 using Inject.Models;
-using Inject.Models.Commands;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Modules.Modeler.Integration;
-using Inject.Runtime;
 
 using Microsoft.Practices.Prism.Commands;
 

@@ -2,14 +2,10 @@
 
 using System.Linq;
 
-using Framework.Application.Details.Commands;
 using Framework.Interactivity;
 using Framework.Presentation;
 
-using Inject.Models.Commands;
-using Inject.Models.Integration.Presentation;
 using Inject.Modules.Infrastructure.Integration;
-using Inject.Modules.Infrastructure.Services;
 using Inject.Modules.Modeler.Integration;
 using Inject.Modules.Modeler.Properties;
 using Inject.Models.Modeler;
@@ -46,6 +42,16 @@ namespace Inject.Modules.Modeler.Presentation
         #endregion
 
         #region Constructors
+
+        /// <summary>
+        /// Lists the filter's conditions; Add appends a new condition to the filter.
+        /// </summary>
+        public ClassifierFilterListViewModel(Filter item, Classifier classifier)
+            : base(false, list => new ClassifierFilterConditionViewModel(ConditionExpressionFactory.Create(item), classifier))
+        {
+            _Toolbar = BuildToolbar();
+            Build(item, classifier);
+        }
 
         #endregion
 

@@ -2,7 +2,6 @@
 
 using System.Windows.Input;
 
-using Framework.Application.Details.Commands;
 using Framework.Interactivity;
 using Framework.Presentation;
 using Framework.Interactivity.Behaviors;

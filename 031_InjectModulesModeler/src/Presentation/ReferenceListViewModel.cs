@@ -2,20 +2,15 @@
 
 using System.Collections.Generic;
 
-using Framework.Application.Details.Commands;
 using Framework.Interactivity;
 using Framework.Presentation;
 
-using Inject.Models.Commands;
-using Inject.Models.Integration.Presentation;
 using Inject.Modules.Infrastructure;
 using Inject.Modules.Infrastructure.Integration;
-using Inject.Modules.Infrastructure.Services;
 using Inject.Modules.Modeler.Integration;
 using Inject.Modules.Modeler.Properties;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
-using Inject.Runtime;
 
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
@@ -51,6 +46,16 @@ namespace Inject.Modules.Modeler.Presentation
         #endregion
 
         #region Constructors
+
+        /// <summary>
+        /// Lists the association's references; Add appends a new reference to the list.
+        /// </summary>
+        public ReferenceListViewModel(IList<Reference> references, Association association)
+            : base(false, list => new ReferenceItemViewModel(ReferenceFactory.Create(references), association))
+        {
+            _Toolbar = BuildToolbar();
+            Build(references, association);
+        }
 
         #endregion
 
