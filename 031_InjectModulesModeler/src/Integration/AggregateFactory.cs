@@ -21,7 +21,7 @@ namespace Inject.Modules.Modeler.Integration
                 // With no property given, the default is a Count over Aggregation.All.
                 var item = unitOfWork.Create<Aggregate>();
                 item.Operator = AggregateOperator.Count;
-                item.ToUid = Aggregation.All.Uid;
+                item.FromUid = Aggregation.All.Uid;
                 item.Creation = DateTime.Now;
                 return item;
             }
