@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using Framework.Events;
 using Framework.Integration;
-using Framework.Mvvm;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Modules.Infrastructure.Integration;
