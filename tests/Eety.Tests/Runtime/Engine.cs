@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Data.Common;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -11,15 +10,16 @@ using CommonServiceLocator;
 using Eety.Tests.Application;
 using Framework;
 using Framework.Application.Data;
-using Framework.Application.Dsv;
+using Eety.Tests.Providers.Plugins;
 using Framework.Application.Infrastructure;
-using Framework.Application.Sqlite;
-using Framework.Application.Xml;
 using Framework.Converters;
-using Framework.Integration.Data;
+using Framework.Integration;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
+using Inject.Modules.Infrastructure;
+using Inject.Providers;
+using Inject.Providers.Dsv;
 using Inject.Runtime;
 using Microsoft.Practices.Prism.UnityExtensions;
 using Unity;
@@ -28,68 +28,31 @@ using Unity.Lifetime;
 namespace Eety.Tests.Runtime
 {
     /// <summary>
-    /// The file and SQLite providers as their plug-in halves join the framework halves' services.
+    /// The delimited file plug-in with its connection dialog answered by the test.
     /// </summary>
     [Export(typeof(IProviderServiceFactory))]
-    [ExportMetadata("Id", "Dsv")]
-    [ExportMetadata("Name", "Dsv")]
+    [ExportMetadata("Id", "Dialog")]
+    [ExportMetadata("Name", "Dialog")]
     [ExportMetadata("Invariant", "System.Data.Dsv")]
-    public sealed class DsvServices : ProviderServiceFactory
+    public sealed class DialogDsv : DsvProviderServiceFactory
     {
-        /// <summary>
-        /// What the connection dialog does when it is shown.
-        /// </summary>
         public static Func<bool> Show;
 
-        public override bool IsAvailable(IProvider provider) { return true; }
-
         protected override void Build(Dictionary<Type, Func<IProviderService>> services)
         {
-            services.Add(typeof(IConnectionViewFactory), () => Fake<IConnectionViewFactory>.Of(m => Fake<IConnectionView>.Of(v => v == "Show" ? (object)Show() : null)));
-            services.Add(typeof(IDataSourceService), () => new DsvSourceService());
-            services.Add(typeof(IDataEntityService), () => new DsvEntityService());
-        }
-    }
-
-    [Export(typeof(IProviderServiceFactory))]
-    [ExportMetadata("Id", "Xml")]
-    [ExportMetadata("Name", "Xml")]
-    [ExportMetadata("Invariant", "System.Data.Xml")]
-    public sealed class XmlServices : ProviderServiceFactory
-    {
-        public override bool IsAvailable(IProvider provider) { return true; }
-
-        protected override void Build(Dictionary<Type, Func<IProviderService>> services)
-        {
-            services.Add(typeof(IDataSourceService), () => new XmlSourceService());
-            services.Add(typeof(IDataEntityService), () => new XmlEntityService());
-        }
-    }
-
-    [Export(typeof(IProviderServiceFactory))]
-    [ExportMetadata("Id", "Sqlite")]
-    [ExportMetadata("Name", "Sqlite")]
-    [ExportMetadata("Invariant", "System.Data.SQLite")]
-    public sealed class SqliteServices : ProviderServiceFactory
-    {
-        public override bool IsAvailable(IProvider provider) { return true; }
-
-        protected override void Build(Dictionary<Type, Func<IProviderService>> services)
-        {
-            services.Add(typeof(IDataSourceService), () => new SqliteSourceService());
-            services.Add(typeof(IDataEntityService), () => new SqliteEntityService());
-            services.Add(typeof(ITransactionScopeFactory), () => new DbTransactionScopeFactory());
-            services.Add(typeof(IConnectionScopeFactory), () => new DbConnectionWithTransactionScopeFactory());
+            base.Build(services);
+            services[typeof(IConnectionViewFactory)] = () => Fake<IConnectionViewFactory>.Of(m => Fake<IConnectionView>.Of(v => v == "Show" ? (object)Show() : null));
         }
     }
 
     /// <summary>
-    /// The program's composition, as the console bootstrapper joins it, and a solution's model:
-    /// classifiers whose first property is the key, mapped to files or SQLite tables, and one
-    /// workflow.
+    /// The program's composition, as the console bootstrapper joins it (the plug-ins through a
+    /// TypeCatalog, since their assemblies hold WPF windows), and a solution's model: classifiers
+    /// whose first property is the key, mapped to files or database tables, and one workflow.
     /// </summary>
     internal sealed class Engine : IDisposable
     {
+        public const string Dsv = "Delimited Text File";
         public readonly Model Model = new Model();
         public readonly Inject.Models.Runtime.Application Application = new Inject.Models.Runtime.Application();
         public readonly Workflow Workflow = new Workflow { Name = "Run" };
@@ -105,8 +68,10 @@ namespace Eety.Tests.Runtime
         public Engine()
         {
             var container = new UnityContainer();
+            container.RegisterType<ISingletonContainer, SingletonContainer>(new ContainerControlledLifetimeManager());
             container.RegisterType<IValueConverterLocator, ValueConverterLocator>(new ContainerControlledLifetimeManager());
             container.RegisterType<IProviderServiceFactoryLocator, ProviderServiceFactoryLocator>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IUnitOfWork, CurrentUnitOfWork>();
             container.RegisterType<ITriggerFactoryLocator, TriggerFactoryLocator>(new ContainerControlledLifetimeManager());
             container.RegisterType<ITransformFactoryLocator, TransformFactoryLocator>(new ContainerControlledLifetimeManager());
             container.RegisterInstance(Fake<ILoggingService>.Of(m =>
@@ -116,12 +81,13 @@ namespace Eety.Tests.Runtime
                 return null;
             }));
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
-            var composition = new CompositionContainer(new AggregateCatalog(new AssemblyCatalog(typeof(WorkFlowProcessFactory).Assembly),
-                new TypeCatalog(typeof(DsvServices), typeof(XmlServices), typeof(SqliteServices))));
+            var composition = new CompositionContainer(new AggregateCatalog(new AssemblyCatalog(typeof(ValueConverterLocator).Assembly),
+                new AssemblyCatalog(typeof(WorkFlowProcessFactory).Assembly), new TypeCatalog(Plugins.Factories.Concat(new[] { typeof(DialogDsv) }))));
             composition.ComposeParts(container.Resolve<IValueConverterLocator>());
             composition.ComposeParts(container.Resolve<ITriggerFactoryLocator>());
             composition.ComposeParts(container.Resolve<ITransformFactoryLocator>());
             composition.ComposeParts(container.Resolve<IProviderServiceFactoryLocator>());
+            container.Resolve<ISingletonContainer>().TryResolve<CurrentObjectContext>(false);
             Application.Model = Model;
             Application.Workflows.Add(Workflow);
         }
@@ -148,26 +114,31 @@ namespace Eety.Tests.Runtime
             return classifier;
         }
 
+        /// <summary>
+        /// A connection of the named plug-in's provider, added as the designer adds it.
+        /// </summary>
+        public T Connect<T>(string provider, T connection) where T : Connection
+        {
+            return (T)ConnectionFactory.Create(Application, ProviderCollectionFactory.Create(Application).Single(p => p.Name == provider), connection);
+        }
+
         public FileConnection File(string provider, string path)
         {
-            var connection = new FileConnection { Name = provider, HostName = path, SchemaOnFirsRow = true };
-            Provider(provider).Connections.Add(connection);
-            return connection;
+            return Connect(provider, new FileConnection { Name = provider, HostName = path, SchemaOnFirsRow = true });
+        }
+
+        /// <summary>
+        /// A server connection from the settings of <see cref="Databases.Db.Settings"/>; the
+        /// connection's name is the database.
+        /// </summary>
+        public Connection Server(string provider, DbConnectionStringBuilder settings, string host, string user)
+        {
+            return Connect(provider, new Connection { Name = (string)settings["Database"], HostName = (string)settings[host], UserName = (string)settings[user], Password = (string)settings["Password"] });
         }
 
         public Connection Sqlite(string path)
         {
-            var connection = new Connection { Name = "db", HostName = path };
-            Provider("Sqlite").Connections.Add(connection);
-            return connection;
-        }
-
-        private Provider Provider(string id)
-        {
-            var provider = Application.Providers.SingleOrDefault(p => p.RefId == id);
-            if (provider == null)
-                Application.Providers.Add(provider = new Provider { RefId = id, Invariant = id == "Sqlite" ? "System.Data.SQLite" : id });
-            return provider;
+            return Connect("SQLite", new Connection { Name = "main", HostName = path });
         }
 
         /// <summary>
@@ -178,7 +149,8 @@ namespace Eety.Tests.Runtime
         {
             var mapping = new DataMapping { Name = table };
             Application.Mappings.Add(mapping);
-            var source = new DataSourceMapping { Name = table, ConnectionUid = connection.Uid, SourceName = table, ModelUid = Model.Uid };
+            var name = connection is FileConnection ? table : connection.Name;
+            var source = new DataSourceMapping { Name = table, ConnectionUid = connection.Uid, SourceName = name, ModelUid = Model.Uid };
             mapping.Sources.Add(source);
             var entity = new DataEntityMapping { EntityUid = classifier.Uid, EntityName = table, CanSelect = true, CanInsert = true, CanUpdate = true, CanDelete = true };
             source.Entities.Add(entity);
@@ -269,31 +241,30 @@ namespace Eety.Tests.Runtime
         }
 
         /// <summary>
-        /// Runs a statement on a SQLite file; a query gives its rows as numbers.
+        /// Runs statements on a database; a query gives its rows.
         /// </summary>
-        public static long[][] Sql(string path, string query)
+        public static object[][] Query(string invariant, string connectionString, params string[] statements)
         {
-            using (var connection = DbProviderFactories.GetFactory("System.Data.SQLite").CreateConnection())
+            using (var connection = DbProviderFactories.GetFactory(invariant).CreateConnection())
             {
-                connection.ConnectionString = "Data Source=" + path;
+                connection.ConnectionString = connectionString;
                 connection.Open();
-                using (var command = connection.CreateCommand())
-                {
-                    command.CommandText = query;
-                    if (!query.StartsWith("SELECT"))
+                var rows = new List<object[]>();
+                foreach (var statement in statements)
+                    using (var command = connection.CreateCommand())
                     {
-                        command.ExecuteNonQuery();
-                        return null;
+                        command.CommandText = statement;
+                        using (var reader = command.ExecuteReader())
+                            while (reader.Read())
+                                rows.Add(Enumerable.Range(0, reader.FieldCount).Select(reader.GetValue).ToArray());
                     }
-                    using (var reader = command.ExecuteReader())
-                    {
-                        var rows = new List<long[]>();
-                        while (reader.Read())
-                            rows.Add(Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToInt64(reader.GetValue(i))).ToArray());
-                        return rows.ToArray();
-                    }
-                }
+                return rows.ToArray();
             }
+        }
+
+        public static object[][] Sql(string path, params string[] statements)
+        {
+            return Query("System.Data.SQLite", "Data Source=" + path, statements);
         }
     }
 }

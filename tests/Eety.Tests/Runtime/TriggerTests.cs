@@ -40,7 +40,7 @@ namespace Eety.Tests.Runtime
                 var lines = engine.Class("Line", ("Id", DataType.Integer), ("Day", DataType.DateTime), ("Price", DataType.Double), ("Count", DataType.Integer));
                 var csv = engine.Path(".csv");
                 File.WriteAllText(csv, "Id,Day,Price,Count\r\n1,2001-02-03,1.5,7\r\n2,nope,x,1.5\r\n");
-                var input = engine.Map(engine.File("Dsv", csv), lines, "lines", typeof(int), typeof(string), typeof(string), typeof(string));
+                var input = engine.Map(engine.File(Engine.Dsv, csv), lines, "lines", typeof(int), typeof(string), typeof(string), typeof(string));
                 input.Properties[0].AutoIncrement = true;
                 var culture = ("Culture", (object)"en-US");
                 Engine.Trigger(input, 1, new DataPropertyBadDateFormatTriggerFactory(), culture, ("Default", "2000-01-01"));
@@ -68,7 +68,7 @@ namespace Eety.Tests.Runtime
             {
                 var people = engine.Class("Person", ("Id", DataType.Integer), ("Name", DataType.String), ("Born", DataType.DateTime), ("Note", DataType.String));
                 var csv = engine.Path(".csv");
-                var output = engine.Map(engine.File("Dsv", csv), people, "people", typeof(int), typeof(string), typeof(string));
+                var output = engine.Map(engine.File(Engine.Dsv, csv), people, "people", typeof(int), typeof(string), typeof(string));
                 var values = new ClassifierDefaultValues();
                 values.Values.Add(new PropertyValue { Key = people.Properties[3].Uid, Value = "n/a" });
                 Trigger(output, new DataEntityDefaultValuesTriggerFactory(), ("Values", values));
@@ -116,7 +116,7 @@ namespace Eety.Tests.Runtime
                 Engine.Insert(context, items, new object[] { 3, 30 });
 
                 Assert.Equal(TaskStatus.RanToCompletion, Run(new WorkflowLoadPhase(phase, context, true)));
-                Assert.Equal(new[] { new long[] { 1, 10 }, new long[] { 3, 30 } }, Engine.Sql(db, "SELECT Id, Qty FROM items ORDER BY Id"));
+                Assert.Equal(new[] { new object[] { 1L, 10L }, new object[] { 3L, 30L } }, Engine.Sql(db, "SELECT Id, Qty FROM items ORDER BY Id"));
 
                 ((DataConditionExpression)((DataEntityFilter)check.Arguments["Filters"]).Filter.Conditions.Single()).Property = "Missing";
                 Assert.Equal(TaskStatus.Faulted, Run(new WorkflowLoadPhase(phase, DataContextFactory.Create(engine.Workflow), true)));
@@ -130,13 +130,13 @@ namespace Eety.Tests.Runtime
             {
                 var items = engine.Class("Item", ("Id", DataType.Integer));
                 var csv = engine.Path(".csv");
-                var input = engine.Map(engine.File("Dsv", csv), items, "items");
+                var input = engine.Map(engine.File("Dialog", csv), items, "items");
                 var connection = new DataSourceMappingTrigger { FactoryUid = new ConnectionTriggerFactory().Uid };
                 connection.Arguments[ConnectionTriggerFactory.MaxTries] = 2;
                 input.Source.Triggers.Add(connection);
                 var phase = engine.Phase<ExtractPhase>(input);
                 var shown = 0;
-                DsvServices.Show = () =>
+                DialogDsv.Show = () =>
                 {
                     if (++shown == 2)
                         File.WriteAllText(csv, "Id\r\n7\r\n");

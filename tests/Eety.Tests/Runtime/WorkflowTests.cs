@@ -36,7 +36,7 @@ namespace Eety.Tests.Runtime
                 var xml = engine.Path(".xml");
                 File.WriteAllText(csv, "Id,Name,Born\r\n1,Ann,2001-02-03\r\n2,Bob,1999-12-31\r\n");
                 XmlTable(xml, ("Id", typeof(int)), ("Name", typeof(string)), ("Born", typeof(DateTime)));
-                engine.Phase<ExtractPhase>(engine.Map(engine.File("Dsv", csv), people, "people"));
+                engine.Phase<ExtractPhase>(engine.Map(engine.File(Engine.Dsv, csv), people, "people"));
                 engine.Phase<LoadPhase>(engine.Map(engine.File("Xml", xml), people, "People"));
 
                 Assert.Equal(TaskStatus.RanToCompletion, engine.Run());
@@ -55,7 +55,7 @@ namespace Eety.Tests.Runtime
                 var csv = engine.Path(".csv");
                 var db = engine.Path(".sqlite");
                 Engine.Sql(db, "CREATE TABLE items (Id INTEGER PRIMARY KEY, Qty INTEGER NOT NULL)");
-                engine.Phase<ExtractPhase>(engine.Map(engine.File("Dsv", csv), items, "items"));
+                engine.Phase<ExtractPhase>(engine.Map(engine.File(Engine.Dsv, csv), items, "items"));
                 engine.Phase<LoadPhase>(engine.Map(engine.Sqlite(db), items, "items"));
 
                 File.WriteAllText(csv, "Id,Qty\r\n1,10\r\n2,20\r\n");
@@ -65,7 +65,7 @@ namespace Eety.Tests.Runtime
                 File.WriteAllText(csv, "Id,Qty\r\n4,40\r\n1,99\r\n");
                 Assert.Equal(TaskStatus.Faulted, engine.Run());
 
-                Assert.Equal(new[] { new long[] { 1, 10 }, new long[] { 2, 20 } }, Engine.Sql(db, "SELECT Id, Qty FROM items ORDER BY Id"));
+                Assert.Equal(new[] { new object[] { 1L, 10L }, new object[] { 2L, 20L } }, Engine.Sql(db, "SELECT Id, Qty FROM items ORDER BY Id"));
             }
         }
     
@@ -78,8 +78,8 @@ namespace Eety.Tests.Runtime
                 var input = engine.Path(".csv");
                 var output = engine.Path(".csv");
                 File.WriteAllText(input, "Id\r\n1\r\n2\r\n");
-                engine.Phase<ExtractPhase>(engine.Map(engine.File("Dsv", input), items, "in"));
-                engine.Phase<LoadPhase>(engine.Map(engine.File("Dsv", output), items, "out"));
+                engine.Phase<ExtractPhase>(engine.Map(engine.File(Engine.Dsv, input), items, "in"));
+                engine.Phase<LoadPhase>(engine.Map(engine.File(Engine.Dsv, output), items, "out"));
                 engine.OnTrace = () => engine.Process.Cancel();
 
                 Assert.Equal(TaskStatus.Canceled, engine.Run());
@@ -94,7 +94,7 @@ namespace Eety.Tests.Runtime
             using (var engine = new Engine())
             {
                 var people = engine.Class("Person", ("Id", DataType.Integer), ("Born", DataType.DateTime));
-                var input = engine.Map(engine.File("Dsv", engine.Path(".csv")), people, "people", typeof(int), typeof(string));
+                var input = engine.Map(engine.File(Engine.Dsv, engine.Path(".csv")), people, "people", typeof(int), typeof(string));
                 Engine.Trigger(input, 1, new DataPropertyBadDateFormatTriggerFactory());
                 engine.Phase<ExtractPhase>(input);
                 Engine.Transform(engine.Phase<TransformPhase>(), people.Properties[1], new PropertyDateToLocalTransformFactory());
@@ -103,7 +103,7 @@ namespace Eety.Tests.Runtime
                 var phases = Assert.Single(new WorkflowPlan(engine.Workflow).Items).Children;
 
                 var source = (DataSourcePlanItem)phases[0].Children.Single();
-                Assert.Equal("Dsv:people", source.Name);
+                Assert.Equal(Engine.Dsv + ":people", source.Name);
                 var property = source.Children.Single().Children.Single();
                 Assert.Same(source, property.Parent.Parent);
                 Assert.Equal(typeof(DataPropertyBadDateFormatTrigger), ((ITriggerPlanItem)property.Children.Single()).Type);
