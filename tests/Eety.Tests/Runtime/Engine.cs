@@ -21,9 +21,11 @@ using Inject.Modules.Infrastructure;
 using Inject.Providers;
 using Inject.Providers.Dsv;
 using Inject.Runtime;
+using Ionic.Zip;
 using Microsoft.Practices.Prism.UnityExtensions;
 using Unity;
 using Unity.Lifetime;
+using Xunit;
 
 namespace Eety.Tests.Runtime
 {
@@ -192,10 +194,10 @@ namespace Eety.Tests.Runtime
             return operation;
         }
 
-        public TaskStatus Run(bool completeTransaction = true)
+        public TaskStatus Run(bool completeTransaction = true, Workflow workflow = null)
         {
             using (var done = new ManualResetEventSlim())
-            using (Process = WorkFlowProcessFactory.Create(Workflow, completeTransaction))
+            using (Process = WorkFlowProcessFactory.Create(workflow ?? Workflow, completeTransaction))
             {
                 var status = TaskStatus.Created;
                 Process.RunCompleted += (s, e) =>
@@ -207,6 +209,34 @@ namespace Eety.Tests.Runtime
                 done.Wait();
                 return status;
             }
+        }
+
+        /// <summary>
+        /// Saves the application and model as a solution file's entries, opens the file as the
+        /// console program does and runs the opened solution's workflow. Mono's XmlSerializer can't
+        /// reflect a theme (its templates have WPF-typed members), so neither Solution.Save nor the
+        /// theme entry's load run here: the file holds an empty theme, whose load fails once the
+        /// entries before it are read.
+        /// </summary>
+        public TaskStatus RunSaved()
+        {
+            var path = Path(".eety");
+            using (var zip = new ZipFile())
+            {
+                var entries = new ZipFileEntrySerializer(zip);
+                entries.SaveZipEntry("solution.application", Application);
+                entries.SaveZipEntry("solution.manifest", new Manifest { Name = "Run" });
+                entries.SaveZipEntry("solution.model", Model);
+                zip.AddEntry("solution.theme", "<Theme />");
+                zip.Save(path);
+            }
+            var error = Record.Exception(() => new SolutionFileService().Load(path));
+            if (error != null)
+                Assert.Contains("'Inject.Models.Designer.Theme'", error.Message);
+            var solution = SolutionLocator.Resolve();
+            Assert.NotSame(Application, solution.Application);
+            Assert.Same(solution.Model, solution.Application.Model);
+            return Run(true, solution.Application.Workflows.Single());
         }
 
         /// <summary>

@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
+using Eety.Tests.Providers.Databases;
 using Inject.Models;
+using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Runtime;
 using Xunit;
@@ -23,26 +25,56 @@ namespace Eety.Tests.Runtime
             data.WriteXml(path, XmlWriteMode.WriteSchema);
         }
 
+        private static Classifier People(Engine engine)
+        {
+            var people = engine.Class("Person", ("id", DataType.Integer), ("name", DataType.String), ("born", DataType.DateTime));
+            var csv = engine.Path(".csv");
+            File.WriteAllText(csv, "id,name,born\r\n1,Ann,2001-02-03\r\n2,Bob,1999-12-31\r\n");
+            engine.Phase<ExtractPhase>(engine.Map(engine.File(Engine.Dsv, csv), people, "people"));
+            return people;
+        }
+
+        private static readonly string[][] Written = { new[] { "1", "Ann", "2001-02-03" }, new[] { "2", "Bob", "1999-12-31" } };
+
         [Theory]
         [InlineData(ExecutionMode.InMemory)]
         [InlineData(ExecutionMode.Pipeline)]
-        public void RowsOfADelimitedFileAreLoadedIntoAnXmlFile(ExecutionMode mode)
+        public void ASavedSolutionLoadsADelimitedFileIntoAnXmlFile(ExecutionMode mode)
         {
             using (var engine = new Engine())
             {
                 engine.Workflow.ExecutionMode = mode;
-                var people = engine.Class("Person", ("Id", DataType.Integer), ("Name", DataType.String), ("Born", DataType.DateTime));
-                var csv = engine.Path(".csv");
+                var people = People(engine);
                 var xml = engine.Path(".xml");
-                File.WriteAllText(csv, "Id,Name,Born\r\n1,Ann,2001-02-03\r\n2,Bob,1999-12-31\r\n");
-                XmlTable(xml, ("Id", typeof(int)), ("Name", typeof(string)), ("Born", typeof(DateTime)));
-                engine.Phase<ExtractPhase>(engine.Map(engine.File(Engine.Dsv, csv), people, "people"));
+                XmlTable(xml, ("id", typeof(int)), ("name", typeof(string)), ("born", typeof(DateTime)));
                 engine.Phase<LoadPhase>(engine.Map(engine.File("Xml", xml), people, "People"));
 
-                Assert.Equal(TaskStatus.RanToCompletion, engine.Run());
+                Assert.Equal(TaskStatus.RanToCompletion, engine.RunSaved());
 
-                var rows = XDocument.Load(xml).Root.Elements("People").Select(e => new[] { (string)e.Element("Id"), (string)e.Element("Name"), ((DateTime)e.Element("Born")).ToString("yyyy-MM-dd") });
-                Assert.Equal(new[] { new[] { "1", "Ann", "2001-02-03" }, new[] { "2", "Bob", "1999-12-31" } }, rows.OrderBy(r => r[0]));
+                var rows = XDocument.Load(xml).Root.Elements("People").Select(e => new[] { (string)e.Element("id"), (string)e.Element("name"), ((DateTime)e.Element("born")).ToString("yyyy-MM-dd") });
+                Assert.Equal(Written, rows.OrderBy(r => r[0]));
+            }
+        }
+
+        [Theory]
+        [InlineData("MySQL", "MySql.Data.MySqlClient", "EETY_MYSQL", "Server", "User ID", ExecutionMode.InMemory)]
+        [InlineData("PostgreSQL", "Npgsql", "EETY_PGSQL", "Host", "Username", ExecutionMode.Pipeline)]
+        public void ASavedSolutionLoadsADelimitedFileIntoAServerTable(string provider, string invariant, string variable, string host, string user, ExecutionMode mode)
+        {
+            var settings = Db.Settings(variable);
+            if (settings == null)
+                return;
+            Engine.Query(invariant, settings.ConnectionString, "DROP TABLE IF EXISTS eety_people", "CREATE TABLE eety_people (id INT PRIMARY KEY, name VARCHAR(10), born DATE)");
+            using (var engine = new Engine())
+            {
+                engine.Workflow.ExecutionMode = mode;
+                var people = People(engine);
+                engine.Phase<LoadPhase>(engine.Map(engine.Server(provider, settings, host, user), people, "eety_people"));
+
+                Assert.Equal(TaskStatus.RanToCompletion, engine.RunSaved());
+
+                var rows = Engine.Query(invariant, settings.ConnectionString, "SELECT id, name, born FROM eety_people ORDER BY id", "DROP TABLE eety_people");
+                Assert.Equal(Written, rows.Select(r => new[] { r[0].ToString(), (string)r[1], ((DateTime)r[2]).ToString("yyyy-MM-dd") }));
             }
         }
     
