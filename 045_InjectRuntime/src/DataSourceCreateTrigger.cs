@@ -2,10 +2,16 @@ namespace Inject.Runtime
 {
   using Framework.Application.Data;
   using Inject.Models.Runtime;
+  using System.ComponentModel.Composition;
 
   /// <summary>
   /// The <c>DataSourceCreateTrigger</c> class defines a trigger that executes source creation.
   /// </summary>
+  [Export(typeof(ITriggerFactory))]
+  [ExportMetadata("Id", "A3C2E853-1525-4B8D-8B06-A33BD0D78DE3")]
+  [ExportMetadata("Name", "Source Create Trigger")]
+  [ExportMetadata("Type", TriggerType.Source)]
+  [ExportMetadata("Target", typeof(DataSourceCreateTrigger))]
   public class DataSourceCreateTriggerFactory : TriggerFactory<DataSourceCreateTrigger, DataSource, DataSourceMapping>
   {
     /// <summary>

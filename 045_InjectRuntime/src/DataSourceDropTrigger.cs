@@ -2,10 +2,16 @@ namespace Inject.Runtime
 {
   using Framework.Application.Data;
   using Inject.Models.Runtime;
+  using System.ComponentModel.Composition;
 
   /// <summary>
   /// The <c>DataSourceDropTrigger</c> class defines a trigger that executes source deletion.
   /// </summary>
+  [Export(typeof(ITriggerFactory))]
+  [ExportMetadata("Id", "31D2CD00-6963-4C67-A934-69998DFA7493")]
+  [ExportMetadata("Name", "Source Drop Trigger")]
+  [ExportMetadata("Type", TriggerType.Source)]
+  [ExportMetadata("Target", typeof(DataSourceDropTrigger))]
   public class DataSourceDropTriggerFactory : TriggerFactory<DataSourceDropTrigger, DataSource, DataSourceMapping>
   {
     public DataSourceDropTriggerFactory() 
@@ -38,8 +44,8 @@ namespace Inject.Runtime
 
 
     /// <summary>
-    /// The drop runs only when the definition can drop and IsAvailable() returns false.
+    /// The drop runs only when the definition can drop and the source is there.
     /// </summary>
-    protected override bool CanInvoke(DataSource source, object sender, object arg) => DataDefinitionFactory.Create(source).CanDrop && !source.IsAvailable();
+    protected override bool CanInvoke(DataSource source, object sender, object arg) => DataDefinitionFactory.Create(source).CanDrop && source.IsAvailable();
   } 
 }

@@ -159,8 +159,9 @@ namespace Eety.Tests.Runtime
             foreach (var p in classifier.Properties)
             {
                 var i = entity.Properties.Count;
-                entity.Properties.Add(new DataPropertyMapping { PropertyUid = p.Uid, PropertyName = p.Name, Ordinal = i, IsPrimaryKey = i == 0, IsNullable = i > 0,
-                    TypeInfo = new TypeInfo(i < types.Length ? types[i] : DataTypeConverter.Convert(p)) { Size = 10 } });
+                var type = TypeInfo.Create(i < types.Length ? types[i] : DataTypeConverter.Convert(p));
+                type.Size = 10;
+                entity.Properties.Add(new DataPropertyMapping { PropertyUid = p.Uid, PropertyName = p.Name, Ordinal = i, IsPrimaryKey = i == 0, IsNullable = i > 0, TypeInfo = type });
             }
             return entity;
         }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using Eety.Tests.Providers.Databases;
 using Framework.Application.Data;
 using Inject.Models;
 using Inject.Models.Modeler;
@@ -30,6 +31,11 @@ namespace Eety.Tests.Runtime
             foreach (var a in arguments)
                 trigger.Arguments[a.Key] = a.Value;
             entity.Triggers.Add(trigger);
+        }
+
+        private static void Trigger(DataSourceMapping source, ITriggerFactory<DataSource, DataSourceMapping> factory)
+        {
+            source.Triggers.Add(new DataSourceMappingTrigger { FactoryUid = factory.Uid, Priority = factory.Priority });
         }
 
         [Fact]
@@ -152,6 +158,87 @@ namespace Eety.Tests.Runtime
                 shown = -10;
                 Run(new WorkflowExtractPhase(phase, DataContextFactory.Create(engine.Workflow)));
                 Assert.Equal(-7, shown);
+            }
+        }
+    
+        [Fact]
+        public void LoadAddsMissingReferencedRowsWithDefaultsAndPropagatesNewIdentities()
+        {
+            using (var engine = new Engine())
+            {
+                var customers = engine.Class("Customer", ("id", DataType.Integer), ("name", DataType.String));
+                var orders = engine.Class("Order", ("id", DataType.Integer), ("customer", DataType.Integer));
+                var db = engine.Path(".sqlite");
+                Engine.Sql(db, "CREATE TABLE customers (id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT)", "CREATE TABLE orders (id INTEGER PRIMARY KEY, customer INTEGER)",
+                    "INSERT INTO customers VALUES (1, 'old')");
+                var connection = engine.Sqlite(db);
+                var parent = engine.Map(connection, customers, "customers");
+                var child = engine.Map(connection, orders, "orders");
+                parent.Source.Entities.Add(child);
+                parent.IdentityOn = true;
+                parent.Properties[0].AutoIncrement = true;
+                var constraint = new DataIntegrityConstraint { Name = "fk", SourceName = "orders", TargetName = "customers" };
+                constraint.Keys.Add(new DataKeyMapping("customer", "id"));
+                child.Constraints.Add(constraint);
+                Trigger(parent.Source, new DataSourceIntegrityCheckTriggerFactory());
+                Trigger(parent, new DataEntityIdentityPropagationTriggerFactory());
+                Engine.Trigger(parent, 1, new DataPropertyDefaultValueTriggerFactory(), (DataPropertyDefaultValueTriggerFactory.Default, "n/a"));
+                var phase = engine.Phase<LoadPhase>(parent);
+                var context = DataContextFactory.Create(engine.Workflow);
+                Engine.Insert(context, customers, new object[] { 1, "Ann" });
+                Engine.Insert(context, orders, new object[] { 10, 1 }, new object[] { 11, 5 });
+
+                Assert.Equal(TaskStatus.RanToCompletion, Run(new WorkflowLoadPhase(phase, context, true)));
+                Assert.Equal(new[] { new object[] { 1L, "old" }, new object[] { 2L, "Ann" }, new object[] { 3L, "n/a" } }, Engine.Sql(db, "SELECT id, name FROM customers ORDER BY id"));
+                Assert.Equal(new[] { new object[] { 10L, 2L }, new object[] { 11L, 3L } }, Engine.Sql(db, "SELECT id, customer FROM orders ORDER BY id"));
+            }
+        }
+
+        [Fact]
+        public void LoadCreatesAMissingDatabaseAndTruncatesAnExistingOne()
+        {
+            using (var engine = new Engine())
+            {
+                var items = engine.Class("Item", ("Id", DataType.Integer), ("Qty", DataType.Integer));
+                var db = engine.Path(".sqlite");
+                var output = engine.Map(engine.Sqlite(db), items, "items");
+                Trigger(output.Source, new DataSourceCreateTriggerFactory());
+                Trigger(output.Source, new DataSourceTruncateTriggerFactory());
+                var phase = engine.Phase<LoadPhase>(output);
+
+                foreach (var id in new[] { 1, 2 })
+                {
+                    var context = DataContextFactory.Create(engine.Workflow);
+                    Engine.Insert(context, items, new object[] { id, id * 10 });
+                    Assert.Equal(TaskStatus.RanToCompletion, Run(new WorkflowLoadPhase(phase, context, true)));
+                }
+                Assert.Equal(new[] { new object[] { 2, 20 } }, Engine.Sql(db, "SELECT Id, Qty FROM items"));
+            }
+        }
+
+        [Fact]
+        public void AnExtractDropsItsServerDatabaseAndALoadCreatesItAgain()
+        {
+            var settings = Db.Settings("EETY_MYSQL");
+            if (settings == null)
+                return;
+            const string invariant = "MySql.Data.MySqlClient";
+            Engine.Query(invariant, settings.ConnectionString, "DROP TABLE IF EXISTS eety_items", "CREATE TABLE eety_items (id INT PRIMARY KEY, qty INT)",
+                "INSERT INTO eety_items VALUES (1, 10)", "CREATE TABLE IF NOT EXISTS eety_other (id INT)");
+            using (var engine = new Engine())
+            {
+                var items = engine.Class("Item", ("id", DataType.Integer), ("qty", DataType.Integer));
+                var connection = engine.Server("MySQL", settings, "Server", "User ID");
+                var input = engine.Map(connection, items, "eety_items");
+                Trigger(input.Source, new DataSourceDropTriggerFactory());
+                engine.Phase<ExtractPhase>(input);
+                var output = engine.Map(connection, items, "eety_items");
+                Trigger(output.Source, new DataSourceCreateTriggerFactory());
+                engine.Phase<LoadPhase>(output);
+
+                Assert.Equal(TaskStatus.RanToCompletion, engine.Run());
+                Assert.Equal(new[] { new object[] { "eety_items" }, new object[] { 1, 10 } },
+                    Engine.Query(invariant, settings.ConnectionString, "SHOW TABLES", "SELECT id, qty FROM eety_items", "DROP TABLE eety_items"));
             }
         }
     }

@@ -175,8 +175,9 @@ namespace Framework.Application.Data
                 return;
 
             // CloseConnection ignores ConnectionDepth, so callers that use it directly bypass the
-            // nesting count.
-            Connection.Dispose();
+            // nesting count. A connection scope's connection stays open for the scope.
+            if (DbConnectionScope.Current == null)
+                Connection.Dispose();
             Connection = null;
         }
         /// <summary>
@@ -193,8 +194,12 @@ namespace Framework.Application.Data
                 {
                     if (Transaction != null)
                     {
-                        Transaction.Dispose();
+                        // One still held at StartTransaction's extra level is the scope's, which
+                        // ends it.
+                        if (TransactionDepth == 0)
+                            Transaction.Dispose();
                         Transaction = null;
+                        TransactionDepth = 0;
                     }
 
                     CloseConnection();
