@@ -1,7 +1,6 @@
 using Framework.Presentation;
 using Framework.Scheduling;
 using Inject.Models;
-using Inject.Resources;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,4 @@
 using Inject.Modules.Compiler.Integration;
-using Inject.Resources;
 using System;
 using System.Windows;
 using System.Windows.Controls;

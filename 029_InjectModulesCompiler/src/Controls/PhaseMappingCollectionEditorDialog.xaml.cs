@@ -1,4 +1,3 @@
-using Inject.Modules.Compiler.Activities;
 using Inject.Modules.Compiler.Integration;
 using System;
 using System.Collections;

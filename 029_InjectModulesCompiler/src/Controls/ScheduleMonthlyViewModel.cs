@@ -133,9 +133,8 @@ namespace Inject.Modules.Compiler.Controls
 
         /// <summary>
         /// LastDayOfMonth wins over DayOfMonth, and DayOfMonth wins over the weekday form. Minute
-        /// 0, hour 9, day 15 and interval 2 give "0 0 9 15 1/2 ?". The weekday form writes the
-        /// ordinal's integer value, then '#', then DayOfWeek plus one, so Sunday is 1 and Saturday
-        /// is 7.
+        /// 0, hour 9, day 15 and interval 2 give "0 0 9 15 1/2 ?". The weekday form writes
+        /// DayOfWeek plus one (Sunday 1, Saturday 7), then '#', then the ordinal's integer value.
         /// </summary>
         void Build()
         {
@@ -145,7 +144,7 @@ namespace Inject.Modules.Compiler.Controls
             else if (DayOfMonth > 0)
                 tmpExpression = string.Format("0 {0} {1} {2} 1/{3} ?", StartMinute, StartHour, DayOfMonth, MonthInterval);
             else
-                tmpExpression = string.Format("0 {0} {1} ? 1/{2} {3}#{4}", StartMinute, StartHour, MonthInterval, (int)OrdinalDayOfMonth, (int)DayOfWeek + 1);
+                tmpExpression = string.Format("0 {0} {1} ? 1/{2} {3}#{4}", StartMinute, StartHour, MonthInterval, (int)DayOfWeek + 1, (int)OrdinalDayOfMonth);
 
             Expression.Scheduling = tmpExpression;
         }
@@ -161,7 +160,7 @@ namespace Inject.Modules.Compiler.Controls
             if (tmpTuple != null)
             {
                 _OrdinalDayOfMonth = (OrdinalDayOfMonth)tmpTuple.Item2;
-                _DayOfWeek = (DayOfWeek)tmpTuple.Item2 - 1;
+                _DayOfWeek = (DayOfWeek)tmpTuple.Item1 - 1;
             }
             else if (exp.LastDayOfMonth)
             {

@@ -162,7 +162,7 @@ namespace Inject.Modules.Compiler.Controls
         /// <summary>
         /// Days are appended from Sunday to Saturday, so the list is always in ascending order.
         /// Each day is written as its DayOfWeek value plus one: Monday and Friday at 07:45 give "0
-        /// 45 7 ? * 2,6". With no day ticked, the day-of-week field is '?'.
+        /// 45 7 ? * 2,6". With no day ticked, the day-of-week field is '*' (every day).
         /// </summary>
         void Build()
         {
@@ -186,7 +186,7 @@ namespace Inject.Modules.Compiler.Controls
             var tmpArray = tmpList.ToArray();
             if(tmpArray.Length == 0)
             {
-                tmpExpression = string.Format("0 {0} {1} ? * ?", StartMinute, StartHour);
+                tmpExpression = string.Format("0 {0} {1} ? * *", StartMinute, StartHour);
             }
             else
             {

@@ -3,7 +3,6 @@ using System;
 using CommonServiceLocator;
 using Microsoft.Practices.Prism.Regions;
 
-using Framework.Data;
 using Framework.Events;
 using Framework.Extensions;
 using Framework.Integration;
@@ -34,9 +33,9 @@ namespace Inject.Modules.Compiler.Integration
                 // that created it.
                 DataMapping item = work.Create<DataMapping>();
                 item.Name = Resources.DataMappingFactoryDefaultName;
-                // Extract mappings only read and Save mappings only write; any other type both
+                // Extract mappings only read and Load mappings only write; any other type both
                 // reads and writes.
-                item.ReadMode = type != MappingType.Save;
+                item.ReadMode = type != MappingType.Load;
                 item.WriteMode = type != MappingType.Extract;
                 item.Creation = DateTime.Now;
 

@@ -3,7 +3,6 @@ using System;
 using CommonServiceLocator;
 using Microsoft.Practices.Prism.Regions;
 
-using Framework.Data;
 using Framework.Integration;
 
 using Inject.Models;

@@ -32,11 +32,12 @@ namespace Inject.Modules.Compiler.Integration
 
         private static void AppendMapping(ExtractPhase activity)
         {
-            // Extract picks read-mode mappings and uses Inner aggregation, where load uses Outer.
+            // Extract picks read-mode mappings and uses Intersection (rows read stay Unchanged), where
+            // load uses Union (rows to write are Added).
             var mappings = activity.Workflow.Application.Mappings.Where(m => m.ReadMode);
             if (mappings.Count() == 1)
             {
-                activity.Mappings.Add(new PhaseMapping(mappings.Single(), ContextAggregation.Inner, ContextConflict.Override));
+                activity.Mappings.Add(new PhaseMapping(mappings.Single(), ContextAggregation.Intersection, ContextConflict.Replace));
             }
         }
         #endregion

@@ -37,7 +37,7 @@ namespace Inject.Modules.Compiler.Integration
             // several, the phase starts empty.
             if (mappings.Count() == 1)
             {
-                activity.Mappings.Add(new PhaseMapping(mappings.Single(), ContextAggregation.Outer, ContextConflict.Override));
+                activity.Mappings.Add(new PhaseMapping(mappings.Single(), ContextAggregation.Union, ContextConflict.Replace));
             }
         }
         #endregion

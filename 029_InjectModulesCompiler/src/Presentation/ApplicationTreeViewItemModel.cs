@@ -2,14 +2,12 @@ using System;
 
 using Microsoft.Practices.Prism.Regions;
 
-using Framework.Data;
 using Framework.Events;
 using Framework.Integration;
 using Framework.Presentation;
 using Framework.Extensions;
 
 using Inject.Models;
-using Inject.Models.Repositories;
 using Inject.Models.Runtime;
 
 using Inject.Modules.Infrastructure;
@@ -29,7 +27,7 @@ namespace Inject.Modules.Compiler.Presentation
         protected override ContextMenuOption MenuOptions
         {
             // Derived tree items get no context menu options unless they override this.
-            get { return ContextMenuOption.None; }
+            get { return ContextMenuOption.Empty; }
         }
         #endregion
 

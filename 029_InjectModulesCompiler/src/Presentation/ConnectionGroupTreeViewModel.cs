@@ -10,7 +10,7 @@ using Inject.Models.Runtime;
 namespace Inject.Modules.Compiler.Presentation {
     public class ConnectionGroupTreeViewModel : TreeViewModel, IConnectionGroupTreeViewModel {
         public ConnectionGroupTreeViewModel(DataMapping item)
-            : base(null) {
+            : base((ITreeViewItemModel)null) {
             // Rebuilds the whole list whenever a provider or connection changes, so the tree
             // follows additions and removals.
             this._Refresh = new AutoRefreshObserver(() => this.InsertChildren(item), e => e is IProvider || e is IConnection, true);
@@ -27,7 +27,7 @@ namespace Inject.Modules.Compiler.Presentation {
                     if (c.Sources.Count > 0) {
                         c.Sources.Clear();
                     }
-                    var model = new ConnectionViewModel(c, null);
+                    var model = new ConnectionItemViewModel(c, null);
                     this.Items.Add(model);
                     if(c == select) { model.Expanded = true; }
                 }

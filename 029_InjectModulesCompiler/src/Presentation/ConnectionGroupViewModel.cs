@@ -51,7 +51,7 @@ namespace Inject.Modules.Compiler.Presentation
         }
 
         public ConnectionGroupViewModel(Application item, ITreeViewItemModel parent)
-            : base(item, parent)
+            : base(item, parent, null, null)
         {
             // Both commands must exist before BuildContextMenu runs, since the menu items capture
             // them.
@@ -98,7 +98,7 @@ namespace Inject.Modules.Compiler.Presentation
             ItemRequest event_args = new ItemRequest();
             // The request is read right after Publish, so this relies on subscribers filling it on
             // the publishing thread.
-            ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<ItemRequestEvent>().Publish(event_args);
+            ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<ItemRequestEvent>().Publish(event_args);
             if (event_args.Item is Connection)
             {
                 // The clone is pasted, leaving the copied connection untouched; its provider is
@@ -115,7 +115,7 @@ namespace Inject.Modules.Compiler.Presentation
         private bool CanPaste(object parameter)
         {
             ItemRequest event_args = new ItemRequest();
-            ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<ItemRequestEvent>().Publish(event_args);
+            ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<ItemRequestEvent>().Publish(event_args);
             // Publishes the same request on every query; paste is enabled only while the answered
             // item is a Connection.
             return event_args.Item is Connection;

@@ -88,9 +88,9 @@ namespace Inject.Modules.Compiler.Presentation
         /// Forward conversion runs from PropertyType to PropertyDataType. convertBack swaps the
         /// two.
         /// </summary>
-        private Type GetSourceType(MappingElementTrigger<DataProperty, DataPropertyMapping> trigger, bool convertBack) { return GetTemplateType(convertBack ? trigger.Element.PropertyDataType : trigger.Element.PropertyType); }
+        private Type GetSourceType(MappingElementTrigger<DataProperty, DataPropertyMapping> trigger, bool convertBack) { return GetTemplateType(convertBack ? ((DataPropertyMapping)trigger.Element).PropertyDataType : ((DataPropertyMapping)trigger.Element).PropertyType); }
 
-        private Type GetTargetType(MappingElementTrigger<DataProperty, DataPropertyMapping> trigger, bool convertBack) { return GetTemplateType(convertBack ? trigger.Element.PropertyType : trigger.Element.PropertyDataType); }
+        private Type GetTargetType(MappingElementTrigger<DataProperty, DataPropertyMapping> trigger, bool convertBack) { return GetTemplateType(convertBack ? ((DataPropertyMapping)trigger.Element).PropertyType : ((DataPropertyMapping)trigger.Element).PropertyDataType); }
 
         public IDelegateTemplate Create(MappingElementTrigger<DataProperty, DataPropertyMapping> trigger, bool convertBack)
         {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using Inject.Infrastructure;
 using Inject.Models;
 
 using Framework.Presentation;

@@ -1,5 +1,4 @@
 using Framework.Application.Data;
-using Framework.Data;
 using Inject.Models.Runtime;
 using Inject.Models;
 using System;

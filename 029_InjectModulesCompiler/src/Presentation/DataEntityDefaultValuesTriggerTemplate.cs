@@ -5,7 +5,6 @@ using Framework.Interactivity;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
-using Inject.Modules.Modeler.Presentation;
 using Inject.Runtime;
 
 namespace Inject.Modules.Compiler.Presentation

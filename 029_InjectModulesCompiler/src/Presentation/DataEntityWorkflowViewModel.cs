@@ -31,7 +31,7 @@ namespace Inject.Modules.Compiler.Presentation
         { 
             // This must stay the same rule as in AddTriggers. Otherwise properties pass the skip
             // test yet get no trigger children.
-            TriggerTask task = phase.PhaseType == PhaseType.Upstream ? TriggerTask.BuildOppositeSide : TriggerTask.BuildSameSide;
+            TriggerTask task = phase.PhaseType == PhaseType.Transform ? TriggerTask.BuildOppositeSide : TriggerTask.BuildSameSide;
 
             AddTriggers(phase, item, e => e == TriggerEvent.SelectBegin);
             AddTriggers(phase, item, e => e == TriggerEvent.RetrieveBefore);
@@ -50,7 +50,7 @@ namespace Inject.Modules.Compiler.Presentation
         }
         private void AddTriggers(DataActivity phase, DataEntityMapping item, Func<TriggerEvent, bool> filter)
         {
-            TriggerTask task = phase.PhaseType == PhaseType.Upstream ? TriggerTask.BuildOppositeSide : TriggerTask.BuildSameSide;
+            TriggerTask task = phase.PhaseType == PhaseType.Transform ? TriggerTask.BuildOppositeSide : TriggerTask.BuildSameSide;
 
             foreach (var t in item.Triggers.Where(t => t.Factory.Match(task) && filter(t.Factory.Event))) Children.Add(new DataEntityTriggerWorkflowViewModel(t, this));
             foreach (var t in phase.Find(item).Where(t => t.Factory.Match(task) && filter(t.Factory.Event))) Children.Add(new DataEntityTriggerWorkflowViewModel(t, this));

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Inject.Models.Runtime;
 using Inject.Modules.Compiler.Integration;
 using Inject.Modules.Compiler.Properties;
-using Inject.Modules.Explorer.Integration;
 using Inject.Runtime;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;

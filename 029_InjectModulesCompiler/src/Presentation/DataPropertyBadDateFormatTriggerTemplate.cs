@@ -134,7 +134,7 @@ namespace Inject.Modules.Compiler.Presentation
         {
             // An unknown culture name throws here.
             var culture = string.IsNullOrEmpty(Culture) ? CultureInfo.CurrentCulture : CultureInfo.CreateSpecificCulture(Culture);
-            var formats = new List<string>(culture.GetDateTimePatterns());
+            var formats = new List<string>(culture.DateTimeFormat.GetAllDateTimePatterns());
             var format = Format;
             // A custom Format the culture lacks goes first so the current choice stays selectable.
             // For example, "dd.MM.yyyy" under en-US heads the list.

@@ -61,13 +61,13 @@ namespace Inject.Modules.Compiler.Presentation
             // convertBack reverses the direction, from the data type to the property type.
             if (convertBack)
             {
-                _SourceType = Item.Element.PropertyDataType;
-                _TargetType = Item.Element.PropertyType;
+                _SourceType = ((DataPropertyMapping)Item.Element).PropertyDataType;
+                _TargetType = ((DataPropertyMapping)Item.Element).PropertyType;
             }
             else
             {
-                _SourceType = Item.Element.PropertyType;
-                _TargetType = Item.Element.PropertyDataType;
+                _SourceType = ((DataPropertyMapping)Item.Element).PropertyType;
+                _TargetType = ((DataPropertyMapping)Item.Element).PropertyDataType;
             }
         }
 

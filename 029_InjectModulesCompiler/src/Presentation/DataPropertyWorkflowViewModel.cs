@@ -36,9 +36,9 @@ namespace Inject.Modules.Compiler.Presentation
         }
         private void AddTriggers(DataActivity phase, DataPropertyMapping item, Func<TriggerEvent, bool> filter)
         {
-            // Upstream phases list BuildOppositeSide triggers, and every other phase lists
+            // Transform phases list BuildOppositeSide triggers, and every other phase lists
             // BuildSameSide.
-            TriggerTask task = phase.PhaseType == PhaseType.Upstream ? TriggerTask.BuildOppositeSide : TriggerTask.BuildSameSide;
+            TriggerTask task = phase.PhaseType == PhaseType.Transform ? TriggerTask.BuildOppositeSide : TriggerTask.BuildSameSide;
 
             // Triggers on the mapping come before those the phase holds for it. A trigger found in
             // both places is added twice.

@@ -43,8 +43,8 @@ namespace Inject.Modules.Compiler.Presentation
         }
         private void AddTriggers(DataActivity phase, DataSourceMapping item, Func<TriggerEvent, bool> filter)
         {
-            // Upstream phases use BuildOppositeSide, and all others use BuildSameSide.
-            TriggerTask task = phase.PhaseType == PhaseType.Upstream ? TriggerTask.BuildOppositeSide : TriggerTask.BuildSameSide;
+            // Transform phases use BuildOppositeSide, and all others use BuildSameSide.
+            TriggerTask task = phase.PhaseType == PhaseType.Transform ? TriggerTask.BuildOppositeSide : TriggerTask.BuildSameSide;
 
             foreach (var t in item.Triggers.Where(t => t.Factory.Match(task) && filter(t.Factory.Event))) Children.Add(new DataSourceTriggerWorkflowViewModel(t, this));
             foreach (var t in phase.Find(item).Where(t => t.Factory.Match(task) && filter(t.Factory.Event))) Children.Add(new DataSourceTriggerWorkflowViewModel(t, this));

@@ -8,15 +8,10 @@ using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Runtime;
 using Inject.Modules.Infrastructure;
-using Inject.Modules.Infrastructure.Services;
 using Framework.Application;
 using Framework.Application.Data;
 using Framework.Presentation;
-using Framework.Data;
-using Framework.Data.Adapters.Dynamic;
 using Framework.Interactivity;
-using Framework.Modules;
-using Framework.Interactivity.Modeling;
 
 namespace Inject.Modules.Compiler.Presentation
 {

@@ -15,11 +15,13 @@ namespace Inject.Modules.Compiler.Presentation
 {
     public class ExtractPhaseViewModel : PhaseViewModel<ExtractPhase>
     {
+        public ExtractPhaseViewModel(ExtractPhase item, ITreeViewItemModel parent) : base(item, parent, () => new ExtractPhaseDescriptor(item)) { }
+
         public override void OpenView(IEventAggregator eventAggregator)
         {
             // Keyed by this view-model type, which lets WorkflowViewModel close this pane by type
             // when the workflow is removed.
-            eventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(GetType(), new ExtractPhasePaneModel(Item), ViewRequestType.Open));
+            eventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(GetType(), new ExtractPhasePaneModel(Item), ViewRequestType.Show));
         }
     }
 }

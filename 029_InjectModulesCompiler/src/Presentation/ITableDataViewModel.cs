@@ -1,7 +1,6 @@
 using Framework.Application.Data;
 using Framework.Interactivity;
 using Framework.Presentation;
-using Inject.Data;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;

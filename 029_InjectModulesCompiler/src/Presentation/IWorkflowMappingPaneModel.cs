@@ -1,6 +1,5 @@
 using Framework.Interactivity;
 using Framework.Presentation;
-using Framework.Presentation.Model;
 
 namespace Inject.Modules.Compiler.Presentation
 {

@@ -14,11 +14,13 @@ namespace Inject.Modules.Compiler.Presentation
 {
     public class LoadPhaseViewModel : PhaseViewModel<LoadPhase>
     {
+        public LoadPhaseViewModel(LoadPhase item, ITreeViewItemModel parent) : base(item, parent, () => new LoadPhaseDescriptor(item)) { }
+
         public override void OpenView(IEventAggregator eventAggregator)
         {
             // Keyed by this view-model type, which lets WorkflowViewModel close this pane by type
             // when the workflow is removed.
-            eventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(GetType(), new SavePhasePaneModel(Item), ViewRequestType.Open));
+            eventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(GetType(), new SavePhasePaneModel(Item), ViewRequestType.Show));
         }
     }
 }

@@ -1,9 +1,7 @@
 using System.Windows.Input;
 using Inject.Models.Runtime;
 using Inject.Modules.Compiler.Integration;
-using Inject.Modules.Explorer.Integration;
 using Microsoft.Practices.Prism.Commands;
-using Framework.Application.Resources;
 using Framework.Interactivity;
 using Framework.Presentation;
 

@@ -15,9 +15,14 @@ namespace Inject.Modules.Compiler.Presentation
     /// <summary>
     /// Base for phase tree items. Phases can be renamed but not removed.
     /// </summary>
-    public abstract class PhaseViewModel<T> : ApplicationTreeViewItemModel<T>, IPhaseViewModel where T : Phase, IElement<T>, new()
+    public abstract class PhaseViewModel<T> : ApplicationTreeViewItemModel<T>, IPhaseTreeViewItemModel where T : Phase, IElement<T>, new()
     {
         public override bool IsEditable { get { return true; } }
+
+        protected PhaseViewModel(T item, ITreeViewItemModel parent, System.Func<IElementDescriptor<T>> descriptorFactory)
+            : base(item, parent, null, null, descriptorFactory)
+        {
+        }
 
         protected override void BuildContextMenu()
         {

@@ -27,13 +27,13 @@ namespace Inject.Modules.Compiler.Presentation
         private AutoRefreshObserver Refresh { get { return _Refresh; } }
 
         public PlanViewModel(Workflow item)
-            : base(item)
+            : base(item, null)
         {
             _FilterCommand = new DelegateCommand<object>(OnFilter, CanFilter);
 
             // Rebuilds the children whenever the changed object is a DataMapping that belongs to
             // this workflow.
-            _Refresh = new AutoRefreshObserver(() => InsertChildren(item), m => IsInWorkflow(m as DataMapping));
+            _Refresh = new AutoRefreshObserver(() => InsertChildren(item), m => IsInWorkflow(m as DataMapping), true);
 
             InsertChildren(item);
         }

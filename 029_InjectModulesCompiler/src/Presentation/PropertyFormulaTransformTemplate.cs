@@ -12,7 +12,7 @@ namespace Inject.Modules.Compiler.Presentation
     /// </summary>
     public class PropertyFormulaTransformTemplate : ModelElementTransformTemplate<Inject.Models.Modeler.Property>
     {
-        private readonly Lazy<PropertyFormulaVariableListViewModel> _Variables;
+        private readonly Lazy<PropertyStringExpressionVariableListViewModel> _Variables;
         private readonly Lazy<FormulaFunctionPaneModel> _Functions;
 
         private readonly DelegateCommand<string> _AppendCharacterCommand;
@@ -116,7 +116,7 @@ namespace Inject.Modules.Compiler.Presentation
             // The formula is created lazily. Both panes and this editor share that one
             // PropertyFormula instance, so an edit made through any of them is seen by all.
             _Formula = new Lazy<PropertyFormula>(() => GetFormula(item));
-            _Variables = new Lazy<PropertyFormulaVariableListViewModel>(() => new PropertyFormulaVariableListViewModel(this.Property, this.Formula));
+            _Variables = new Lazy<PropertyStringExpressionVariableListViewModel>(() => new PropertyStringExpressionVariableListViewModel(this.Property, this.Formula));
             _Functions = new Lazy<FormulaFunctionPaneModel>(() => new FormulaFunctionPaneModel(this.Property, this.Formula));
 
             // Starts with the variable pane shown, which also sets the function-pane flag to

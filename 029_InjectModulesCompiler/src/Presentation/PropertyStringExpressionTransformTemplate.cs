@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Input;
-using Framework.Application.Data;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;

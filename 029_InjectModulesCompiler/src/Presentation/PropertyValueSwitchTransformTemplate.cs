@@ -71,7 +71,7 @@ namespace Inject.Modules.Compiler.Presentation
         private Type GetTargetType()
         {
             // The target must be a Value of a property, or this cast throws.
-            Classifier dataType = ((Inject.Models.Modeler.Value<Inject.Models.Modeler.Property>)Item.Target).DataType;
+            DataType dataType = ((Inject.Models.Modeler.Value<Inject.Models.Modeler.Property>)Item.Target).DataType;
             
             return DataTypeConverter.Convert(dataType);
         }

@@ -1,5 +1,4 @@
 using Framework.Application.Data;
-using Framework.Data;
 using Framework.Reflection;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.Composition;
-using Framework.Modules;
 using Framework.Presentation;
 using Framework.Interactivity;
 using Inject.Models;
@@ -8,13 +7,13 @@ using Inject.Models.Modeler;
 using Inject.Modules.Infrastructure;
 using Inject.Modules.Infrastructure.Integration;
 using Inject.Modules.Explorer.Presentation;
-using Inject.Modules.Modeler.Integration;
 
 namespace Inject.Modules.Compiler.Presentation
 {
     ///<summary>Manages the dispayed properties of a property</summary>
     public class PropertyViewModel : ValueViewModel<Property>
     {
+        public PropertyViewModel(Property item, ITreeViewItemModel parent) : base(item, parent) { }
         public override string IconPackUri
         {
             get

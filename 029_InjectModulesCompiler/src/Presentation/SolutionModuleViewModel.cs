@@ -8,7 +8,6 @@ namespace Inject.Modules.Compiler.Presentation
     using Framework.Application.Infrastructure;
     using Framework.Modularity;
     using Inject.Modules.Infrastructure.Presentation;
-    using Inject.Runtime.Infrastructure;
     using Microsoft.Practices.Prism.Commands;
     using System.Windows.Input;
     using Framework.Interactivity;

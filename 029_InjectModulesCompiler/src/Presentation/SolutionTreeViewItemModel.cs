@@ -6,7 +6,6 @@ using System;
 using System.Windows.Input;
 using System.Linq.Expressions;
 
-using Framework.Application.Resources;
 using Framework.Application.Infrastructure;
 
 using Framework.Presentation;
@@ -17,7 +16,6 @@ using Inject.Models.Runtime;
 using Inject.Modules.Compiler.Integration;
 using Inject.Modules.Infrastructure.Presentation;
 using Inject.Modules.Explorer.Presentation;
-using Inject.Modules.Explorer.Integration;
 
 namespace Inject.Modules.Compiler.Presentation
 {

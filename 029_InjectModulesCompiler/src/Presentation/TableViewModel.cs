@@ -1,17 +1,16 @@
 using System;
 using System.Linq;
 using System.ComponentModel.Composition;
-using Framework.Modules;
 using Framework.Presentation;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Modules.Infrastructure.Integration;
-using Inject.Modules.Modeler.Integration;
 
 namespace Inject.Modules.Compiler.Presentation
 {
     public class TableViewModel : ModelElementViewModel<Table>, ITableViewModel
     {
+        public TableViewModel(Table item, ITreeViewItemModel parent) : base(item, parent) { InsertChildren(); }
         /// <summary>
         /// Child order is fixed: key properties first, then the axis, then variable rows. Non-key
         /// properties are never shown here.

@@ -14,11 +14,13 @@ namespace Inject.Modules.Compiler.Presentation
 {
     public class TransformPhaseViewModel : PhaseViewModel<TransformPhase>
     {
+        public TransformPhaseViewModel(TransformPhase item, ITreeViewItemModel parent) : base(item, parent, () => new TransformPhaseDescriptor(item)) { }
+
         public override void OpenView(IEventAggregator eventAggregator)
         {
             // Keyed by this view-model type, which lets WorkflowViewModel close this pane by type
             // when the workflow is removed.
-            eventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(GetType(), new TransformPhasePaneModel(Item), ViewRequestType.Open));
+            eventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(GetType(), new TransformPhasePaneModel(Item), ViewRequestType.Show));
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.ComponentModel.Composition;
 
 using Inject.Models;
-using Inject.Modules.Compiler.Controllers;
 
 using Framework.Application.Data;
 

@@ -4,7 +4,6 @@ using System.ComponentModel.Composition;
 
 using Inject.Models;
 
-using Inject.Modules.Compiler.Controllers;
 
 using Framework.Application.Data;
 

@@ -1,16 +1,15 @@
 using System;
 using System.ComponentModel.Composition;
-using Framework.Modules;
 using Framework.Presentation;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Modules.Infrastructure.Integration;
-using Inject.Modules.Modeler.Integration;
 
 namespace Inject.Modules.Compiler.Presentation
 {
     public class VariableMappingViewModel : ValueViewModel<Variable>
     {
+        public VariableMappingViewModel(Variable item, ITreeViewItemModel parent) : base(item, parent) { }
         /// <summary>
         /// A variable reports its table's identifiers, so a mapping selects the same entity as its
         /// table.

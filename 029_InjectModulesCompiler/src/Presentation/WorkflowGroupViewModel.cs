@@ -2,7 +2,6 @@ using System.Windows.Input;
 using Inject.Models.Runtime;
 using Inject.Modules.Compiler.Integration;
 using Inject.Modules.Compiler.Properties;
-using Inject.Modules.Explorer.Integration;
 using Microsoft.Practices.Prism.Commands;
 using Framework.Events;
 using Framework.Interactivity;

@@ -6,7 +6,6 @@ using CommonServiceLocator;
 using Framework.Events;
 using Framework.Interactivity;
 using Framework.Application.Infrastructure;
-using Framework.Application.Interactivity;
 using Framework.Presentation;
 using Inject.Models;
 using Inject.Models.Runtime;
@@ -25,6 +24,13 @@ namespace Inject.Modules.Compiler.Presentation
         private Dictionary<Type, Func<Phase, ITreeViewItemModel>> Factories { get { return _Factories; } }
 
         public override bool IsEditable { get { return true; } }
+
+        public WorkflowViewModel(Workflow item, ITreeViewItemModel parent)
+            : base(item, parent, null, w => w.Application.Workflows.Remove(w), () => new WorkflowDescriptor(item))
+        {
+            _Factories = CreateFactories();
+            InsertChildren();
+        }
 
         private void InsertChildren()
         {
@@ -59,7 +65,7 @@ namespace Inject.Modules.Compiler.Presentation
 
         public override void OpenView(IEventAggregator eventAggregator)
         {
-            eventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(GetType(), new WorkflowPaneModel(Item), ViewRequestType.Open));
+            eventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(GetType(), new WorkflowPaneModel(Item), ViewRequestType.Show));
         }
 
         /// <summary>

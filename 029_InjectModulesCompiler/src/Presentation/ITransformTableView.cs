@@ -1,0 +1,8 @@
+using Framework.Presentation;
+
+namespace Inject.Modules.Compiler.Presentation
+{
+    public interface ITransformTableView : IView
+    {
+    }
+}
