@@ -14,7 +14,7 @@ using Framework.Application.Data;
 using Framework.Application.Infrastructure;
 using Framework.Messaging;
 using Inject.Modules.Infrastructure;
-using Eety.Modules.Compiler.Integration;
+using Inject.Modules.Compiler.Integration;
 using Eety.Modules.Runtime.Presentation;
 using IApplicationConsole = Inject.Runtime.IApplicationConsole;
 using Microsoft.Practices.Prism.UnityExtensions;
