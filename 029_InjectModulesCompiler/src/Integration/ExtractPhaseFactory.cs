@@ -32,12 +32,12 @@ namespace Inject.Modules.Compiler.Integration
 
         private static void AppendMapping(ExtractPhase activity)
         {
-            // Extract picks read-mode mappings and uses Intersection (rows read stay Unchanged), where
-            // load uses Union (rows to write are Added).
+            // Extract picks read-mode mappings and uses no aggregation, so the rows read are inserted
+            // as Added and the load writes them; load uses Union.
             var mappings = activity.Workflow.Application.Mappings.Where(m => m.ReadMode);
             if (mappings.Count() == 1)
             {
-                activity.Mappings.Add(new PhaseMapping(mappings.Single(), ContextAggregation.Intersection, ContextConflict.Replace));
+                activity.Mappings.Add(new PhaseMapping(mappings.Single(), ContextAggregation.None, ContextConflict.Replace));
             }
         }
         #endregion
