@@ -130,6 +130,8 @@ namespace Eety.Tests.Modules.Compiler
             Assert.False(DataEntityMappingBuilder.CanRemap(entity, orders));
             Assert.False(DataPropertyMappingBuilder.CanCreate(extract, customer, customer.Properties[1], customers.Properties[0]));
             Assert.False(DataPropertyMappingBuilder.CanCreate(load, customer, customer.Properties[1], customers.Properties[0]));
+            DataPropertyMappingBuilder.Build(dual, customer, customer.Properties[1], null, customers.Properties[1]);
+            Assert.Equal("name", Assert.Single(Assert.Single(Assert.Single(dual.Sources).Entities).Properties).PropertyName);
             // Two mappings read and two write, so a new workflow's phases start without one.
             var workflow = WorkflowFactory.Create(_Application);
             Assert.Empty(workflow.GetPhase<ExtractPhase>().Mappings);
