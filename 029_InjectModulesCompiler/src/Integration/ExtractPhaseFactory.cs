@@ -32,11 +32,12 @@ namespace Inject.Modules.Compiler.Integration
 
         private static void AppendMapping(ExtractPhase activity)
         {
-            // Extract picks read-mode mappings and uses Inner aggregation, where load uses Outer.
+            // Extract picks read-mode mappings and uses no aggregation, so the rows read are inserted
+            // as Added and the load writes them; load uses Union.
             var mappings = activity.Workflow.Application.Mappings.Where(m => m.ReadMode);
             if (mappings.Count() == 1)
             {
-                activity.Mappings.Add(new PhaseMapping(mappings.Single(), ContextAggregation.Inner, ContextConflict.Override));
+                activity.Mappings.Add(new PhaseMapping(mappings.Single(), ContextAggregation.None, ContextConflict.Replace));
             }
         }
         #endregion
