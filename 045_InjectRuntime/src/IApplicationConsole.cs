@@ -3,8 +3,7 @@ namespace Inject.Runtime
 	/// <summary>
 	/// The console program's window, which runs the workflows of the solution it has loaded.
 	/// </summary>
-	public interface IApplicationConsole
+	public interface IApplicationConsole : Framework.Presentation.IShellView
 	{
-		void ShowView();
 	}
 }

@@ -168,8 +168,13 @@ namespace Eety.Tests.Runtime
 
         public T Phase<T>(params DataEntityMapping[] entities) where T : Phase, new()
         {
+            return Phase<T>(Workflow, entities);
+        }
+
+        public static T Phase<T>(Workflow workflow, params DataEntityMapping[] entities) where T : Phase, new()
+        {
             var phase = new T();
-            Workflow.Phases.Add(phase);
+            workflow.Phases.Add(phase);
             var activity = phase as DataActivity;
             foreach (var entity in entities)
                 activity.Mappings.Add(new PhaseMapping(entity.Source.Mapping, ContextAggregation.None, ContextConflict.Keep));
@@ -213,13 +218,11 @@ namespace Eety.Tests.Runtime
         }
 
         /// <summary>
-        /// Saves the application and model as a solution file's entries, opens the file as the
-        /// console program does and runs the opened solution's workflow. Mono's XmlSerializer can't
-        /// reflect a theme (its templates have WPF-typed members), so neither Solution.Save nor the
-        /// theme entry's load run here: the file holds an empty theme, whose load fails once the
-        /// entries before it are read.
+        /// Saves the application and model as a solution file's entries. Mono's XmlSerializer can't
+        /// reflect a theme (its templates have WPF-typed members), so Solution.Save doesn't run
+        /// here: the file holds an empty theme.
         /// </summary>
-        public TaskStatus RunSaved()
+        public string Save()
         {
             var path = Path(".eety");
             using (var zip = new ZipFile())
@@ -231,9 +234,28 @@ namespace Eety.Tests.Runtime
                 zip.AddEntry("solution.theme", "<Theme />");
                 zip.Save(path);
             }
-            var error = Record.Exception(() => new SolutionFileService().Load(path));
+            return path;
+        }
+
+        /// <summary>
+        /// Opens the file as the programs do; the empty theme's load fails once the entries before
+        /// it are read.
+        /// </summary>
+        public static void Open(Func<bool> load)
+        {
+            var error = Record.Exception(() => load());
             if (error != null)
                 Assert.Contains("'Inject.Models.Designer.Theme'", error.Message);
+        }
+
+        /// <summary>
+        /// Saves the solution, opens the file as the console program does and runs the opened
+        /// solution's workflow.
+        /// </summary>
+        public TaskStatus RunSaved()
+        {
+            var path = Save();
+            Open(() => new SolutionFileService().Load(path));
             var solution = SolutionLocator.Resolve();
             Assert.NotSame(Application, solution.Application);
             Assert.Same(solution.Model, solution.Application.Model);

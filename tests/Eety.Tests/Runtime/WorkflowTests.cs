@@ -15,7 +15,7 @@ namespace Eety.Tests.Runtime
 {
     public class WorkflowTests
     {
-        private static void XmlTable(string path, params (string Name, Type Type)[] columns)
+        internal static void XmlTable(string path, params (string Name, Type Type)[] columns)
         {
             var table = new DataTable("People");
             foreach (var c in columns)
@@ -25,7 +25,7 @@ namespace Eety.Tests.Runtime
             data.WriteXml(path, XmlWriteMode.WriteSchema);
         }
 
-        private static Classifier People(Engine engine)
+        internal static Classifier People(Engine engine)
         {
             var people = engine.Class("Person", ("id", DataType.Integer), ("name", DataType.String), ("born", DataType.DateTime));
             var csv = engine.Path(".csv");
@@ -34,7 +34,7 @@ namespace Eety.Tests.Runtime
             return people;
         }
 
-        private static readonly string[][] Written = { new[] { "1", "Ann", "2001-02-03" }, new[] { "2", "Bob", "1999-12-31" } };
+        internal static readonly string[][] Written = { new[] { "1", "Ann", "2001-02-03" }, new[] { "2", "Bob", "1999-12-31" } };
 
         [Theory]
         [InlineData(ExecutionMode.InMemory)]

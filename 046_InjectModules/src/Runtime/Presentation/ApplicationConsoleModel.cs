@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Framework.Application.Data;
+using Framework.Application.Infrastructure;
+using Inject.Models.Runtime;
+using Inject.Modules.Infrastructure.Loggers;
+using Inject.Runtime;
+using Microsoft.Practices.Prism.Commands;
+
+namespace Inject.Modules.Runtime.Presentation
+{
+    /// <summary>
+    /// Runs the workflows of the current solution one after the other and keeps every entry the
+    /// logging service writes meanwhile (the engine's and its own: each workflow's status as it
+    /// starts and ends).
+    /// </summary>
+    public class ApplicationConsoleModel : LoggingObserver<LoggingItem>, IApplicationConsoleModel, ILoggable
+    {
+        private readonly DelegateCommand<object> _CancelCommand;
+        private volatile bool _Canceled;
+        private volatile IWorkFlowProcess _Process;
+
+        public ICommand CancelCommand
+        {
+            get { return _CancelCommand; }
+        }
+
+        public ApplicationConsoleModel(ILoggingService service)
+            : base((ILoggingService<LoggingItem>)service)
+        {
+            _CancelCommand = new DelegateCommand<object>(OnCancel);
+        }
+
+        protected override bool Accept(LoggingItem item)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Entries come from the workflows' threads; the view reads them under the same lock.
+        /// </summary>
+        public override void OnNext(IList<LoggingItem> items)
+        {
+            lock (Events)
+                base.OnNext(items);
+        }
+
+        /// <summary>
+        /// Runs on a background thread; a workflow that does not run to completion, or a cancel,
+        /// ends the run before the next workflow.
+        /// </summary>
+        public Task Run()
+        {
+            var workflows = SolutionLocator.Resolve().Application.Workflows.ToList();
+
+            return Task.Run(() =>
+            {
+                foreach (var workflow in workflows)
+                {
+                    if (_Canceled || Run(workflow) != TaskStatus.RanToCompletion)
+                        break;
+                }
+            });
+        }
+
+        private TaskStatus Run(Workflow workflow)
+        {
+            using (var done = new ManualResetEventSlim())
+            using (var process = WorkFlowProcessFactory.Create(workflow, true))
+            {
+                var status = TaskStatus.Created;
+                process.RunCompleted += (s, e) =>
+                {
+                    status = e.Value;
+                    done.Set();
+                };
+                workflow.Instance = process;
+                _Process = process;
+                this.Notice(workflow, "{0}: {1}", workflow.Name, TaskStatus.Running.GetString());
+                process.Start();
+                done.Wait();
+                _Process = null;
+                this.Notice(workflow, "{0}: {1}", workflow.Name, status.GetString());
+                return status;
+            }
+        }
+
+        private void OnCancel(object parameter)
+        {
+            _Canceled = true;
+
+            var process = _Process;
+            if (process != null && process.IsRunning)
+                process.Cancel();
+        }
+    }
+}

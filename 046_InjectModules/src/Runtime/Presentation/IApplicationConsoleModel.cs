@@ -1,0 +1,20 @@
+using System.Collections.ObjectModel;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using Framework.Presentation;
+using Inject.Modules.Infrastructure.Loggers;
+
+namespace Inject.Modules.Runtime.Presentation
+{
+    /// <summary>
+    /// Runs the current solution's workflows and holds their log.
+    /// </summary>
+    public interface IApplicationConsoleModel : IViewModel
+    {
+        ObservableCollection<LoggingItem> Events { get; }
+
+        ICommand CancelCommand { get; }
+
+        Task Run();
+    }
+}
