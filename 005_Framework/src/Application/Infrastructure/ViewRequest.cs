@@ -40,7 +40,7 @@ namespace Framework.Application.Infrastructure
 
 		#region Constructors & Destructors
 
-		public ViewRequest(TKey key, IViewModel viewModel, ViewRequestType request)
+		public ViewRequest(TKey key, IViewModel viewModel, ViewRequestType request = ViewRequestType.Show)
 		{
 			_Key = key;
 			_ViewModel = viewModel;
