@@ -1,4 +1,5 @@
 using System.Windows;
+using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using Microsoft.Practices.Prism.Logging;
 using Unity;
@@ -14,8 +15,9 @@ using Framework.Application.Data;
 using Framework.Application.Infrastructure;
 using Framework.Messaging;
 using Inject.Modules.Infrastructure;
-using Eety.Modules.Compiler.Integration;
-using Eety.Modules.Runtime.Presentation;
+using Inject.Modules.Compiler.Integration;
+using Inject.Modules.Runtime.Presentation;
+using Inject.Runtime;
 using IApplicationConsole = Inject.Runtime.IApplicationConsole;
 using Microsoft.Practices.Prism.UnityExtensions;
 using Inject.Modules.Infrastructure.Loggers;
@@ -88,7 +90,7 @@ namespace Ellerio.Eety.Console
             // failed load.
             if (OpenFileFromCommandLine(FilePath) == false)
             {
-                Application.Current.Shutdown();
+                System.Windows.Application.Current.Shutdown();
             }
             var shell = Container.Resolve<IApplicationConsole>();
             shell.ShowView();

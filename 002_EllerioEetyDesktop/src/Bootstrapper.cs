@@ -4,7 +4,7 @@ using System.IO;
 using Inject.Modules.Infrastructure.Loggers;
 using Inject.Modules.Infrastructure;
 
-using Eety.Modules;
+using Inject.Modules;
 
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;

@@ -7,6 +7,7 @@ using Microsoft.Practices.Prism.Regions;
 using Framework.Presentation;
 using Framework.Interactivity;
 using Framework.Application.Infrastructure;
+using Framework.Events;
 
 using Inject.Modules.Infrastructure.Presentation;
 
@@ -97,7 +98,7 @@ namespace Ellerio.Eety.Desktop.Presentation
     private void OnSettingsCommand(object parameter)
     {
       EventAggregator.GetEvent<ViewRequestEvent<System.Type>>()
-          .Publish(new ViewRequest<System.Type>(typeof(ISettingsViewModel), null));
+          .Publish(new ViewRequest<System.Type>(typeof(IApplicationSettingsViewModel), null));
     }
 
     private void OnWindowsCommand(object parameter)

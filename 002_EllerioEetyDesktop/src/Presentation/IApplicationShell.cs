@@ -1,0 +1,11 @@
+using Framework.Presentation;
+
+namespace Ellerio.Eety.Desktop.Presentation
+{
+    /// <summary>
+    /// The desktop's main window.
+    /// </summary>
+    public interface IApplicationShell : IShellView
+    {
+    }
+}

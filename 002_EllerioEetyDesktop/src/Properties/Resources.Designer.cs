@@ -1,0 +1,42 @@
+namespace Ellerio.Eety.Desktop.Properties {
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        internal Resources() {
+        }
+        
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Ellerio.Eety.Desktop.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        internal static string ApplicationTitle { get { return ResourceManager.GetString("ApplicationTitle", resourceCulture); } }
+        internal static string NewFile { get { return ResourceManager.GetString("NewFile", resourceCulture); } }
+        internal static string ProgramTerminaisonMsg { get { return ResourceManager.GetString("ProgramTerminaisonMsg", resourceCulture); } }
+        internal static string UnhandledExceptionAsk { get { return ResourceManager.GetString("UnhandledExceptionAsk", resourceCulture); } }
+        internal static string UnhandledExceptionMsg { get { return ResourceManager.GetString("UnhandledExceptionMsg", resourceCulture); } }
+        internal static string WorspaceDefaultDirectory { get { return ResourceManager.GetString("WorspaceDefaultDirectory", resourceCulture); } }
+    }
+}
