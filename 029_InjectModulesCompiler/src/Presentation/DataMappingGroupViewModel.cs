@@ -106,7 +106,7 @@ namespace Inject.Modules.Compiler.Presentation
 		{
 			OpenFileDialog dialog = new OpenFileDialog();
 
-			Framework.Application.Infrastructure.IFileDialogParams fileDialogParams = new Framework.Application.Infrastructure.ModuleFileDialogParams(FileDialogCategory.Open);
+			Framework.Application.Infrastructure.IFileDialogParams fileDialogParams = new Framework.Application.Infrastructure.ModuleFileDialogParams(FileRequestType.Open);
 			dialog.DefaultExt = fileDialogParams.DefaultExt;
 			dialog.Filter = fileDialogParams.Filters;
 

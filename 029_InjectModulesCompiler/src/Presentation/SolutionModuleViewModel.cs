@@ -89,18 +89,18 @@ namespace Inject.Modules.Compiler.Presentation
 
             if (dialog.ShowDialog() == true)
             {
-                var request = new FileRequest(dialog.FileName, isNew ? FileRequestType.New : FileRequestType.Load);
+                var request = new FileRequest(dialog.FileName, isNew ? FileRequestType.New : FileRequestType.Open);
                 // The service is chosen from the request type, not from T. A null service drops
                 // the request without telling the user.
                 var service = FileServiceFactory.CreateByFormatType(request.Type);
                 if (service != null)
                     if (isNew ? service.New(request.Path) : service.Load(request.Path))
                     {
-                        // Clear is published before Open so the solution tree opens on an empty
+                        // Close-all is published before Show so the solution tree opens on an empty
                         // view set. Both events and UpdateModel run only when New or Load reports
                         // success, so a failure leaves views and model as they were.
-                        Context.EventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(null, null, ViewRequestType.Clear));
-                        Context.EventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(typeof(ISolutionTreeViewModel), null, ViewRequestType.Open));
+                        Context.EventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(null, null, ViewRequestType.Close));
+                        Context.EventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(typeof(ISolutionTreeViewModel), null, ViewRequestType.Show));
                         UpdateModel();
                     }
             }
@@ -129,7 +129,7 @@ namespace Inject.Modules.Compiler.Presentation
         /// </summary>
         public virtual void OpenView(IEventAggregator eventAggregator)
         {
-            eventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(GetType(), null, ViewRequestType.Open));
+            eventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(GetType(), null, ViewRequestType.Show));
         }
         private void OnNew(object parameter)
         {
