@@ -21,9 +21,9 @@ namespace Eety.Tests.Programs
 {
     /// <summary>
     /// The desktop program's module catalog, initialized as its bootstrapper's module manager
-    /// does, without the modules whose registrations name WPF windows (RuntimeModule) or that are
-    /// not in this build yet (CompilerModule); then a solution file opened through the file
-    /// service the shell finds by the file's extension.
+    /// does, without the modules that Mono can't start: RuntimeModule registers a WPF window and
+    /// CompilerModule composes its assembly, which holds WPF views. Then a solution file opened
+    /// through the file service the shell finds by the file's extension.
     /// </summary>
     public class DesktopTests
     {
