@@ -66,6 +66,53 @@ namespace Eety.Tests.Modules.Modeler
         }
 
         [Fact]
+        public void LookupOnAPropertyResolvesItsColumnsInTheChosenTable()
+        {
+            var order = Add("Order", "No*", "CountryCode");
+            var country = Add("Country", "Code*", "Name");
+            var property = new PropertyDescriptor(order.Properties[1]);
+            var lookup = new LookupDescriptor();
+            property.SetProperty(lookup);
+            property.SetProperty(new LookupDescriptor { Name = "Mine" });
+
+            Assert.Equal(new[] { "CountryCode", "Mine" }, property.Lookups.Select(l => l.Name));
+            Assert.Equal(new object[] { country }, lookup.GetClassifiers());
+            Assert.Null(lookup.GetFromProperties());
+            lookup.Table = country;
+            lookup.From = country.Properties[0];
+            lookup.To = country.Properties[1];
+            var saved = order.Properties[1].Lookups[0];
+            Assert.Same(country, saved.Table);
+            Assert.Same(country.Properties[0], saved.LookupProperty);
+            Assert.Same(country.Properties[1], saved.OutputProperty);
+            Assert.Equal(country.Properties.Cast<object>(), lookup.GetToProperties());
+
+            property.Remove(lookup);
+            Assert.Equal(new[] { "Mine" }, order.Properties[1].Lookups.Select(l => l.Name));
+        }
+
+        [Fact]
+        public void ClassifierListsAndRemovesOnlyItsOwnAssociationsAndOperations()
+        {
+            var sale = Add("Sale", "Id*");
+            var total = Add("Total", "Id*");
+            var descriptor = new ClassifierDescriptor(sale);
+            descriptor.SetFrom(new AssociationDescriptor());
+            new AssociationDescriptor().SetFrom(total);
+            descriptor.SetFrom(new AggregationDescriptor());
+            descriptor.SetFrom(new UnpivotDescriptor());
+            new AggregationDescriptor().SetFrom(total);
+            _Model.Operations.Add(new ClassifierOperation { FromUid = sale.Uid });
+
+            Assert.Equal(new[] { typeof(AggregationDescriptor), typeof(UnpivotDescriptor) }, descriptor.Operations.Select(o => o.GetType()));
+            descriptor.Remove(descriptor.Associations.Single());
+            descriptor.Remove(descriptor.Operations[0]);
+            Assert.Equal(new[] { total.Uid }, _Model.Associations.Select(a => a.FromUid));
+            Assert.IsType<UnpivotDescriptor>(descriptor.Operations.Single());
+            Assert.Equal(3, _Model.Operations.Count);
+        }
+
+        [Fact]
         public void AggregationHoldsOneAggregatePerTargetKeyOrCountsAll()
         {
             var sale = Add("Sale", "Id*", "Amount");
