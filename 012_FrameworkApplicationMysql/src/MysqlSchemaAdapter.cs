@@ -42,6 +42,8 @@ namespace Framework.Application.Mysql
                 using (DbCommand command = adapter.Connection.CreateCommand())
                 {
                     command.CommandText = String.Format(Properties.Resources.SQLTableDefaultValues, table.GetDataSource().Name, table.Name);
+                    AddParameter(command, "@p_schema_name", table.GetDataSource().Name);
+                    AddParameter(command, "@p_table_name", table.Name);
                     using (DbDataReader reader = command.ExecuteReader())
                     {
                         data.Load(reader);
@@ -116,6 +118,7 @@ namespace Framework.Application.Mysql
                 using (DbCommand command = adapter.Connection.CreateCommand())
                 {
                     command.CommandText = String.Format(Properties.Resources.SQLSourceForeignKeys, database.Name);
+                    AddParameter(command, "@p_schema_name", database.Name);
                     using (DbDataReader reader = command.ExecuteReader())
                     {
                         data.Load(reader);
@@ -138,6 +141,8 @@ namespace Framework.Application.Mysql
                 using (DbCommand command = adapter.Connection.CreateCommand())
                 {
                     command.CommandText = String.Format(Properties.Resources.SQLTableForeignKeys, table.GetDataSource().Name, table.Name);
+                    AddParameter(command, "@p_schema_name", table.GetDataSource().Name);
+                    AddParameter(command, "@p_table_name", table.Name);
                     using (DbDataReader reader = command.ExecuteReader())
                     {
                         data.Load(reader);

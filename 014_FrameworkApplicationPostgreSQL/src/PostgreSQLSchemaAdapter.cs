@@ -28,6 +28,9 @@ namespace Framework.Application.PostgreSQL
                     // The template receives the data source name, schema and table name as {0},
                     // {1} and {2}.
                     command.CommandText = string.Format(Resources.SQLTablePrimaryKeys, table.GetDataSource().Name, table.Schema, table.Name);
+                    AddParameter(command, "@catalog", table.GetDataSource().Name);
+                    AddParameter(command, "@schema", table.Schema);
+                    AddParameter(command, "@table", table.Name);
                     using (DbDataReader dr = command.ExecuteReader())
                         dt.Load(dr);
                 }
@@ -42,6 +45,7 @@ namespace Framework.Application.PostgreSQL
                 using (DbCommand command = connection.Connection.CreateCommand())
                 {
                     command.CommandText = string.Format(Resources.SQLSourceTables, source.Identifier);
+                    AddParameter(command, "@catalog", source.Identifier);
                     using (DbDataReader dr = command.ExecuteReader())
                         dt.Load(dr);
                 }
@@ -56,6 +60,9 @@ namespace Framework.Application.PostgreSQL
                 using (DbCommand command = connection.Connection.CreateCommand())
                 {
                     command.CommandText = string.Format(Resources.SQLTableColumns, table.GetDataSource().Name, table.Schema, table.Name);
+                    AddParameter(command, "@catalog", table.GetDataSource().Name);
+                    AddParameter(command, "@schema", table.Schema);
+                    AddParameter(command, "@table", table.Name);
                     using (DbDataReader dr = command.ExecuteReader())
                         dt.Load(dr);
                 }
@@ -84,6 +91,7 @@ namespace Framework.Application.PostgreSQL
                 using (DbCommand command = connection.Connection.CreateCommand())
                 {
                     command.CommandText = string.Format(Resources.SQLSourceForeignKeys, database.Name);
+                    AddParameter(command, "@catalog", database.Name);
                     using (DbDataReader dr = command.ExecuteReader())
                         dt.Load(dr);
                 }
@@ -98,6 +106,9 @@ namespace Framework.Application.PostgreSQL
                 using (DbCommand command = connection.Connection.CreateCommand())
                 {
                     command.CommandText = string.Format(Resources.SQLTableForeignKeys, table.GetDataSource().Name, table.Schema, table.Name);
+                    AddParameter(command, "@catalog", table.GetDataSource().Name);
+                    AddParameter(command, "@schema", table.Schema);
+                    AddParameter(command, "@table", table.Name);
                     using (DbDataReader dr = command.ExecuteReader())
                         dt.Load(dr);
                 }

@@ -30,6 +30,9 @@ namespace Framework.Application.SqlServer
                 {
                     cmd.CommandText = string.Format(Resources.SQLTableDefaultValues,
                         table.GetDataSource().Name, table.Schema, table.Name);
+                    AddParameter(cmd, "@catalog", table.GetDataSource().Name);
+                    AddParameter(cmd, "@schema", table.Schema);
+                    AddParameter(cmd, "@table", table.Name);
 
                     using (DbDataReader reader = cmd.ExecuteReader())
                     {
@@ -96,6 +99,7 @@ namespace Framework.Application.SqlServer
                     // Fetches every foreign key in the database, with {0} as the database name.
                     command.CommandText = string.Format(Resources.SQLSourceForeignKeys,
                         database.Name);
+                    AddParameter(command, "@catalog", database.Name);
 
                     using (DbDataReader reader = command.ExecuteReader())
                     {
@@ -119,6 +123,9 @@ namespace Framework.Application.SqlServer
                     // schema and {2} the table.
                     command.CommandText = string.Format(Resources.SQLTableForeignKeys,
                         table.GetDataSource().Name, table.Schema, table.Name);
+                    AddParameter(command, "@catalog", table.GetDataSource().Name);
+                    AddParameter(command, "@schema", table.Schema);
+                    AddParameter(command, "@table", table.Name);
 
                     using (DbDataReader reader = command.ExecuteReader())
                     {

@@ -27,6 +27,7 @@ namespace Framework.Application.SqlServerCe
                 using (var command = cnn.Connection.CreateCommand())
                 {
                     command.CommandText = string.Format(Resources.SQLTablePrimaryKeys, table.Name);
+                    AddParameter(command, "@table", table.Name);
                     using (var reader = command.ExecuteReader()) { tPks.Load(reader); }
                 }
 
@@ -46,6 +47,7 @@ namespace Framework.Application.SqlServerCe
                 using (var command = cnn.Connection.CreateCommand())
                 {
                     command.CommandText = string.Format(Resources.SQLTableDefaultValues, table.Name);
+                    AddParameter(command, "@table", table.Name);
                     using (var reader = command.ExecuteReader()) { tDefs.Load(reader); }
                 }
 
@@ -179,6 +181,7 @@ namespace Framework.Application.SqlServerCe
                 using (var command = cnn.Connection.CreateCommand())
                 {
                     command.CommandText = string.Format(Resources.SQLTableForeignKeys, table.Name);
+                    AddParameter(command, "@table", table.Name);
                     using (var reader = command.ExecuteReader()) { foreignKeys.Load(reader); }
                 }
 

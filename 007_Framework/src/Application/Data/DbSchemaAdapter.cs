@@ -60,6 +60,17 @@ namespace Framework.Application.Data
             return new DbConnectionFactory(connection.GetProvider().Invariant, Builder.Build(connection)).Create();
         }
 
+        /// <summary>
+        /// Adds a value the command text takes as a parameter; null goes as DBNull.
+        /// </summary>
+        protected static void AddParameter(DbCommand command, string name, object value)
+        {
+            DbParameter parameter = command.CreateParameter();
+            parameter.ParameterName = name;
+            parameter.Value = value ?? DBNull.Value;
+            command.Parameters.Add(parameter);
+        }
+
         protected DataTable GetSchema(IConnection connection, string collectionName, string[] restrictions)
         {
             using (DbConnectionAdapter adapter = GetDbConnection(connection))

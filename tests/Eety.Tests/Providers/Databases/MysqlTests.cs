@@ -21,6 +21,8 @@ namespace Eety.Tests.Providers.Databases
 
         protected override string KeyColumn => "IsKey";
 
+        protected override string Quote(string name) => "`" + name + "`";
+
         protected override void CheckColumns(Dictionary<string, DataRow> columns)
         {
             Assert.Contains("n", (string)columns["note"]["DefaultValue"]);

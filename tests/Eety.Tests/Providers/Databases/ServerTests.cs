@@ -99,6 +99,34 @@ namespace Eety.Tests.Providers.Databases
             Assert.Contains(Rows(adapter.GetSchema(Source, DbCollectionType.ForeignKeys)), r => r["CONSTRAINT_NAME"].Equals(key["CONSTRAINT_NAME"]));
         }
 
+        /// <summary>
+        /// A name quoted for the server's DDL.
+        /// </summary>
+        protected virtual string Quote(string name) => "\"" + name + "\"";
+
+        [Fact]
+        public void SchemaFetchTakesATableNameWithAQuote()
+        {
+            if (Source == null)
+                return;
+            var name = "o'rders";
+            Run(new[] { "CREATE TABLE " + Quote(name) + " (id INT PRIMARY KEY, parent_id INT, FOREIGN KEY (parent_id) REFERENCES eety_parent (id))" });
+            try
+            {
+                var adapter = Adapter;
+                var orders = Db.Entity(Source, name, _Schema);
+                var columns = Rows(adapter.GetSchema(orders, DbCollectionType.Columns)).ToDictionary(r => (string)r[adapter.ColumnNameColumn]);
+                Assert.Equal(new[] { "id", "parent_id" }, columns.Keys.OrderBy(k => k));
+                Assert.Equal(true, columns["id"][KeyColumn]);
+                var key = Assert.Single(Rows(adapter.GetSchema(orders, DbCollectionType.ForeignColumns)));
+                Assert.Equal(new object[] { name, "eety_parent" }, new[] { key["TABLE_NAME"], key["FKEY_TO_TABLE"] });
+            }
+            finally
+            {
+                Run(new[] { "DROP TABLE " + Quote(name) });
+            }
+        }
+
         [Fact]
         public void AdapterWritesRowsTakingTheServerKeyAndReadsThemBack()
         {
