@@ -20,8 +20,8 @@ namespace Inject.Modules.Compiler.Integration
         {
             using (var unitOfWork = ServiceLocator.Current.GetInstance<IUnitOfWork>())
             {
-                var repository = new Repository<Model>(unitOfWork);
-                var model = repository.Single();
+                var repository = new Repository<Inject.Runtime.Solution>(unitOfWork);
+                var model = repository.Single().Model;
                 if (model != null)
                 {
                     model.Name = source.Name;
@@ -56,8 +56,8 @@ namespace Inject.Modules.Compiler.Integration
         {
             using (var unitOfWork = ServiceLocator.Current.GetInstance<IUnitOfWork>())
             {
-                var repository = new Repository<Model>(unitOfWork);
-                var model = repository.Single();
+                var repository = new Repository<Inject.Runtime.Solution>(unitOfWork);
+                var model = repository.Single().Model;
                 if (model != null)
                 {
                     return source.Connection.Provider.Application.Mappings.SelectMany(m => m.Sources,

@@ -107,6 +107,23 @@ namespace Eety.Tests.Modules.Compiler
         }
 
         [Fact]
+        public void ANewSolutionsModelIsBuiltFromASchema()
+        {
+            Assert.True(ServiceLocator.Current.GetInstance<ISingletonContainer>().TryResolve<CurrentObjectContext>(false));
+            var solution = SolutionLocator.Resolve();
+            solution.New();
+            var provider = ProviderCollectionFactory.Create(solution.Application).Single();
+            var connection = ConnectionFactory.Create(solution.Application, provider, new Connection { Name = "db", HostName = _Source });
+            var source = DataSourceCollectionProvider.GetCollection(connection).Single(s => s.Name == "main");
+
+            Assert.Same(solution.Model, ModelFactory.Create(source));
+            Assert.Equal(new[] { "customer:id,name", "orders:customer_id,id,total" },
+                solution.Model.Classifiers.Select(c => c.Name + ":" + string.Join(",", c.Properties.Select(p => p.Name))).OrderBy(n => n));
+            var association = Assert.Single(solution.Model.Associations);
+            Assert.Equal(solution.Model.Classifiers.Single(c => c.Name == "customer").Uid, association.ToUid);
+        }
+
+        [Fact]
         public void MappingsMatchNamesLooselyAndTakeEachElementOnce()
         {
             var source = Schema(_Source);
