@@ -129,7 +129,7 @@ namespace Framework.Application.Excel
 
                 if (footer_size > 0)
                 {
-                  // count still covers all visible rows, so this keeps exactly the data rows.
+                  // count includes the header rows, so this keeps exactly the data rows.
                   // Example: 10 rows, 2 header, 1 footer and a schema row leave 6.
                   rows = rows.Take(count - header_size - footer_size - ((has_schema) ? 1 : 0)).ToList();
                 }

@@ -31,8 +31,8 @@ namespace Framework.Application.Mysql
 
         /// <summary>
         /// Reads the column defaults of one table with the SQLTableDefaultValues resource query.
-        /// The query is formatted with the source name first, then the table name. Its rows must
-        /// carry COLUMN_NAME and COLUMN_DEFAULT, which GetColumns reads.
+        /// The source and table names are passed as parameters. Its rows must carry COLUMN_NAME
+        /// and COLUMN_DEFAULT, which GetColumns reads.
         /// </summary>
         private DataTable GetDefaultValues(IDataEntity table)
         {
@@ -107,8 +107,7 @@ namespace Framework.Application.Mysql
         }
 
         /// <summary>
-        /// Reads foreign keys across the whole database. The SQLSourceForeignKeys resource is
-        /// formatted with the database name as its only argument.
+        /// Reads foreign keys across the whole database, whose name is passed as a parameter.
         /// </summary>
         protected override DataTable GetForeignKeys(IDataSource database)
         {
@@ -130,8 +129,8 @@ namespace Framework.Application.Mysql
         }
 
         /// <summary>
-        /// Reads the foreign keys of one table. The resource query is formatted with the source
-        /// name, then the table name.
+        /// Reads the foreign keys of one table. The source and table names are passed as
+        /// parameters.
         /// </summary>
         protected override DataTable GetForeignKeys(IDataEntity table)
         {

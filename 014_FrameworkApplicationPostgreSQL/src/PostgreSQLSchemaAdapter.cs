@@ -25,8 +25,7 @@ namespace Framework.Application.PostgreSQL
                 DataTable dt = new DataTable("PrimaryKeys");
                 using (DbCommand command = connection.Connection.CreateCommand())
                 {
-                    // The template receives the data source name, schema and table name as {0},
-                    // {1} and {2}.
+                    // The data source name, schema and table name are passed as parameters.
                     command.CommandText = string.Format(Resources.SQLTablePrimaryKeys, table.GetDataSource().Name, table.Schema, table.Name);
                     AddParameter(command, "@catalog", table.GetDataSource().Name);
                     AddParameter(command, "@schema", table.Schema);

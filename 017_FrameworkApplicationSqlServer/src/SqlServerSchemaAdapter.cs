@@ -16,9 +16,8 @@ namespace Framework.Application.SqlServer
         }
 
         /// <summary>
-        /// Reads column defaults with the SQLTableDefaultValues resource, formatted with {0} as the
-        /// database, {1} as the schema and {2} as the table. The connection is released when the
-        /// method returns.
+        /// Reads column defaults with the SQLTableDefaultValues resource, with the database, schema
+        /// and table as parameters. The connection is released when the method returns.
         /// </summary>
         private DataTable GetDefaultValues(IDataEntity table)
         {
@@ -96,7 +95,7 @@ namespace Framework.Application.SqlServer
 
                 using (DbCommand command = adapter.Connection.CreateCommand())
                 {
-                    // Fetches every foreign key in the database, with {0} as the database name.
+                    // Fetches every foreign key in the database, whose name is a parameter.
                     command.CommandText = string.Format(Resources.SQLSourceForeignKeys,
                         database.Name);
                     AddParameter(command, "@catalog", database.Name);
@@ -119,8 +118,7 @@ namespace Framework.Application.SqlServer
 
                 using (DbCommand command = adapter.Connection.CreateCommand())
                 {
-                    // Uses the same arguments as the defaults query: {0} is the database, {1} the
-                    // schema and {2} the table.
+                    // Takes the same parameters as the defaults query: database, schema and table.
                     command.CommandText = string.Format(Resources.SQLTableForeignKeys,
                         table.GetDataSource().Name, table.Schema, table.Name);
                     AddParameter(command, "@catalog", table.GetDataSource().Name);

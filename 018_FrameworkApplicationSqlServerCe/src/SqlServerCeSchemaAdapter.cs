@@ -15,8 +15,7 @@ namespace Framework.Application.SqlServerCe
         }
  
         /// <summary>
-        /// Reads the primary key columns of one table. The table name fills placeholder {0} of the
-        /// resource query.
+        /// Reads the primary key columns of one table, whose name is passed as a parameter.
         /// </summary>
         private DataTable GetPrimaryKeys(IDataEntity table)
         {
@@ -170,7 +169,7 @@ namespace Framework.Application.SqlServerCe
         }
 
         /// <summary>
-        /// Reads only the foreign keys of one table. The table name fills {0}.
+        /// Reads only the foreign keys of one table, whose name is passed as a parameter.
         /// </summary>
         protected override DataTable GetForeignKeys(IDataEntity table)
         {
