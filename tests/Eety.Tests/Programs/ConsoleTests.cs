@@ -89,6 +89,18 @@ namespace Eety.Tests.Programs
         }
 
         [Fact]
+        public void AFileThatIsNotASolutionIsNotOpened()
+        {
+            using (var engine = new Engine())
+            {
+                var path = engine.Path(".eety");
+                System.IO.File.WriteAllText(path, "not a solution");
+
+                Assert.False(new SolutionFileService().Load(path));
+            }
+        }
+
+        [Fact]
         public async Task AWorkflowThatFailsEndsTheRun()
         {
             using (var engine = new Engine())
