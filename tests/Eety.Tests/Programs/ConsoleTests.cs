@@ -69,7 +69,7 @@ namespace Eety.Tests.Programs
         }
 
         [Fact]
-        public async Task TheConsoleRunsTheWorkflowsOfTheSolutionFileItOpens()
+        public async Task TheConsoleRunsTheScheduledWorkflowsOfTheSolutionFileItOpens()
         {
             using (var engine = new Engine())
             {
@@ -77,12 +77,14 @@ namespace Eety.Tests.Programs
                 var xml = engine.Path(".xml");
                 WorkflowTests.XmlTable(xml, ("id", typeof(int)), ("name", typeof(string)), ("born", typeof(System.DateTime)));
                 engine.Phase<LoadPhase>(engine.Map(engine.File("Xml", xml), people, "People"));
+                engine.Application.Workflows.Insert(0, new Workflow { Name = "Past", Scheduling = "0 0 0 1 1 ? 2000" });
+                engine.Application.Workflows.Add(new Workflow { Name = "Minutely", Scheduling = "0 * * * * ?" });
 
                 using (var console = Start(engine.Save()))
                 {
                     await console.Run();
 
-                    Assert.Equal(new[] { "Run: Running", "Run: Completed" }, Statuses(console));
+                    Assert.Equal(new[] { "Past: Skipped, its schedule is not met", "Run: Running", "Run: Completed", "Minutely: Running", "Minutely: Completed" }, Statuses(console));
                     Assert.Equal(WorkflowTests.Written.Length, XDocument.Load(xml).Root.Elements("People").Count());
                 }
             }

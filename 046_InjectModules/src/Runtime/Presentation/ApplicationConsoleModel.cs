@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -50,17 +51,21 @@ namespace Inject.Modules.Runtime.Presentation
 
         /// <summary>
         /// Runs on a background thread; a workflow that does not run to completion, or a cancel,
-        /// ends the run before the next workflow.
+        /// ends the run before the next workflow. The run is the workflows' callback: a workflow
+        /// whose schedule is not met at the minute the run starts (UTC) is skipped.
         /// </summary>
         public Task Run()
         {
             var workflows = SolutionLocator.Resolve().Application.Workflows.ToList();
+            var start = new DateTime(DateTime.UtcNow.Ticks / TimeSpan.TicksPerMinute * TimeSpan.TicksPerMinute, DateTimeKind.Utc);
 
             return Task.Run(() =>
             {
                 foreach (var workflow in workflows)
                 {
-                    if (_Canceled || Run(workflow) != TaskStatus.RanToCompletion)
+                    if (!workflow.IsScheduled(start))
+                        this.Notice(workflow, "{0}: Skipped, its schedule is not met", workflow.Name);
+                    else if (_Canceled || Run(workflow) != TaskStatus.RanToCompletion)
                         break;
                 }
             });
