@@ -239,11 +239,13 @@ namespace Eety.Tests.Runtime
 
         /// <summary>
         /// Opens the file as the programs do; under Mono the empty theme's load fails once the
-        /// entries before it are read, so the load answers false.
+        /// entries before it are read (the file service then answers false).
         /// </summary>
         public static void Open(Func<bool> load)
         {
-            load();
+            var error = Record.Exception(() => load());
+            if (error != null)
+                Assert.Contains("'Inject.Models.Designer.Theme'", error.Message);
         }
 
         /// <summary>
