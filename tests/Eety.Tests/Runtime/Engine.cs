@@ -238,8 +238,8 @@ namespace Eety.Tests.Runtime
         }
 
         /// <summary>
-        /// Opens the file as the programs do; the empty theme's load fails once the entries before
-        /// it are read.
+        /// Opens the file as the programs do; under Mono the empty theme's load fails once the
+        /// entries before it are read (the file service then answers false).
         /// </summary>
         public static void Open(Func<bool> load)
         {
