@@ -16,26 +16,17 @@ namespace Ellerio.Eety.Desktop
     public static void ConfigureRegionAdapterMappings(UnityBootstrapper bootstrapper)
     {
       bootstrapper.Container.Resolve<RegionAdapterMappings>()
-        .RegisterMapping(typeof(ItemsControl), new DockingRegionAdapter(bootstrapper.Container.Resolve<IRegionManager>()));
+        .RegisterMapping(typeof(ItemsControl), new DockingRegionAdapter());
     }
 
     /// <summary>
-    /// Registers a region for the host under the region's name.
+    /// Makes the region of a host; RegionManager.RegionName adds it to the region manager.
     /// </summary>
     private sealed class DockingRegionAdapter : IRegionAdapter
     {
-      private readonly IRegionManager _RegionManager;
-
-      public DockingRegionAdapter(IRegionManager regionManager)
-      {
-        _RegionManager = regionManager;
-      }
-
       public IRegion Initialize(object regionTarget, string regionName)
       {
-        var region = new DockingRegion(regionName, (ItemsControl)regionTarget);
-        _RegionManager.Regions.Add(region);
-        return region;
+        return new DockingRegion(regionName, (ItemsControl)regionTarget);
       }
     }
 

@@ -1,5 +1,7 @@
 // Stand-in for Prism's region manager (Microsoft.Practices.Prism.Regions), written from this project's callers.
 using System.Collections.Generic;
+using System.Windows;
+using CommonServiceLocator;
 
 namespace Microsoft.Practices.Prism.Regions
 {
@@ -22,7 +24,32 @@ namespace Microsoft.Practices.Prism.Regions
 
     public class RegionManager : IRegionManager
     {
+        /// <summary>
+        /// Set on a control (in XAML, RegionManager.RegionName), it creates the region through the
+        /// adapter that the registered RegionAdapterMappings give for the control's type and adds it
+        /// to the region manager; both are found through the service locator.
+        /// </summary>
+        public static readonly DependencyProperty RegionNameProperty = DependencyProperty.RegisterAttached(
+            "RegionName", typeof(string), typeof(RegionManager), new PropertyMetadata(OnRegionNameChanged));
+
         private readonly RegionCollection _Regions = new RegionCollection();
+
+        public static string GetRegionName(DependencyObject regionTarget)
+        {
+            return (string)regionTarget.GetValue(RegionNameProperty);
+        }
+
+        public static void SetRegionName(DependencyObject regionTarget, string regionName)
+        {
+            regionTarget.SetValue(RegionNameProperty, regionName);
+        }
+
+        private static void OnRegionNameChanged(DependencyObject regionTarget, DependencyPropertyChangedEventArgs e)
+        {
+            var adapter = ServiceLocator.Current.GetInstance<RegionAdapterMappings>().GetMapping(regionTarget.GetType());
+
+            ServiceLocator.Current.GetInstance<IRegionManager>().Regions.Add(adapter.Initialize(regionTarget, (string)e.NewValue));
+        }
 
         public IRegionCollection Regions
         {
