@@ -1,6 +1,10 @@
+using System;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using Framework.Application.Data;
+using Framework.Navigation;
+using Inject.Modules.Compiler.Presentation;
+using Inject.Modules.Infrastructure;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Unity.Lifetime;
@@ -10,7 +14,8 @@ namespace Inject.Modules
     /// <summary>
     /// Starts the compiler part: the locators through which trigger and transform nodes find their
     /// editor templates (IDelegateTemplateFactory) and the dictionaries holding their views
-    /// (IDelegateResource), filled with this assembly's exports. It has no region views of its own.
+    /// (IDelegateResource), filled with this assembly's exports; and its panes, mapped to the requests
+    /// of the tree items that open them.
     /// </summary>
     public class CompilerModule : Framework.Modularity.Module
     {
@@ -30,8 +35,14 @@ namespace Inject.Modules
             composition.ComposeParts(Container.Resolve<IDelegateTemplateFactoryLocator>(), Container.Resolve<IDelegateResourceLocator>());
         }
 
+        /// <summary>
+        /// Each pane is shown in the document region with the view model its request carries.
+        /// </summary>
         protected override void RegisterViewsWithRegions()
         {
+            var observer = Container.Resolve<IViewRequestObserver<Type>>();
+            observer.AddToMap(typeof(WorkflowViewModel), new RegionView(RegionNames.DockingDocumentRegion, "Workflow", () => new WorkflowPane()), false);
+            observer.AddToMap(typeof(TransformPhaseViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformPhase", () => new TransformPhaseView()), false);
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using CommonServiceLocator;
 using Eety.Tests.Runtime;
 using Ellerio.Eety.Infrastructure;
@@ -56,6 +58,47 @@ namespace Eety.Tests.Programs
                 Assert.Equal("Run", SolutionLocator.Resolve().Application.Workflows.Single().Name);
                 Assert.Equal(typeof(Solution), file.Dispatch);
             }
+        }
+
+        /// <summary>
+        /// Each module of the desktop's catalog joins its views to the keys of the requests that
+        /// ask for them; recorded without creating a view. The keys the code publishes that are not
+        /// here have no view.
+        /// </summary>
+        [Fact]
+        public void TheModulesMapTheRequestedViewsToTheirRegions()
+        {
+            var container = new UnityContainer();
+            var map = new ViewMapRecorder();
+            container.RegisterInstance<IViewRequestObserver<Type>>(map);
+
+            foreach (var module in new[] { typeof(InfrastructureModule), typeof(HomeModule), typeof(RuntimeModule), typeof(ModelerModule), typeof(ExplorerModule), typeof(CompilerModule) })
+                typeof(global::Framework.Modularity.Module).GetMethod("RegisterViewsWithRegions", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Activator.CreateInstance(module, container, null), null);
+
+            Assert.Equal(new[]
+            {
+                "WorkflowViewModel: DockingDocumenRegion/Workflow",
+                "TransformPhaseViewModel: DockingDocumenRegion/TransformPhase",
+            }, map.Views);
+        }
+
+        /// <summary>
+        /// Records the keys and the region and view names; a view's content is never read.
+        /// </summary>
+        private sealed class ViewMapRecorder : IViewRequestObserver<Type>
+        {
+            public readonly List<string> Views = new List<string>();
+
+            public bool AddToMap(Type key, IRegionView item, bool show)
+            {
+                Views.Add(key.Name + ": " + item.RegionName + "/" + item.ViewName);
+                return true;
+            }
+
+            public bool RemoveFromMap(Type key) { return false; }
+            public void OnNext(IViewRequest<Type> value) { }
+            public void OnError(Exception error) { }
+            public void OnCompleted() { }
         }
     }
 }
