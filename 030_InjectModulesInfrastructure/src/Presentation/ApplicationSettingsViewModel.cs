@@ -12,7 +12,7 @@ namespace Inject.Modules.Infrastructure.Presentation
     readonly CurrrentApplicationContext _Context;
     protected CurrrentApplicationContext Context { get { return _Context; } }
 
-    protected ApplicationSettingsViewModel(ICurrrentApplicationContext context)
+    public ApplicationSettingsViewModel(ICurrrentApplicationContext context)
       :base(context.Settings)
     {
       // Context is null unless the given context is a CurrrentApplicationContext.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using CommonServiceLocator;
+using Eety.Tests.Application;
 using Eety.Tests.Runtime;
 using Ellerio.Eety.Infrastructure;
 using Framework;
@@ -10,6 +11,7 @@ using Framework.Application.Infrastructure;
 using Framework.Navigation;
 using Inject.Modules;
 using Inject.Modules.Infrastructure;
+using Inject.Modules.Infrastructure.Presentation;
 using Inject.Runtime;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Modularity;
@@ -39,6 +41,9 @@ namespace Eety.Tests.Programs
                 var container = new UnityContainer();
                 container.RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager());
                 container.RegisterType<IRegionManager, RegionManager>(new ContainerControlledLifetimeManager());
+                // The windows menu's command items are WPF types, which Mono can't make.
+                container.RegisterInstance(Fake<IWindowsViewModel>.Of(m => null));
+                container.RegisterInstance(Fake<ICurrrentApplicationContext>.Of(m => m == "get_Settings" ? new CurrentApplicationSettings() : null));
                 ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
                 var catalog = new ModuleCatalog()
                     .AddModule(typeof(InfrastructureModule))
@@ -48,6 +53,8 @@ namespace Eety.Tests.Programs
                 new ModuleManager(catalog, ServiceLocator.Current).Run();
 
                 Assert.IsType<ViewRequestObserverByType>(container.Resolve<IViewRequestObserver<Type>>());
+                // The view model that the ribbon's Settings request is shown with.
+                Assert.IsType<ApplicationSettingsViewModel>(container.Resolve<IApplicationSettingsViewModel>());
                 Assert.Null(FileServiceFactory.CreateByFormatType(".xml"));
                 var dialog = new ModuleFileDialogParams(FileRequestType.New);
                 Assert.Equal(new[] { "Eety Solution (*.eety)|*.eety", ".eety" }, new[] { dialog.Filters, dialog.DefaultExt });
@@ -71,12 +78,17 @@ namespace Eety.Tests.Programs
             var container = new UnityContainer();
             var map = new ViewMapRecorder();
             container.RegisterInstance<IViewRequestObserver<Type>>(map);
+            container.RegisterInstance(Fake<IWindowsViewModel>.Of(m => null));
 
             foreach (var module in new[] { typeof(InfrastructureModule), typeof(HomeModule), typeof(RuntimeModule), typeof(ModelerModule), typeof(ExplorerModule), typeof(CompilerModule) })
                 typeof(global::Framework.Modularity.Module).GetMethod("RegisterViewsWithRegions", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Activator.CreateInstance(module, container, null), null);
 
             Assert.Equal(new[]
             {
+                "IHomeViewModel: DockingDocumenRegion/Home",
+                "IApplicationSettingsViewModel: DockingDocumenRegion/Settings",
+                "IWindowsViewModel: DockingDocumenRegion/Windows",
+                "IHelpViewModel: DockingDocumenRegion/Help",
                 "WorkflowViewModel: DockingDocumenRegion/Workflow",
                 "TransformPhaseViewModel: DockingDocumenRegion/TransformPhase",
             }, map.Views);
