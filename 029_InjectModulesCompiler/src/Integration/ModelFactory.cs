@@ -26,9 +26,10 @@ namespace Inject.Modules.Compiler.Integration
                 {
                     model.Name = source.Name;
 
-                    // Existing classifiers are cleared first, so a rebuild replaces the model's
-                    // contents and does not merge into them.
+                    // Existing classifiers and associations are cleared first, so a rebuild
+                    // replaces the model's contents and does not merge into them.
                     model.Classifiers.Clear();
+                    model.Associations.Clear();
                     DataSourceSchemaProvider.GetSchema(source);
 
                     // Views get no classifier; only tables do.

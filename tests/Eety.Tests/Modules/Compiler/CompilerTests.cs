@@ -107,7 +107,7 @@ namespace Eety.Tests.Modules.Compiler
         }
 
         [Fact]
-        public void ANewSolutionsModelIsBuiltFromASchema()
+        public void ANewSolutionsModelIsBuiltAndRebuiltFromASchema()
         {
             Assert.True(ServiceLocator.Current.GetInstance<ISingletonContainer>().TryResolve<CurrentObjectContext>(false));
             var solution = SolutionLocator.Resolve();
@@ -116,11 +116,16 @@ namespace Eety.Tests.Modules.Compiler
             var connection = ConnectionFactory.Create(solution.Application, provider, new Connection { Name = "db", HostName = _Source });
             var source = DataSourceCollectionProvider.GetCollection(connection).Single(s => s.Name == "main");
 
+            Assert.True(ModelFactory.CanCreate(source));
+            ModelFactory.Create(source);
             Assert.Same(solution.Model, ModelFactory.Create(source));
             Assert.Equal(new[] { "customer:id,name", "orders:customer_id,id,total" },
                 solution.Model.Classifiers.Select(c => c.Name + ":" + string.Join(",", c.Properties.Select(p => p.Name))).OrderBy(n => n));
             var association = Assert.Single(solution.Model.Associations);
             Assert.Equal(solution.Model.Classifiers.Single(c => c.Name == "customer").Uid, association.ToUid);
+            // A mapping built on the model keeps it from being rebuilt.
+            DataSourceMappingBuilder.Build(DataMappingFactory.Create(solution.Application, MappingType.Extract), solution.Model, source);
+            Assert.False(ModelFactory.CanCreate(source));
         }
 
         [Fact]
