@@ -1,6 +1,10 @@
+using System;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using Framework.Application.Data;
+using Framework.Navigation;
+using Inject.Modules.Compiler.Presentation;
+using Inject.Modules.Infrastructure;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Unity.Lifetime;
@@ -10,7 +14,8 @@ namespace Inject.Modules
     /// <summary>
     /// Starts the compiler part: the locators through which trigger and transform nodes find their
     /// editor templates (IDelegateTemplateFactory) and the dictionaries holding their views
-    /// (IDelegateResource), filled with this assembly's exports. It has no region views of its own.
+    /// (IDelegateResource), filled with this assembly's exports; the solution tree, shown when a
+    /// solution is opened, over the explorer's solution node.
     /// </summary>
     public class CompilerModule : Framework.Modularity.Module
     {
@@ -28,10 +33,18 @@ namespace Inject.Modules
 
             var composition = new CompositionContainer(new AssemblyCatalog(GetType().Assembly));
             composition.ComposeParts(Container.Resolve<IDelegateTemplateFactoryLocator>(), Container.Resolve<IDelegateResourceLocator>());
+
+            if (!Container.IsRegistered<ISolutionTreeViewModel>())
+                Container.RegisterFactory<ISolutionTreeViewModel>(c => new SolutionTreeViewModel(c.Resolve<ISolutionModuleViewModel>()), new ContainerControlledLifetimeManager());
         }
 
+        /// <summary>
+        /// The solution is requested with no view model: its view takes the container's tree.
+        /// </summary>
         protected override void RegisterViewsWithRegions()
         {
+            var views = Container.Resolve<IViewRequestObserver<Type>>();
+            views.AddToMap(typeof(ISolutionTreeViewModel), new RegionView(RegionNames.DockingLeftPaneRegion, "SolutionTreeView", () => new SolutionTreeView(), () => Container.Resolve<ISolutionTreeViewModel>()), false);
         }
     }
 }
