@@ -5,6 +5,7 @@ using Framework.Application.Data;
 using Framework.Navigation;
 using Inject.Modules.Compiler.Presentation;
 using Inject.Modules.Infrastructure;
+using Inject.Modules.Infrastructure.Presentation;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Unity.Lifetime;
@@ -15,7 +16,8 @@ namespace Inject.Modules
     /// Starts the compiler part: the locators through which trigger and transform nodes find their
     /// editor templates (IDelegateTemplateFactory) and the dictionaries holding their views
     /// (IDelegateResource), filled with this assembly's exports; the solution tree, shown when a
-    /// solution is opened, over the explorer's solution node.
+    /// solution is opened, over the explorer's solution node; and the element property view that
+    /// the trees' nodes request, here where the descriptors' editors are.
     /// </summary>
     public class CompilerModule : Framework.Modularity.Module
     {
@@ -39,12 +41,14 @@ namespace Inject.Modules
         }
 
         /// <summary>
-        /// The solution is requested with no view model: its view takes the container's tree.
+        /// The solution is requested with no view model: its view takes the container's tree. The
+        /// property view takes the node that requests it.
         /// </summary>
         protected override void RegisterViewsWithRegions()
         {
             var views = Container.Resolve<IViewRequestObserver<Type>>();
             views.AddToMap(typeof(ISolutionTreeViewModel), new RegionView(RegionNames.DockingLeftPaneRegion, "SolutionTreeView", () => new SolutionTreeView(), () => Container.Resolve<ISolutionTreeViewModel>()), false);
+            views.AddToMap(typeof(IElementPropertyView), new RegionView(RegionNames.DockingRightPaneRegion, "ElementPropertyView", () => new ElementPropertyView()), false);
         }
     }
 }
