@@ -76,12 +76,15 @@ namespace Eety.Tests.Programs
                 var people = WorkflowTests.People(engine);
                 var xml = engine.Path(".xml");
                 WorkflowTests.XmlTable(xml, ("id", typeof(int)), ("name", typeof(string)), ("born", typeof(System.DateTime)));
+                engine.Phase<TransformPhase>();
                 engine.Phase<LoadPhase>(engine.Map(engine.File("Xml", xml), people, "People"));
 
                 using (var console = Start(engine.Save()))
                 {
                     await console.Run();
 
+                    // The console's plan lists the workflows it runs, each in its three phases.
+                    Assert.Equal(3, Assert.Single(console.Plan.Items, i => i.Uid == engine.Workflow.Uid).Children.Count);
                     Assert.Equal(new[] { "Run: Running", "Run: Completed" }, Statuses(console));
                     Assert.Equal(WorkflowTests.Written.Length, XDocument.Load(xml).Root.Elements("People").Count());
                 }
@@ -98,7 +101,10 @@ namespace Eety.Tests.Programs
                 Engine.Sql(db, "CREATE TABLE other (id INTEGER)");
                 var fail = new Workflow { Name = "Fail" };
                 Engine.Phase<ExtractPhase>(fail, engine.Application.Mappings.Single().Sources.Single().Entities.Single());
+                Engine.Phase<TransformPhase>(fail);
                 Engine.Phase<LoadPhase>(fail, engine.Map(engine.Sqlite(db), people, "people"));
+                engine.Phase<TransformPhase>();
+                engine.Phase<LoadPhase>();
                 engine.Application.Workflows.Insert(0, fail);
 
                 using (var console = Start(engine.Save()))

@@ -5,7 +5,7 @@ using Inject.Runtime;
 namespace Inject.Modules.Runtime.Presentation
 {
     /// <summary>
-    /// The console window: shows the log of the workflows its model runs.
+    /// The console window: shows the plan and the log of the workflows its model runs.
     /// </summary>
     public partial class ApplicationConsole : Window, IApplicationConsole
     {

@@ -15,10 +15,12 @@ namespace Inject.Modules.Runtime.Presentation
     /// <summary>
     /// Runs the workflows of the current solution one after the other and keeps every entry the
     /// logging service writes meanwhile (the engine's and its own: each workflow's status as it
-    /// starts and ends).
+    /// starts and ends), as the log4net observer over the plan of those workflows.
     /// </summary>
-    public class ApplicationConsoleModel : LoggingObserver<LoggingItem>, IApplicationConsoleModel, ILoggable
+    public class ApplicationConsoleModel : Log4NetObserver, IApplicationConsoleModel, ILoggable
     {
+        private readonly WorkflowPlan _Plan;
+
         private readonly DelegateCommand<object> _CancelCommand;
         private volatile bool _Canceled;
         private volatile IWorkFlowProcess _Process;
@@ -28,9 +30,20 @@ namespace Inject.Modules.Runtime.Presentation
             get { return _CancelCommand; }
         }
 
-        public ApplicationConsoleModel(ILoggingService service)
-            : base((ILoggingService<LoggingItem>)service)
+        public IWorkflowPlan Plan
         {
+            get { return _Plan; }
+        }
+
+        public ApplicationConsoleModel(ILoggingService service)
+            : this((Log4NetService)service, new WorkflowPlan(SolutionLocator.Resolve().Application.Workflows))
+        {
+        }
+
+        private ApplicationConsoleModel(Log4NetService service, WorkflowPlan plan)
+            : base(service, plan)
+        {
+            _Plan = plan;
             _CancelCommand = new DelegateCommand<object>(OnCancel);
         }
 
