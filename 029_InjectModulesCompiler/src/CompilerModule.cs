@@ -5,6 +5,7 @@ using Framework.Application.Data;
 using Framework.Navigation;
 using Inject.Modules.Compiler.Presentation;
 using Inject.Modules.Infrastructure;
+using Inject.Modules.Infrastructure.Presentation;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Unity.Lifetime;
@@ -14,8 +15,10 @@ namespace Inject.Modules
     /// <summary>
     /// Starts the compiler part: the locators through which trigger and transform nodes find their
     /// editor templates (IDelegateTemplateFactory) and the dictionaries holding their views
-    /// (IDelegateResource), filled with this assembly's exports; and its panes, mapped to the requests
-    /// of the tree items that open them.
+    /// (IDelegateResource), filled with this assembly's exports; the solution tree, shown when a
+    /// solution is opened, over the explorer's solution node; and the element property view that
+    /// the trees' nodes request, here where the descriptors' editors are; its panes, mapped to
+    /// the requests of the tree items that open them.
     /// </summary>
     public class CompilerModule : Framework.Modularity.Module
     {
@@ -33,16 +36,25 @@ namespace Inject.Modules
 
             var composition = new CompositionContainer(new AssemblyCatalog(GetType().Assembly));
             composition.ComposeParts(Container.Resolve<IDelegateTemplateFactoryLocator>(), Container.Resolve<IDelegateResourceLocator>());
+
+            if (!Container.IsRegistered<ISolutionTreeViewModel>())
+                Container.RegisterFactory<ISolutionTreeViewModel>(c => new SolutionTreeViewModel(c.Resolve<ISolutionModuleViewModel>()), new ContainerControlledLifetimeManager());
         }
 
         /// <summary>
-        /// Each pane is shown in the document region with the view model its request carries.
+        /// The solution is requested with no view model: its view takes the container's tree. The
+        /// property view takes the node that requests it. Each pane is shown in the document region with
+        /// the view model its request carries.
         /// </summary>
         protected override void RegisterViewsWithRegions()
         {
-            var observer = Container.Resolve<IViewRequestObserver<Type>>();
-            observer.AddToMap(typeof(WorkflowViewModel), new RegionView(RegionNames.DockingDocumentRegion, "Workflow", () => new WorkflowPane()), false);
-            observer.AddToMap(typeof(TransformPhaseViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformPhase", () => new TransformPhaseView()), false);
+            var views = Container.Resolve<IViewRequestObserver<Type>>();
+            ModuleViews.Map(Container, typeof(ISolutionTreeViewModel), RegionNames.DockingLeftPaneRegion, "SolutionTreeView", () => new SolutionTreeView(), () => Container.Resolve<ISolutionTreeViewModel>());
+            views.AddToMap(typeof(IElementPropertyView), new RegionView(RegionNames.DockingRightPaneRegion, "ElementPropertyView", () => new ElementPropertyView()), false);
+            views.AddToMap(typeof(WorkflowViewModel), new RegionView(RegionNames.DockingDocumentRegion, "Workflow", () => new WorkflowPane()), false);
+            views.AddToMap(typeof(ExtractPhaseViewModel), new RegionView(RegionNames.DockingDocumentRegion, "ExtractPhase", () => new DataActivityWorkflowView()), false);
+            views.AddToMap(typeof(LoadPhaseViewModel), new RegionView(RegionNames.DockingDocumentRegion, "LoadPhase", () => new DataActivityWorkflowView()), false);
+            views.AddToMap(typeof(TransformPhaseViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformPhase", () => new TransformPhaseView()), false);
         }
     }
 }

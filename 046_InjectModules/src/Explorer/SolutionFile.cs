@@ -8,7 +8,7 @@ namespace Inject.Modules.Explorer
 {
     /// <summary>
     /// The solution file as the desktop creates, opens and saves it, in the current unit of work's
-    /// solution. A loaded file asks the shell for the views of its solution.
+    /// solution. A loaded file asks the shell for the view of its solution, the solution tree.
     /// </summary>
     [Export(typeof(IFileService))]
     [ExportMetadata("ContentType", "application/zip")]
@@ -25,7 +25,7 @@ namespace Inject.Modules.Explorer
 
         public Type Dispatch
         {
-            get { return typeof(Solution); }
+            get { return typeof(Inject.Modules.Compiler.Presentation.ISolutionTreeViewModel); }
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ using Framework;
 using Framework.Application.Infrastructure;
 using Framework.Navigation;
 using Inject.Modules;
+using Inject.Modules.Compiler.Presentation;
 using Inject.Modules.Infrastructure;
 using Inject.Modules.Infrastructure.Presentation;
 using Inject.Runtime;
@@ -64,7 +65,7 @@ namespace Eety.Tests.Programs
                 Assert.True(container.Resolve<ISingletonContainer>().TryResolve<CurrentObjectContext>(false));
                 Engine.Open(() => file.Load(path));
                 Assert.Equal("Run", SolutionLocator.Resolve().Application.Workflows.Single().Name);
-                Assert.Equal(typeof(Solution), file.Dispatch);
+                Assert.Equal(typeof(ISolutionTreeViewModel), file.Dispatch);
             }
         }
 
@@ -90,7 +91,11 @@ namespace Eety.Tests.Programs
                 "IApplicationSettingsViewModel: DockingDocumenRegion/Settings",
                 "IWindowsViewModel: DockingDocumenRegion/Windows",
                 "IHelpViewModel: DockingDocumenRegion/Help",
+                "ISolutionTreeViewModel: DockingAnchorableRegion/SolutionTreeView",
+                "IElementPropertyView: DockingAnchorableRegion/ElementPropertyView",
                 "WorkflowViewModel: DockingDocumenRegion/Workflow",
+                "ExtractPhaseViewModel: DockingDocumenRegion/ExtractPhase",
+                "LoadPhaseViewModel: DockingDocumenRegion/LoadPhase",
                 "TransformPhaseViewModel: DockingDocumenRegion/TransformPhase",
             }, map.Views);
         }
