@@ -76,9 +76,9 @@ namespace Framework.Application.Data
         {
             Object val;
 
-            // A value that fails to parse is not an error. It becomes Default, for example "abc"
-            // into int gives 0.
-            if (!Converter.TryConvert(value, out val))
+            // An empty value, or one that fails to parse, is not an error. It becomes Default, for
+            // example "abc" into int gives 0, or null when the property is nullable.
+            if (String.IsNullOrEmpty(value) || !Converter.TryConvert(value, out val))
             {
                 val = Default;
             }
@@ -91,7 +91,7 @@ namespace Framework.Application.Data
             Object val;
 
             // Both failure and null come back as an empty string, never as null.
-            if (!Converter.TryConvertBack(value, typeof(String), out val) || val == null)
+            if (value == null || !Converter.TryConvertBack(value, typeof(String), out val) || val == null)
                 return string.Empty;
 
             return val.ToString();

@@ -5,8 +5,9 @@ using System.Text;
 namespace Framework.Converters
 {
   /// <summary>
-  /// Bridges the untyped IValueConverter to typed overrides. A value of the wrong type, or null for
-  /// a value type, throws InvalidCastException from the cast, even in TryConvert.
+  /// Bridges the untyped IValueConverter to typed overrides. A value of the wrong type throws
+  /// InvalidCastException from the cast, and null for a value type NullReferenceException, even in
+  /// TryConvert.
   /// </summary>
   public abstract class ValueConverter<TIn, TOut> : IValueConverter<TIn, TOut>
   {

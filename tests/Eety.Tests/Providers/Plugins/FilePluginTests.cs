@@ -58,6 +58,16 @@ namespace Eety.Tests.Providers.Plugins
         }
 
         [Fact]
+        public void DelimitedFileWritesANullNumberEmptyAndReadsItBackAsNull()
+        {
+            var connection = Connection("Delimited Text File", ".csv");
+            var entity = Table(connection, ("Id", typeof(int), 0), ("Age", typeof(int), 0));
+
+            Assert.Equal(new[] { new object[] { 1, null } }, Plugins.Write(connection.Provider, entity, new object[] { 1, null }));
+            Assert.EndsWith("\n1,\r\n", File.ReadAllText(connection.HostName));
+        }
+
+        [Fact]
         public void FixedLengthFile()
         {
             var connection = Connection("Fixed-format Text File", ".txt");
