@@ -108,7 +108,7 @@ namespace Framework.Application.Xml
             // The file is never created here; when it is missing, changes are dropped.
             if (file.Exists)
             {
-                dataSet.WriteXml(file.FilePath);
+                dataSet.WriteXml(file.FilePath, XmlWriteMode.WriteSchema);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using Framework.Application.Data;
@@ -107,6 +108,23 @@ namespace Eety.Tests.Providers.Plugins
             Assert.Equal(new[] { "Id", "Name" }, entity.Properties.Select(p => p.Identifier));
 
             Assert.Equal(new[] { new object[] { "1", "Ann" }, new object[] { "2", "Bob" } }, Plugins.Write(connection.Provider, entity, new object[] { "2", "Bob" }));
+        }
+
+        /// <summary>
+        /// The file is written with its inline schema, so typed columns are read back typed.
+        /// </summary>
+        [Fact]
+        public void XmlFileKeepsItsColumnTypes()
+        {
+            var connection = Connection("Xml", ".xml");
+            var data = new DataSet("Data");
+            var table = data.Tables.Add("People");
+            table.Columns.Add("Id", typeof(int));
+            table.Rows.Add(1);
+            data.WriteXml(connection.HostName, XmlWriteMode.WriteSchema);
+            var entity = Plugins.Entity(Assert.Single(DataSourceCollectionProvider.GetCollection(connection)), "People", ("Id", typeof(int), 0));
+
+            Assert.Equal(new[] { new object[] { 1 }, new object[] { 2 } }, Plugins.Write(connection.Provider, entity, new object[] { 2 }));
         }
     }
 }
