@@ -59,7 +59,7 @@ namespace Framework.Application.Data
             }
         }
 
-        private CultureInfo GetCulture(String language)
+        public static CultureInfo GetCulture(String language)
         {
             if (!String.IsNullOrEmpty(language))
             {

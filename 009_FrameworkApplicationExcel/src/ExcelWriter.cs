@@ -30,6 +30,7 @@ namespace Framework.Application.Excel
       get { return _Worksheet; }
     }
 
+    private string FilePath { get; set; }
     private int RowIndex { get; set; }
     private Boolean IsClosed { get; set; }
 
@@ -53,7 +54,9 @@ namespace Framework.Application.Excel
       IFileConnection connection = entity.GetDataSource().GetConnection() as IFileConnection;
       DataFile file = new DataFile(connection);
 
-      // Opens the existing file, or else starts a new workbook. Event tracking is disabled.
+      // Opens the existing file, or else starts a new workbook, saved to the path in Dispose.
+      // Event tracking is disabled.
+      FilePath = file.FilePath;
       if (file.Exists)
         return new XLWorkbook(file.FilePath, XLEventTracking.Disabled);
 
@@ -135,7 +138,7 @@ namespace Framework.Application.Excel
 
         if (Workbook != null)
         {
-          Workbook.Save();
+          Workbook.SaveAs(FilePath);
           Workbook.Dispose();
         }
       }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using Framework.Application.Data;
@@ -47,6 +48,10 @@ namespace Framework.Application.Excel
             set;
         }
 
+        private CultureInfo Culture { get; set; }
+
+        private Type[] Types { get; set; }
+
         /// <summary>
         /// The workbook is opened read-only. The shared strings and the filtered rows are all
         /// loaded here, so enumeration does no further work on the package.
@@ -59,6 +64,8 @@ namespace Framework.Application.Excel
             // Each yielded array has one slot per entity property, and a property's Ordinal
             // indexes into it.
             FieldCount = entity.GetProperties().Count;
+            Culture = Data.DataField.GetCulture(entity.GetDataSource().GetConnection().Language);
+            Types = entity.GetProperties().OrderBy(p => p.Ordinal).Select(p => p.PropertyType).ToArray();
         }
 
         private SpreadsheetDocument Open(IDataEntity entity)
@@ -176,6 +183,18 @@ namespace Framework.Application.Excel
                         // The cell text is a zero-based index into the shared string table, read
                         // once in the constructor.
                         value = Strings[Int32.Parse(value)].InnerText; 
+                    }
+                    // Booleans are stored as 1 or 0, numbers as invariant text and dates as serial
+                    // numbers: they are handed on as the fields parse them, numbers in the
+                    // connection's culture.
+                    else if (cell.DataType != null && cell.DataType.Value == CellValues.Boolean)
+                    {
+                        value = (value == "1").ToString();
+                    }
+                    else if ((cell.DataType == null || cell.DataType.Value == CellValues.Number)
+                        && Decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var number))
+                    {
+                        value = Types[pos] == typeof(DateTime) ? DateTime.FromOADate((Double)number).ToString("o") : number.ToString(Culture);
                     }
 
                     result[pos] = value;

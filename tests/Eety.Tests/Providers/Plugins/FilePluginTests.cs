@@ -93,6 +93,22 @@ namespace Eety.Tests.Providers.Plugins
         }
 
         /// <summary>
+        /// Inserting makes a missing workbook; number, boolean and date cells are read back as they
+        /// were written, whatever the connection's culture.
+        /// </summary>
+        [Fact]
+        public void ExcelFileMadeByAnInsertKeepsTheCellTypes()
+        {
+            var connection = Connection("Excel File", ".xlsx");
+            connection.Language = "de-DE";
+            var source = Assert.Single(DataSourceCollectionProvider.GetCollection(connection));
+            var entity = Plugins.Entity(source, "People", ("Id", typeof(int), 0), ("Price", typeof(decimal), 0), ("Paid", typeof(bool), 0), ("Day", typeof(DateTime), 0));
+            var row = new object[] { 1, 1250.75m, true, new DateTime(2001, 2, 3) };
+
+            Assert.Equal(new[] { row }, Plugins.Write(connection.Provider, entity, row));
+        }
+
+        /// <summary>
         /// The XML schema provider reads the tables and columns from the file itself.
         /// </summary>
         [Fact]
