@@ -1,3 +1,4 @@
+using System.Text;
 using Framework.Application.Data;
 
 namespace Framework.Application.MsAccess
@@ -13,6 +14,11 @@ namespace Framework.Application.MsAccess
         public MsAccessQueryBuilder()
             : base(new MsAccessNameFormatter(), new DbDataParameterConverter(), "@")
         { }
+
+        protected override void BuildIdentityColumn(StringBuilder builder, IDataProperty property)
+        {
+            builder.Append(property.AutoIncrement ? "COUNTER" : GetTypeString(property.GetTypeInfo()));
+        }
 
         #endregion
     }

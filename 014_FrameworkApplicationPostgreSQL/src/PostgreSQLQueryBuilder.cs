@@ -1,3 +1,4 @@
+using System.Text;
 using Framework.Application.Data;
 
 namespace Framework.Application.PostgreSQL
@@ -15,6 +16,12 @@ namespace Framework.Application.PostgreSQL
         protected override string IdentityText(IDataEntity entity)
         {
             return " RETURNING " + Names.Format(entity.GetIdentityProperty());
+        }
+
+        protected override void BuildIdentityColumn(StringBuilder builder, IDataProperty property)
+        {
+            var type = GetTypeString(property.GetTypeInfo());
+            builder.Append(!property.AutoIncrement ? type : type == "BIGINT" ? "BIGSERIAL" : "SERIAL");
         }
     }
 }

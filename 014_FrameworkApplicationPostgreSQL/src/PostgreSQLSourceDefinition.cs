@@ -10,5 +10,7 @@ namespace Framework.Application.PostgreSQL
         public PostgreSQLSourceDefinition(IDataSource element) : base(element, new PostgreSQLConnectionStringBuilder(), new PostgreSQLQueryBuilder())
         {
         }
+
+        public override bool CanCreate => true;
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using Framework.Application.Data;
 
 namespace Framework.Application.Sqlite {
@@ -11,6 +12,13 @@ namespace Framework.Application.Sqlite {
 
 		protected override String IdentityText(IDataEntity entity) {
 			return ";SELECT last_insert_rowid();";
+		}
+
+		/// <summary>
+		/// An INTEGER primary key is the rowid, which SQLite fills.
+		/// </summary>
+		protected override void BuildIdentityColumn(StringBuilder builder, IDataProperty property) {
+			builder.Append(property.AutoIncrement ? "INTEGER" : GetTypeString(property.GetTypeInfo()));
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.Text;
 using Framework.Application.Data;
 
 namespace Framework.Application.SqlServer
@@ -16,6 +17,13 @@ namespace Framework.Application.SqlServer
         protected override string IdentityText(IDataEntity entity)
         {
             return ";SELECT SCOPE_IDENTITY();";
+        }
+
+        protected override void BuildIdentityColumn(StringBuilder builder, IDataProperty property)
+        {
+            builder.Append(GetTypeString(property.GetTypeInfo()));
+            if (property.AutoIncrement)
+                builder.Append(" IDENTITY(1,1)");
         }
     }
 }

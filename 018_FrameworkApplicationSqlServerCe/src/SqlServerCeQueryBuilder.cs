@@ -1,5 +1,6 @@
 namespace Framework.Application.SqlServerCe
 {
+    using System.Text;
     using Framework.Application.Data;
 
     /// <summary>
@@ -11,6 +12,13 @@ namespace Framework.Application.SqlServerCe
         public SqlServerCeQueryBuilder()
             : base(new SqlServerCeNameFormatter(), new DbDataParameterConverter(), "@")
         {
+        }
+
+        protected override void BuildIdentityColumn(StringBuilder builder, IDataProperty property)
+        {
+            builder.Append(GetTypeString(property.GetTypeInfo()));
+            if (property.AutoIncrement)
+                builder.Append(" IDENTITY(1,1)");
         }
     } // SqlServerCeQueryBuilder
 } // Framework.Application.SqlServerCe

@@ -187,8 +187,7 @@ namespace Framework.Application.Data
         {
             builder.Append(GetTypeString(property.GetTypeInfo()));
 
-            // AUTO_INCREMENT is appended as written; other database dialects need this method
-            // overridden.
+            // MySQL's AUTO_INCREMENT; the other servers' query builders override this method.
             if (property.AutoIncrement)
                 builder.Append(" AUTO_INCREMENT");
         }

@@ -7,7 +7,9 @@ using Framework.Application.MsAccess;
 using Framework.Application.Oracle;
 using Framework.Application.SqlServer;
 using Framework.Application.SqlServerCe;
+using Inject.Models.Runtime;
 using Xunit;
+using TypeInfo = Inject.Models.Runtime.TypeInfo;
 
 namespace Eety.Tests.Providers.Databases
 {
@@ -61,6 +63,17 @@ namespace Eety.Tests.Providers.Databases
             Assert.Equal("INSERT INTO [dbo].[Order Lines] ([Name]) VALUES (@0)", Insert(new SqlServerCeQueryBuilder()));
             Assert.Equal("INSERT INTO [dbo].[Order Lines] ([Name]) VALUES (@0)", Insert(new MsAccessQueryBuilder()));
             Assert.Equal("INSERT INTO \"DBO\".\"ORDER LINES\" (\"NAME\") VALUES (:0)", Insert(new OracleQueryBuilder()));
+        }
+
+        [Fact]
+        public void CreatedTablesTakeTheServersIdentityColumn()
+        {
+            var entity = new DataEntity { Name = "Orders", Identifier = "Orders", IdentityOn = true };
+            entity.Properties.Add(new DataProperty { Name = "Id", Identifier = "Id", IsPrimaryKey = true, AutoIncrement = true, TypeInfo = TypeInfo.Create(typeof(int)) });
+
+            Assert.StartsWith("CREATE TABLE [Orders] (\n[Id] INT IDENTITY(1,1) NOT NULL\n", new SqlServerQueryBuilder().BuildCreateStatement(entity));
+            Assert.StartsWith("CREATE TABLE [Orders] (\n[Id] INT IDENTITY(1,1) NOT NULL\n", new SqlServerCeQueryBuilder().BuildCreateStatement(entity));
+            Assert.StartsWith("CREATE TABLE [Orders] (\n[Id] COUNTER NOT NULL\n", new MsAccessQueryBuilder().BuildCreateStatement(entity));
         }
 
         [Fact]

@@ -2,10 +2,16 @@ using System;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Eety.Tests.Providers.Databases;
+using Eety.Tests.Runtime;
 using Framework.Application.Data;
+using Inject.Models;
+using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Providers;
+using Inject.Runtime;
 using Xunit;
 
 namespace Eety.Tests.Providers.Plugins
@@ -79,6 +85,31 @@ namespace Eety.Tests.Providers.Plugins
             var row = Assert.Single(Plugins.Write(_Connection.Provider, child, new object[] { null, "a", 1 }));
             Assert.Equal(new object[] { KeyType, "a", 1L }, new[] { row[0].GetType(), row[1], Convert.ToInt64(row[2]) });
         }
+
+        /// <summary>
+        /// A load's create-source trigger makes the missing database, whose auto-increment key the
+        /// server fills.
+        /// </summary>
+        private protected static void LoadCreatesTheDatabaseWithAnAutoIncrementKey(Func<Engine, Connection> connect, Func<string, object[][]> query)
+        {
+            using (var engine = new Engine())
+            {
+                var items = engine.Class("Item", ("id", DataType.Integer), ("qty", DataType.Integer));
+                var output = engine.Map(connect(engine), items, "eety_items");
+                output.IdentityOn = true;
+                output.Properties[0].AutoIncrement = true;
+                var create = new DataSourceCreateTriggerFactory();
+                output.Source.Triggers.Add(new DataSourceMappingTrigger { FactoryUid = create.Uid, Priority = create.Priority });
+                var phase = engine.Phase<LoadPhase>(output);
+                var context = DataContextFactory.Create(engine.Workflow);
+                Engine.Insert(context, items, new object[] { 7, 10 }, new object[] { 8, 20 });
+
+                var load = new WorkflowLoadPhase(phase, context, true);
+                load.Start(new CancellationTokenSource());
+                Assert.Equal(TaskStatus.RanToCompletion, load.Status);
+                Assert.Equal(new[] { "1", "2" }, query("SELECT id FROM eety_items ORDER BY id").Select(r => r[0].ToString()));
+            }
+        }
     }
 
     public class MysqlPluginTests : DbPluginTests
@@ -99,6 +130,29 @@ namespace Eety.Tests.Providers.Plugins
                 "CREATE TABLE eety_child (id SERIAL PRIMARY KEY, parent_id INT REFERENCES eety_parent (id), note VARCHAR(40))")
         {
         }
+
+        [Fact]
+        public void LoadCreatesADatabaseWithAnAutoIncrementKey()
+        {
+            var settings = Db.Settings("EETY_PGSQL");
+            if (settings == null)
+                return;
+            var created = new DbConnectionStringBuilder { ConnectionString = settings.ConnectionString };
+            var server = new DbConnectionStringBuilder { ConnectionString = settings.ConnectionString };
+            created["Database"] = "eety_created";
+            server["Database"] = "postgres";
+            const string drop = "DROP DATABASE IF EXISTS eety_created WITH (FORCE)";
+            Engine.Query("Npgsql", server.ConnectionString, drop);
+            try
+            {
+                LoadCreatesTheDatabaseWithAnAutoIncrementKey(engine => engine.Server("PostgreSQL", created, "Host", "Username"),
+                    sql => Engine.Query("Npgsql", created.ConnectionString, sql));
+            }
+            finally
+            {
+                Engine.Query("Npgsql", server.ConnectionString, drop);
+            }
+        }
     }
 
     public class SqlitePluginTests : DbPluginTests
@@ -113,5 +167,12 @@ namespace Eety.Tests.Providers.Plugins
         }
 
         protected override Type KeyType => typeof(long);
+
+        [Fact]
+        public void LoadCreatesADatabaseWithAnAutoIncrementKey()
+        {
+            string path = null;
+            LoadCreatesTheDatabaseWithAnAutoIncrementKey(engine => engine.Sqlite(path = engine.Path(".sqlite")), sql => Engine.Sql(path, sql));
+        }
     }
 }
