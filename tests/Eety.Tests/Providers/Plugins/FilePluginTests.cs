@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using Framework.Application.Data;
@@ -58,6 +59,16 @@ namespace Eety.Tests.Providers.Plugins
         }
 
         [Fact]
+        public void DelimitedFileWritesANullNumberEmptyAndReadsItBackAsNull()
+        {
+            var connection = Connection("Delimited Text File", ".csv");
+            var entity = Table(connection, ("Id", typeof(int), 0), ("Age", typeof(int), 0));
+
+            Assert.Equal(new[] { new object[] { 1, null } }, Plugins.Write(connection.Provider, entity, new object[] { 1, null }));
+            Assert.EndsWith("\n1,\r\n", File.ReadAllText(connection.HostName));
+        }
+
+        [Fact]
         public void FixedLengthFile()
         {
             var connection = Connection("Fixed-format Text File", ".txt");
@@ -82,6 +93,22 @@ namespace Eety.Tests.Providers.Plugins
         }
 
         /// <summary>
+        /// Inserting makes a missing workbook; number, boolean and date cells are read back as they
+        /// were written, whatever the connection's culture.
+        /// </summary>
+        [Fact]
+        public void ExcelFileMadeByAnInsertKeepsTheCellTypes()
+        {
+            var connection = Connection("Excel File", ".xlsx");
+            connection.Language = "de-DE";
+            var source = Assert.Single(DataSourceCollectionProvider.GetCollection(connection));
+            var entity = Plugins.Entity(source, "People", ("Id", typeof(int), 0), ("Price", typeof(decimal), 0), ("Paid", typeof(bool), 0), ("Day", typeof(DateTime), 0));
+            var row = new object[] { 1, 1250.75m, true, new DateTime(2001, 2, 3) };
+
+            Assert.Equal(new[] { row }, Plugins.Write(connection.Provider, entity, row));
+        }
+
+        /// <summary>
         /// The XML schema provider reads the tables and columns from the file itself.
         /// </summary>
         [Fact]
@@ -97,6 +124,23 @@ namespace Eety.Tests.Providers.Plugins
             Assert.Equal(new[] { "Id", "Name" }, entity.Properties.Select(p => p.Identifier));
 
             Assert.Equal(new[] { new object[] { "1", "Ann" }, new object[] { "2", "Bob" } }, Plugins.Write(connection.Provider, entity, new object[] { "2", "Bob" }));
+        }
+
+        /// <summary>
+        /// The file is written with its inline schema, so typed columns are read back typed.
+        /// </summary>
+        [Fact]
+        public void XmlFileKeepsItsColumnTypes()
+        {
+            var connection = Connection("Xml", ".xml");
+            var data = new DataSet("Data");
+            var table = data.Tables.Add("People");
+            table.Columns.Add("Id", typeof(int));
+            table.Rows.Add(1);
+            data.WriteXml(connection.HostName, XmlWriteMode.WriteSchema);
+            var entity = Plugins.Entity(Assert.Single(DataSourceCollectionProvider.GetCollection(connection)), "People", ("Id", typeof(int), 0));
+
+            Assert.Equal(new[] { new object[] { 1 }, new object[] { 2 } }, Plugins.Write(connection.Provider, entity, new object[] { 2 }));
         }
     }
 }
