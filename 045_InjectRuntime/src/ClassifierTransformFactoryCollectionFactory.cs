@@ -31,8 +31,8 @@ namespace Inject.Runtime
     {
       var collection = new TransformOperationFactoryCollection<Classifier>();
       var factories = new ClassifierTransformFactoryCollection();
-      // TryInsert skips factories that reject the item or whose type is already used in the phase,
-      // so each transform type appears at most once.
+      // TryInsert skips factories that reject the item, and singleton factories whose type is
+      // already used on the item in the phase, so those appear at most once per classifier.
       foreach (var factory in factories)
       {
         collection.TryInsert(phase, item, factory);

@@ -1,6 +1,7 @@
 #region
 
 using System;
+using System.Collections.Generic;
 using Framework.Application.Data;
 
 #endregion
@@ -12,6 +13,8 @@ namespace Inject.Runtime
         #region Fields
 
         private int _Count;
+
+        private readonly HashSet<object> _Values = new HashSet<object>();
 
         #endregion
 
@@ -27,11 +30,11 @@ namespace Inject.Runtime
         #region Methods
 
         /// <summary>
-        /// Counts every non-null value, so repeated values are counted each time.
+        /// Counts each distinct non-null value once.
         /// </summary>
         public override void Next(IItem item)
         {
-            if (item[FromUid] != null)
+            if (item[FromUid] != null && _Values.Add(item[FromUid]))
             {
                 _Count++;
             }

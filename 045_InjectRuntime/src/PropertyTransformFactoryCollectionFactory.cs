@@ -34,8 +34,8 @@ namespace Inject.Runtime
       var factories = new PropertyTransformFactoryCollection();
       foreach (var factory in factories)
       {
-        // A factory whose type already has an operation in the phase is skipped, so a property
-        // gets each transform at most once per phase.
+        // A singleton factory whose type already has an operation on the property in the phase
+        // is skipped, so a property gets each such transform at most once per phase.
         collection.TryInsert(phase, item, factory);
       }
       return collection;

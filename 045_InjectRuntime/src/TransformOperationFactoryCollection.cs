@@ -24,9 +24,9 @@ namespace Inject.Runtime
 
     private bool CanInsert(TransformPhase phase, TTarget element, ITransformFactory<TTarget> factory)
     {
-      // True only when the factory accepts the element and the phase holds no operation of the
-      // same type yet.
-      return factory.Accept(element) && phase.Operations.OfType<TransformPhaseOperation<TTarget>>().Count(i => i.Operation.Factory.Type == factory.Type) == 0;
+      // True only when the factory accepts the element and, for a singleton factory, the phase
+      // holds no operation of the same type on the element yet.
+      return factory.Accept(element) && (!factory.Singleton || phase.Operations.OfType<TransformPhaseOperation<TTarget>>().Count(i => i.ModelUid == element.Uid && i.Operation.Factory.Type == factory.Type) == 0);
     }
   }
 }

@@ -117,8 +117,8 @@ namespace Inject.Runtime.Grammar
         }
 
         /// <summary>
-        /// Both operands of a comparison or logical operator are evaluated as TResult, the
-        /// formula's result type, not as bool.
+        /// Both operands of a comparison are evaluated as TResult, the formula's result type; the
+        /// operands of a logical operator are conditions.
         /// </summary>
         private Expression<bool> VisitBooleanExpression<TResult>(CommonTree ast)
         {
@@ -136,25 +136,25 @@ namespace Inject.Runtime.Grammar
 
         private Expression<bool> VisitLogicalExpression<TResult>(CommonTree ast)
         {
-            Func<TResult, TResult, bool> function;
+            Func<bool, bool, bool> function;
 
             switch (ast.Type)
             {
                 case FormulaParser.LAND:
-                    function = LogicalBinaryOperatorLocator<TResult, TResult>.And;
+                    function = LogicalBinaryOperatorLocator<bool, bool>.And;
                     break;
                 case FormulaParser.LOR:
-                    function = LogicalBinaryOperatorLocator<TResult, TResult>.Or;
+                    function = LogicalBinaryOperatorLocator<bool, bool>.Or;
                     break;
 
                 default:
                     throw new InvalidOperationException();
             }
 
-            return new BooleanBinaryExpression<TResult, TResult>(
+            return new BooleanBinaryExpression<bool, bool>(
                 function,
-                VisitExpression<TResult>((CommonTree)ast.GetChild(0)),
-                VisitExpression<TResult>((CommonTree)ast.GetChild(1))
+                VisitBooleanExpression<TResult>((CommonTree)ast.GetChild(0)),
+                VisitBooleanExpression<TResult>((CommonTree)ast.GetChild(1))
             );
         }
 

@@ -82,7 +82,8 @@ namespace Inject.Runtime.Grammar
 
         /// <summary>
         /// The function's result is converted to TResult, so Abs of an integer can feed a decimal
-        /// formula; a function the operand type lacks throws here.
+        /// formula, or written as text for a string expression; a function the operand type lacks
+        /// throws here.
         /// </summary>
         public Expression<TResult> Create<TOperand, TResult>(string name, Expression<TOperand> operand)
         {
@@ -99,7 +100,9 @@ namespace Inject.Runtime.Grammar
                 body = Linq.Expression.Property(x, name);
             else
                 body = Linq.Expression.Call(x, typeof(TOperand).GetMethod(name, Type.EmptyTypes));
-            if (body.Type != typeof(TResult))
+            if (typeof(TResult) == typeof(string) && body.Type != typeof(string))
+                body = Linq.Expression.Call(body, "ToString", null);
+            else if (body.Type != typeof(TResult))
                 body = Linq.Expression.Convert(body, typeof(TResult));
             return new UnaryExpression<TOperand, TResult>(Linq.Expression.Lambda<Func<TOperand, TResult>>(body, x).Compile(), operand);
         }

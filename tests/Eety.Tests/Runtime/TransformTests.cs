@@ -61,15 +61,16 @@ namespace Eety.Tests.Runtime
         {
             using (var engine = new Engine())
             {
-                var lines = engine.Class("Line", ("Id", DataType.Integer), ("Qty", DataType.Integer), ("Price", DataType.Integer), ("Net", DataType.Integer), ("Share", DataType.Integer));
+                var lines = engine.Class("Line", ("Id", DataType.Integer), ("Qty", DataType.Integer), ("Price", DataType.Integer), ("Net", DataType.Integer), ("Share", DataType.Integer), ("Bulk", DataType.Integer));
                 var p = lines.Properties;
                 var phase = engine.Phase<TransformPhase>();
                 Engine.Transform(phase, p[4], new PropertyFormulaTransformFactory(), (PropertyFormulaTransformFactory.Formula, Formula("Abs(V1 - 100) / V2", p[3], p[1])));
                 Engine.Transform(phase, p[3], new PropertyFormulaTransformFactory(), (PropertyFormulaTransformFactory.Formula, Formula("V1 * V2", p[1], p[2])));
+                Engine.Transform(phase, p[5], new PropertyFormulaTransformFactory(), (PropertyFormulaTransformFactory.Formula, Formula("V1 >= 2 && V2 < 10 || V2 > 50 ? 1 : 0", p[1], p[2])));
                 var context = Engine.Context(lines);
-                Engine.Insert(context, lines, new object[] { 1, 2, 30 }, new object[] { 2, 0, 5 });
+                Engine.Insert(context, lines, new object[] { 1, 2, 30 }, new object[] { 2, 0, 60 }, new object[] { 3, 2, 5 });
 
-                Assert.Equal(new[] { new object[] { 1, 2, 30, 60, 20 }, new object[] { 2, 0, 5, 0, 0 } }, Run(phase, context, lines));
+                Assert.Equal(new[] { new object[] { 1, 2, 30, 60, 20, 0 }, new object[] { 2, 0, 60, 0, 0, 1 }, new object[] { 3, 2, 5, 10, 45, 1 } }, Run(phase, context, lines));
             }
         }
 
@@ -81,11 +82,30 @@ namespace Eety.Tests.Runtime
                 var people = engine.Class("Person", ("Id", DataType.Integer), ("First", DataType.String), ("Last", DataType.String), ("Label", DataType.String));
                 var p = people.Properties;
                 var phase = engine.Phase<TransformPhase>();
-                Engine.Transform(phase, p[3], new PropertyStringExpressionTransformFactory(), (PropertyStringExpressionTransformFactory.Formula, Formula("ToUpper(V1) + \"-\" + V2[0,2]", p[2], p[1])));
+                Engine.Transform(phase, p[3], new PropertyStringExpressionTransformFactory(), (PropertyStringExpressionTransformFactory.Formula, Formula("ToUpper(V1) + \"-\" + V2[0,2] + Length(V2)", p[2], p[1])));
                 var context = Engine.Context(people);
                 Engine.Insert(context, people, new object[] { 1, "Ann", "Lee" });
 
-                Assert.Equal("LEE-An", Run(phase, context, people).Single()[3]);
+                Assert.Equal("LEE-An3", Run(phase, context, people).Single()[3]);
+            }
+        }
+
+        [Fact]
+        public void TheDesignerOffersASingletonTransformOncePerElementAndARepeatableOneAgain()
+        {
+            using (var engine = new Engine())
+            {
+                var events = engine.Class("Event", ("Id", DataType.Integer), ("Start", DataType.DateTime), ("End", DataType.DateTime));
+                events.Properties[0].Lookups.Add(new Lookup());
+                var phase = engine.Phase<TransformPhase>();
+                var dateAdd = new PropertyDateAddTransformFactory();
+                Engine.Transform(phase, events.Properties[1], dateAdd);
+                Engine.Transform(phase, events, new ClassifierLookupTransformFactory());
+                var properties = new PropertyTransformFactoryCollectionFactory();
+
+                Assert.DoesNotContain(properties.Create(phase, events.Properties[1]), f => f.Type == dateAdd.Type);
+                Assert.Contains(properties.Create(phase, events.Properties[2]), f => f.Type == dateAdd.Type);
+                Assert.Contains(new ClassifierTransformFactoryCollectionFactory().Create(phase, events), f => f.Type == typeof(ClassifierLookupTransform));
             }
         }
 
@@ -160,9 +180,9 @@ namespace Eety.Tests.Runtime
                 var phase = engine.Phase<TransformPhase>();
                 Engine.Transform(phase, totals, new ClassifierAggregationTransformFactory(), (ClassifierAggregationTransformFactory.Aggregation, aggregation.Uid));
                 var context = Engine.Context(sales, totals);
-                Engine.Insert(context, sales, new object[] { 1, "N", 4 }, new object[] { 2, "N", 1 }, new object[] { 3, "S", 5 }, new object[] { 4, "N" });
+                Engine.Insert(context, sales, new object[] { 1, "N", 4 }, new object[] { 2, "N", 1 }, new object[] { 3, "S", 5 }, new object[] { 4, "N" }, new object[] { 5, "N", 4 });
 
-                Assert.Equal(new[] { new object[] { "N", 5, 2.5, 3, 1, 4, 2 }, new object[] { "S", 5, 5.0, 1, 5, 5, 1 } }, Run(phase, context, totals));
+                Assert.Equal(new[] { new object[] { "N", 9, 3.0, 4, 1, 4, 2 }, new object[] { "S", 5, 5.0, 1, 5, 5, 1 } }, Run(phase, context, totals));
             }
         }
 
