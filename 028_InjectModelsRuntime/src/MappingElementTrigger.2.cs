@@ -15,6 +15,7 @@ namespace Inject.Models.Runtime
   [XmlInclude(typeof(DataPropertyDefaultTrigger))]
   [XmlInclude(typeof(DataPropertyMappingTrigger))]
   [XmlInclude(typeof(DataSourceMappingTrigger))]
+  [XmlInclude(typeof(DataEntityFilter))]
   public class MappingElementTrigger<TTarget, TMapping> : Element<MappingElementTrigger<TTarget, TMapping>> where TTarget : class, IDataElement where TMapping : IMappingElement
   {
     private readonly StringKeyValueCollection<Object> _Arguments;

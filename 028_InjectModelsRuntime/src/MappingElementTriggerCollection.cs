@@ -7,7 +7,8 @@ using Framework.Application.Data;
 namespace Inject.Models.Runtime
 {
     /// <summary>
-    /// A trigger list holding at most one trigger per factory, each bound to the owning mapping.
+    /// A trigger list holding at most one trigger per singleton factory, each bound to the owning
+    /// mapping.
     /// </summary>
     public class MappingElementTriggerCollection<TTarget, TMapping> : ObservableList<MappingElementTrigger<TTarget, TMapping>>
         where TTarget : class, IDataElement
@@ -50,12 +51,12 @@ namespace Inject.Models.Runtime
 
         protected override void InsertItem(int index, MappingElementTrigger<TTarget, TMapping> item)
         {
-            // Null items and triggers whose factory is already present are silently dropped, so
-            // Add may leave Count unchanged.
+            // Null items and triggers whose singleton factory is already present are silently
+            // dropped, so Add may leave Count unchanged.
             if (item != null)
             {
-                MappingElementTrigger<TTarget, TMapping> instance = this.SingleOrDefault(t => item.Factory.Equals(t.Factory));
-                if (instance == null)
+                MappingElementTrigger<TTarget, TMapping> instance = this.FirstOrDefault(t => item.Factory.Equals(t.Factory));
+                if (instance == null || !item.Factory.Singleton)
                 {
                     base.InsertItem(index, item);
                     // Parent and argument defaults are set only after the insert succeeds.

@@ -32,6 +32,6 @@ namespace Inject.Runtime
     /// Unlike the other collection, this refuses any factory already on the mapping, singleton or
     /// not. The task argument is not used.
     /// </summary>
-    private bool CanInsert(TriggerTask task, TMapping mapping, ITriggerFactory<TTarget, TMapping> factory) => mapping.Triggers.SingleOrDefault(t => t.Factory.Equals(factory)) == null;
+    private bool CanInsert(TriggerTask task, TMapping mapping, ITriggerFactory<TTarget, TMapping> factory) => mapping.Triggers.FirstOrDefault(t => t.Factory.Equals(factory)) == null;
   }
 }

@@ -35,9 +35,9 @@ namespace Inject.Runtime
                 IDataAccess dataAccess = DataAccessFactory.Create(entity);
 
                 var expression = DataFilterExpressionBuilder.Build(entity, filter.Filter);
-                // The result of Exists is discarded, so the check only surfaces failures raised
-                // while building or running the query.
-                dataAccess.Exists(expression);
+                // A filter that matches no row fails the check.
+                if (!dataAccess.Exists(expression))
+                    throw new InvalidOperationException(string.Format(Properties.Resources.ValueCheckFailed, entity.Name));
             }
         }
     }

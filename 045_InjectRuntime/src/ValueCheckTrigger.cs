@@ -46,6 +46,8 @@ namespace Inject.Runtime
     private readonly DataEntityFilter _Filter;
     private DataEntityFilter Filter => _Filter;
 
+    public override bool Singleton => false;
+
 
     public ValueCheckTrigger(string label, int priority, DataSource source, DataEntityFilter filter)
       : base(source, TriggerTask.All, TriggerEvent.Post, label, priority)

@@ -80,6 +80,7 @@ namespace Inject.Runtime.Properties {
         internal static string ToLocalTransformName { get { return ResourceManager.GetString("ToLocalTransformName", resourceCulture); } }
         internal static string ToUniversalTransformName { get { return ResourceManager.GetString("ToUniversalTransformName", resourceCulture); } }
         internal static string UnpivotTableTransform { get { return ResourceManager.GetString("UnpivotTableTransform", resourceCulture); } }
+        internal static string ValueCheckFailed { get { return ResourceManager.GetString("ValueCheckFailed", resourceCulture); } }
         internal static string ValueCheckTrigger { get { return ResourceManager.GetString("ValueCheckTrigger", resourceCulture); } }
         internal static string ValueSwitchTransformName { get { return ResourceManager.GetString("ValueSwitchTransformName", resourceCulture); } }
     }

@@ -130,6 +130,33 @@ namespace Eety.Tests.Runtime
         }
     
         [Fact]
+        public void ASavedSolutionKeepsEveryValueCheckOfASourceAndFailsWhenOneMatchesNoRow()
+        {
+            using (var engine = new Engine())
+            {
+                var items = engine.Class("Item", ("Id", DataType.Integer), ("Qty", DataType.Integer));
+                var db = engine.Path(".sqlite");
+                Engine.Sql(db, "CREATE TABLE items (Id INTEGER PRIMARY KEY, Qty INTEGER)", "INSERT INTO items VALUES (1, 10), (2, 20)");
+                var output = engine.Map(engine.Sqlite(db), items, "items");
+                foreach (var least in new[] { 15, 25 })
+                {
+                    var check = new DataSourceMappingTrigger { FactoryUid = new ValueCheckTriggerFactory().Uid };
+                    var filter = new DataEntityFilter { Entity = "items" };
+                    filter.Filter.Conditions.Add(new DataConditionExpression { Property = "Qty", Operator = OperatorType.GreaterThan, Value = least });
+                    check.Arguments[ValueCheckTriggerFactory.Filters] = filter;
+                    output.Source.Triggers.Add(check);
+                }
+                var phase = engine.Phase<LoadPhase>(output);
+
+                Assert.Equal(2, output.Source.Triggers.Count);
+                Assert.DoesNotContain(new DataSourceActivityTriggerFactoryCollectionFactory().Create(phase, TriggerTask.Load, output.Source), f => f.Type == typeof(ValueCheckTrigger));
+                Assert.Equal(TaskStatus.Faulted, engine.RunSaved());
+                output.Source.Triggers.RemoveAt(1);
+                Assert.Equal(TaskStatus.RanToCompletion, engine.RunSaved());
+            }
+        }
+
+        [Fact]
         public void AnUnavailableSourceShowsTheConnectionDialogUntilItIsThereOrTheTriesRunOut()
         {
             using (var engine = new Engine())

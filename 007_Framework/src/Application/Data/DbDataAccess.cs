@@ -42,8 +42,7 @@ namespace Framework.Application.Data {
         OpenConnection();
         using(var command = CreateCommand()) {
           command.CommandText = Formatter.BuildCountStatement(command, Element, where);
-          command.ExecuteScalar();
-          return true;
+          return Convert.ToInt64(command.ExecuteScalar()) > 0;
         }
       }
       catch(Exception exc) {
