@@ -87,6 +87,9 @@ namespace Framework.Application.Data
             }
             set
             {
+                // A changed value marks an unchanged item Modified, as a DataRow's state would be.
+                if (State == ItemState.Unchanged && !object.Equals(this[propertyUid], value))
+                    State = ItemState.Modified;
                 IAtom atom;
                 var index = Set[propertyUid];
                 if (Atoms.TryGetValue(index, out atom))

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using Eety.Tests.Providers.Databases;
+using Framework.Application.Data;
+using Framework.Collections;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
@@ -101,6 +103,25 @@ namespace Eety.Tests.Runtime
             }
         }
     
+        [Fact]
+        public void RowsReadFromTheTargetAndChangedByATransformAreUpdated()
+        {
+            using (var engine = new Engine())
+            {
+                var items = engine.Class("Item", ("Id", DataType.Integer), ("Name", DataType.String));
+                var db = engine.Path(".sqlite");
+                Engine.Sql(db, "CREATE TABLE items (Id INTEGER PRIMARY KEY, Name TEXT)", "INSERT INTO items VALUES (1, 'nut'), (2, 'bolt')");
+                var connection = engine.Sqlite(db);
+                engine.Phase<ExtractPhase>().Mappings.Add(new PhaseMapping(engine.Map(connection, items, "items").Source.Mapping, ContextAggregation.Intersection, ContextConflict.Keep));
+                var values = new KeyValueCollection<object, object> { new KeyValue<object, object>("nut", "NUT") };
+                Engine.Transform(engine.Phase<TransformPhase>(), items.Properties[1], new PropertyValueSwitchTransformFactory(), (PropertyValueSwitchTransformFactory.Values, values));
+                engine.Phase<LoadPhase>(engine.Map(connection, items, "items"));
+
+                Assert.Equal(TaskStatus.RanToCompletion, engine.Run());
+                Assert.Equal(new[] { new object[] { 1L, "NUT" }, new object[] { 2L, "bolt" } }, Engine.Sql(db, "SELECT Id, Name FROM items ORDER BY Id"));
+            }
+        }
+
         [Fact]
         public void CancellingARunningWorkflowStopsItBeforeTheLoad()
         {
