@@ -80,7 +80,9 @@ namespace Inject.Runtime
             // Children are always added in extract, transform, load order, so the tree reads in
             // execution order whatever order GetPhase finds them.
             node.Children.Add(this.BuildExtractPhase(item.GetPhase<ExtractPhase>()));
-            node.Children.Add(this.BuildTransformPhase(item.GetPhase<TransformPhase>()));
+            // The transform phase is optional.
+            if (item.GetPhase<TransformPhase>() != null)
+                node.Children.Add(this.BuildTransformPhase(item.GetPhase<TransformPhase>()));
             node.Children.Add(this.BuildSavePhase(item.GetPhase<LoadPhase>()));
 
             node.Expanded = true;
@@ -142,9 +144,9 @@ namespace Inject.Runtime
         {
             var node = new DataSourcePlanItem(item);
 
-            // Pre-operation triggers go before the entity nodes and terminate triggers after them,
-            // so the tree reads in the order they fire around the source.
-            this.AddTriggers<DataSource, DataSourceMapping>(phase, item, node, e => e == TriggerEvent.PreOperation);
+            // Terminate triggers go after the entity nodes and all others before them, so the tree
+            // reads in the order they fire around the source.
+            this.AddTriggers<DataSource, DataSourceMapping>(phase, item, node, e => e != TriggerEvent.Terminate);
 
             foreach (var entityItem in item.Entities)
             {
@@ -246,7 +248,7 @@ namespace Inject.Runtime
 
             this.AddTriggers<DataProperty, DataPropertyMapping>(phase, item, node, e => e == TriggerEvent.MapIdentity);
 
-            this.AddTriggers<DataProperty, DataPropertyMapping>(phase, item, node, e => e == TriggerEvent.PostOperation);
+            this.AddTriggers<DataProperty, DataPropertyMapping>(phase, item, node, e => e != TriggerEvent.MapIdentity);
 
             return node;
         }

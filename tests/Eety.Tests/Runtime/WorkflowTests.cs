@@ -164,5 +164,30 @@ namespace Eety.Tests.Runtime
                 Assert.Empty(phases[2].Children.Single().Children.Single().Children);
             }
         }
+
+        [Fact]
+        public void ThePlanOfAWorkflowWithoutTransformsListsEveryTriggerOfTheLoad()
+        {
+            using (var engine = new Engine())
+            {
+                var people = engine.Class("Person", ("Id", DataType.Integer), ("Name", DataType.String));
+                engine.Phase<ExtractPhase>(engine.Map(engine.File(Engine.Dsv, engine.Path(".csv")), people, "people"));
+                var output = engine.Map(engine.Sqlite(engine.Path(".sqlite")), people, "people");
+                foreach (var factory in new ITriggerFactory[] { new DataSourceCreateTriggerFactory(), new DataSourceIntegrityCheckTriggerFactory(), new DataSourceTruncateTriggerFactory() })
+                    output.Source.Triggers.Add(new DataSourceMappingTrigger { FactoryUid = factory.Uid });
+                Engine.Trigger(output, 1, new DataPropertyTruncateTriggerFactory());
+                Engine.Trigger(output, 1, new DataPropertyLoadConverterTriggerFactory());
+                engine.Phase<LoadPhase>(output);
+
+                var phases = Assert.Single(new WorkflowPlan(engine.Workflow).Items).Children;
+
+                Assert.Equal(2, phases.Count);
+                var source = phases[1].Children.Single();
+                Assert.Equal(new[] { typeof(DataSourceCreateTrigger), typeof(DataSourceIntegrityCheckTrigger), typeof(DataSourceTruncateTrigger) },
+                    source.Children.OfType<ITriggerPlanItem>().Select(t => t.Type));
+                var property = source.Children.Except(source.Children.OfType<ITriggerPlanItem>()).Single().Children.Single();
+                Assert.Equal(new[] { typeof(DataPropertyTruncateTrigger), typeof(DataPropertyLoadConverterTrigger) }, property.Children.Cast<ITriggerPlanItem>().Select(t => t.Type));
+            }
+        }
     }
 }
