@@ -233,10 +233,11 @@ namespace Framework.Scheduling
 
             tokens = part.Split(new char[] { ',' });
 
-            // A single value such as "3" gives an empty array, because a list needs at least two
-            // items. "1,3,5" gives {1,3,5}.
+            // A single value such as "3" gives {3}, and one that is no number (such as "*" or "?")
+            // an empty array. "1,3,5" gives {1,3,5}.
+            int single;
             if (tokens.Length < 2)
-                return new int[0];
+                return int.TryParse(part, out single) ? new[] { single } : new int[0];
 
             return tokens.Select(s => int.Parse(s)).ToArray();
         }

@@ -21,7 +21,7 @@ namespace Inject.Modules.Compiler.Controls
         }
 
         /// <summary>
-        /// When true, Build writes the day-of-week range 1-7 with '?' for day of month. DayInterval
+        /// When true, Build writes the day-of-week range 2-6 with '?' for day of month. DayInterval
         /// is then left out of the expression.
         /// </summary>
         bool _EveryWeekDay=false;
@@ -85,13 +85,13 @@ namespace Inject.Modules.Compiler.Controls
 
         /// <summary>
         /// StartHour 8, StartMinute 15 and DayInterval 3 give "0 15 8 1/3 * ?". With EveryWeekDay
-        /// set, the same time gives "0 15 8 ? * 1-7".
+        /// set, the same time gives "0 15 8 ? * 2-6".
         /// </summary>
         void Build()
         {
             string tmpExpression;
             if(EveryWeekDay)
-                tmpExpression = string.Format("0 {0} {1} ? * 1-7", StartMinute, StartHour);
+                tmpExpression = string.Format("0 {0} {1} ? * 2-6", StartMinute, StartHour);
             else
                 tmpExpression = string.Format("0 {0} {1} 1/{2} * ?", StartMinute, StartHour, DayInterval);
 
@@ -107,6 +107,7 @@ namespace Inject.Modules.Compiler.Controls
             _StartMinute = exp.Minute;
             _StartHour = exp.Hour;
             _DayInterval = exp.DayOfMonthInterval;
+            _EveryWeekDay = string.Join(",", exp.DaysOfWeek) == "2,3,4,5,6";
         }
     }
 }

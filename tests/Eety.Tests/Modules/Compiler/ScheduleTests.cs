@@ -28,6 +28,24 @@ namespace Eety.Tests.Modules.Compiler
         }
 
         [Fact]
+        public void WeeklyPageReadsASingleDayBack()
+        {
+            Assert.True(new CronExpressionWindowModel("0 0 7 ? * 3").Weekly.OnTuesday);
+        }
+
+        [Fact]
+        public void DailyPageRunsOnWeekdaysOnlyAndReadsThatBack()
+        {
+            var window = new CronExpressionWindowModel(null);
+            window.Daily.StartHour = 8;
+            window.Daily.EveryWeekDay = true;
+
+            Assert.Equal("0 0 8 ? * 2-6", window.Scheduling);
+            Assert.All(window.NextDates, d => Assert.DoesNotContain(d.DayOfWeek, new[] { DayOfWeek.Saturday, DayOfWeek.Sunday }));
+            Assert.True(new CronExpressionWindowModel(window.Scheduling).Daily.EveryWeekDay);
+        }
+
+        [Fact]
         public void WeeklyPageWithoutDaysRunsDailyAndListsDays()
         {
             var window = new CronExpressionWindowModel(null);
