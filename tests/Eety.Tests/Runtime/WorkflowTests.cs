@@ -5,6 +5,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using Eety.Tests.Providers.Databases;
+using Framework.Application.Data;
+using Framework.Collections;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
@@ -102,6 +104,25 @@ namespace Eety.Tests.Runtime
         }
     
         [Fact]
+        public void RowsReadFromTheTargetAndChangedByATransformAreUpdated()
+        {
+            using (var engine = new Engine())
+            {
+                var items = engine.Class("Item", ("Id", DataType.Integer), ("Name", DataType.String));
+                var db = engine.Path(".sqlite");
+                Engine.Sql(db, "CREATE TABLE items (Id INTEGER PRIMARY KEY, Name TEXT)", "INSERT INTO items VALUES (1, 'nut'), (2, 'bolt')");
+                var connection = engine.Sqlite(db);
+                engine.Phase<ExtractPhase>().Mappings.Add(new PhaseMapping(engine.Map(connection, items, "items").Source.Mapping, ContextAggregation.Intersection, ContextConflict.Keep));
+                var values = new KeyValueCollection<object, object> { new KeyValue<object, object>("nut", "NUT") };
+                Engine.Transform(engine.Phase<TransformPhase>(), items.Properties[1], new PropertyValueSwitchTransformFactory(), (PropertyValueSwitchTransformFactory.Values, values));
+                engine.Phase<LoadPhase>(engine.Map(connection, items, "items"));
+
+                Assert.Equal(TaskStatus.RanToCompletion, engine.Run());
+                Assert.Equal(new[] { new object[] { 1L, "NUT" }, new object[] { 2L, "bolt" } }, Engine.Sql(db, "SELECT Id, Name FROM items ORDER BY Id"));
+            }
+        }
+
+        [Fact]
         public void CancellingARunningWorkflowStopsItBeforeTheLoad()
         {
             using (var engine = new Engine())
@@ -141,6 +162,31 @@ namespace Eety.Tests.Runtime
                 Assert.Equal(typeof(DataPropertyBadDateFormatTrigger), ((ITriggerPlanItem)property.Children.Single()).Type);
                 Assert.Equal(typeof(PropertyDateToLocalTransform), ((ITransformPlanItem)phases[1].Children.Single()).Type);
                 Assert.Empty(phases[2].Children.Single().Children.Single().Children);
+            }
+        }
+
+        [Fact]
+        public void ThePlanOfAWorkflowWithoutTransformsListsEveryTriggerOfTheLoad()
+        {
+            using (var engine = new Engine())
+            {
+                var people = engine.Class("Person", ("Id", DataType.Integer), ("Name", DataType.String));
+                engine.Phase<ExtractPhase>(engine.Map(engine.File(Engine.Dsv, engine.Path(".csv")), people, "people"));
+                var output = engine.Map(engine.Sqlite(engine.Path(".sqlite")), people, "people");
+                foreach (var factory in new ITriggerFactory[] { new DataSourceCreateTriggerFactory(), new DataSourceIntegrityCheckTriggerFactory(), new DataSourceTruncateTriggerFactory() })
+                    output.Source.Triggers.Add(new DataSourceMappingTrigger { FactoryUid = factory.Uid });
+                Engine.Trigger(output, 1, new DataPropertyTruncateTriggerFactory());
+                Engine.Trigger(output, 1, new DataPropertyLoadConverterTriggerFactory());
+                engine.Phase<LoadPhase>(output);
+
+                var phases = Assert.Single(new WorkflowPlan(engine.Workflow).Items).Children;
+
+                Assert.Equal(2, phases.Count);
+                var source = phases[1].Children.Single();
+                Assert.Equal(new[] { typeof(DataSourceCreateTrigger), typeof(DataSourceIntegrityCheckTrigger), typeof(DataSourceTruncateTrigger) },
+                    source.Children.OfType<ITriggerPlanItem>().Select(t => t.Type));
+                var property = source.Children.Except(source.Children.OfType<ITriggerPlanItem>()).Single().Children.Single();
+                Assert.Equal(new[] { typeof(DataPropertyTruncateTrigger), typeof(DataPropertyLoadConverterTrigger) }, property.Children.Cast<ITriggerPlanItem>().Select(t => t.Type));
             }
         }
     }
