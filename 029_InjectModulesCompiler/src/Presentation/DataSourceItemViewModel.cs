@@ -33,7 +33,7 @@ namespace Inject.Modules.Compiler.Presentation
 
         protected override void BuildContextMenu()
         {
-            ContextMenu.Add(new CommandItem<object>("Create The Model", null, CreateModelCommand, Item));
+            ContextMenu.Add(new CommandItem<object>(Properties.Resources.CreateModelCommand, null, CreateModelCommand, Item));
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Inject.Modules.Compiler.Presentation
 
         public string Title
         {
-            get { return "Solution"; }
+            get { return Resources.SolutionTreeTitle; }
         }
 
         public string IconPackUri
@@ -69,8 +69,8 @@ namespace Inject.Modules.Compiler.Presentation
 
             _Toolbar = new CommandItemCollection<object>();
             _Toolbar.Add(new CommandItem<object>(Resources.RenameCommand, null, RenameCommand, () => SelectedItem));
-            _Toolbar.Add(new CommandItem<object>("Open", "pack://application:,,,/Inject.Modules.Infrastructure;component/Assets/Images/open_16x16.png", OpenCurrentCommand, () => SelectedItem));
-            _Toolbar.Add(new CommandItem<object>("Properties", "pack://application:,,,/Inject.Modules.Infrastructure;component/Assets/Images/properties_16x16.png", ShowPropertyViewCommand, () => SelectedItem));
+            _Toolbar.Add(new CommandItem<object>(Resources.OpenCommand, "pack://application:,,,/Inject.Modules.Infrastructure;component/Assets/Images/open_16x16.png", OpenCurrentCommand, () => SelectedItem));
+            _Toolbar.Add(new CommandItem<object>(Resources.PropertiesCommand, "pack://application:,,,/Inject.Modules.Infrastructure;component/Assets/Images/properties_16x16.png", ShowPropertyViewCommand, () => SelectedItem));
         }
 
         private static bool CanExecute(ICommand command, object parameter)

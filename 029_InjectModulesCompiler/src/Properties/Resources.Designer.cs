@@ -32,6 +32,24 @@ namespace Inject.Modules.Compiler.Properties {
             }
         }
         
+        internal static string CreateModelCommand {
+            get {
+                return ResourceManager.GetString("CreateModelCommand", resourceCulture);
+            }
+        }
+        
+        internal static string PropertiesCommand {
+            get {
+                return ResourceManager.GetString("PropertiesCommand", resourceCulture);
+            }
+        }
+        
+        internal static string SolutionTreeTitle {
+            get {
+                return ResourceManager.GetString("SolutionTreeTitle", resourceCulture);
+            }
+        }
+        
         internal static string AddDefaultValueCommand {
             get {
                 return ResourceManager.GetString("AddDefaultValueCommand", resourceCulture);
