@@ -55,6 +55,8 @@ namespace Inject.Modules
             views.AddToMap(typeof(ExtractPhaseViewModel), new RegionView(RegionNames.DockingDocumentRegion, "ExtractPhase", () => new DataActivityWorkflowView()), false);
             views.AddToMap(typeof(LoadPhaseViewModel), new RegionView(RegionNames.DockingDocumentRegion, "LoadPhase", () => new DataActivityWorkflowView()), false);
             views.AddToMap(typeof(TransformPhaseViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformPhase", () => new TransformPhaseView()), false);
+            views.AddToMap(typeof(TransformTableViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformTable", () => new TransformTableView()), false);
+            views.AddToMap(typeof(TransformPropertyViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformProperty", () => new TransformPropertyView()), false);
         }
     }
 }

@@ -20,10 +20,12 @@ namespace Inject.Modules.Compiler.Presentation
 		#region Fields
 		private readonly IEventAggregator _EventAggregator;
 		private readonly DelegateCommand<object> _ShowPropertyViewCommand;
+		private readonly DelegateCommand<object> _OpenCurrentCommand;
 		#endregion
 		#region Properties
 		private IEventAggregator EventAggregator { get { return _EventAggregator; } }
 		public ICommand ShowPropertyViewCommand { get { return _ShowPropertyViewCommand; } }
+		public ICommand OpenCurrentCommand { get { return _OpenCurrentCommand; } }
 		#endregion
 		#region Constructors
 		public TransformModelTreeViewModel(TransformPhase item)
@@ -32,6 +34,7 @@ namespace Inject.Modules.Compiler.Presentation
 			_EventAggregator = ServiceLocator.Current.GetInstance<IEventAggregator>();
 
 			_ShowPropertyViewCommand = new DelegateCommand<object>(OnShowProperties, CanShowProperties);
+			_OpenCurrentCommand = new DelegateCommand<object>(o => ((IOpenViewHandler)SelectedItem).OpenView(EventAggregator), o => SelectedItem is IOpenViewHandler);
 		}
 		#endregion
 		#region Methods
@@ -52,6 +55,7 @@ namespace Inject.Modules.Compiler.Presentation
 			// CanShowProperties depends on SelectedItem, so it must be re-evaluated after every
 			// selection change.
 			ShowPropertyViewCommand.RaiseCanExecuteChanged<object>();
+			_OpenCurrentCommand.RaiseCanExecuteChanged();
 
 			// Publishes the new selection, which may be null, as the property view's data context.
 			EventAggregator.GetEvent<DataContextEvent<IElementPropertyView>>().Publish(SelectedItem);

@@ -97,6 +97,8 @@ namespace Eety.Tests.Programs
                 "ExtractPhaseViewModel: DockingDocumenRegion/ExtractPhase",
                 "LoadPhaseViewModel: DockingDocumenRegion/LoadPhase",
                 "TransformPhaseViewModel: DockingDocumenRegion/TransformPhase",
+                "TransformTableViewModel: DockingDocumenRegion/TransformTable",
+                "TransformPropertyViewModel: DockingDocumenRegion/TransformProperty",
             }, map.Views);
         }
 
