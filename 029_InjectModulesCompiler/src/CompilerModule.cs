@@ -44,7 +44,7 @@ namespace Inject.Modules
         /// <summary>
         /// The solution is requested with no view model: its view takes the container's tree. The
         /// property view takes the node that requests it. Each pane is shown in the document region with
-        /// the view model its request carries.
+        /// the view model its request carries; the transform tree's nodes share one editor view.
         /// </summary>
         protected override void RegisterViewsWithRegions()
         {
@@ -57,6 +57,8 @@ namespace Inject.Modules
             views.AddToMap(typeof(TransformPhaseViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformPhase", () => new TransformPhaseView()), false);
             views.AddToMap(typeof(TransformTableViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformTable", () => new TransformTableView()), false);
             views.AddToMap(typeof(TransformPropertyViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformProperty", () => new TransformPropertyView()), false);
+            views.AddToMap(typeof(TransformClassifierViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformClassifier", () => new TransformTableView()), false);
+            views.AddToMap(typeof(TransformModelViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformModel", () => new TransformTableView()), false);
         }
     }
 }

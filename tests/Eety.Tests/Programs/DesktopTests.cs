@@ -99,6 +99,8 @@ namespace Eety.Tests.Programs
                 "TransformPhaseViewModel: DockingDocumenRegion/TransformPhase",
                 "TransformTableViewModel: DockingDocumenRegion/TransformTable",
                 "TransformPropertyViewModel: DockingDocumenRegion/TransformProperty",
+                "TransformClassifierViewModel: DockingDocumenRegion/TransformClassifier",
+                "TransformModelViewModel: DockingDocumenRegion/TransformModel",
             }, map.Views);
         }
 
