@@ -79,10 +79,11 @@ namespace Inject.Runtime
 
             // Children are always added in extract, transform, load order, so the tree reads in
             // execution order whatever order GetPhase finds them.
+            var transform = item.GetPhase<TransformPhase>();
             node.Children.Add(this.BuildExtractPhase(item.GetPhase<ExtractPhase>()));
             // The transform phase is optional.
-            if (item.GetPhase<TransformPhase>() != null)
-                node.Children.Add(this.BuildTransformPhase(item.GetPhase<TransformPhase>()));
+            if (transform != null)
+                node.Children.Add(this.BuildTransformPhase(transform));
             node.Children.Add(this.BuildSavePhase(item.GetPhase<LoadPhase>()));
 
             node.Expanded = true;

@@ -11,7 +11,7 @@ namespace Inject.Modules.Infrastructure.Loggers
         #endregion
 
         #region Properties
-        private IWorkflowPlan Plan
+        public IWorkflowPlan Plan
         {
             get { return _Plan; }
         }

@@ -20,8 +20,6 @@ namespace Inject.Modules.Runtime.Presentation
     /// </summary>
     public class ApplicationConsoleModel : Log4NetObserver, IApplicationConsoleModel, ILoggable
     {
-        private readonly WorkflowPlan _Plan;
-
         private readonly DelegateCommand<object> _CancelCommand;
         private volatile bool _Canceled;
         private volatile IWorkFlowProcess _Process;
@@ -31,20 +29,9 @@ namespace Inject.Modules.Runtime.Presentation
             get { return _CancelCommand; }
         }
 
-        public IWorkflowPlan Plan
-        {
-            get { return _Plan; }
-        }
-
         public ApplicationConsoleModel(ILoggingService service)
-            : this((Log4NetService)service, new WorkflowPlan(SolutionLocator.Resolve().Application.Workflows))
+            : base((Log4NetService)service, new WorkflowPlan(SolutionLocator.Resolve().Application.Workflows))
         {
-        }
-
-        private ApplicationConsoleModel(Log4NetService service, WorkflowPlan plan)
-            : base(service, plan)
-        {
-            _Plan = plan;
             _CancelCommand = new DelegateCommand<object>(OnCancel);
         }
 
