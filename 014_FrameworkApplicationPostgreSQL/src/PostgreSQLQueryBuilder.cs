@@ -23,5 +23,23 @@ namespace Framework.Application.PostgreSQL
             var type = GetTypeString(property.GetTypeInfo());
             builder.Append(!property.AutoIncrement ? type : type == "BIGINT" ? "BIGSERIAL" : "SERIAL");
         }
+
+        /// <summary>
+        /// PostgreSQL's names for the base types it lacks.
+        /// </summary>
+        protected override string GetTypeString(ITypeInfo typeInfo)
+        {
+            var type = base.GetTypeString(typeInfo);
+            switch (type)
+            {
+                case "DATETIME": return "TIMESTAMP";
+                case "BIT": return "BOOLEAN";
+                case "UNIQUEIDENTIFIER": return "UUID";
+                case "TINYINT": return "SMALLINT";
+                case "VARCHAR(MAX)": return "TEXT";
+                case "VARBINARY": return "BYTEA";
+            }
+            return type;
+        }
     }
 }
