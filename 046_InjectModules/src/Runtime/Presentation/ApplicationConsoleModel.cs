@@ -63,7 +63,18 @@ namespace Inject.Modules.Runtime.Presentation
             {
                 foreach (var workflow in workflows)
                 {
-                    if (!workflow.IsScheduled(start))
+                    bool scheduled;
+                    try
+                    {
+                        scheduled = workflow.IsScheduled(start);
+                    }
+                    catch (FormatException e)
+                    {
+                        // A schedule that can't be read faults its workflow alone; the next ones still run.
+                        this.Error(e, workflow, "{0}: {1}", workflow.Name, TaskStatus.Faulted.GetString());
+                        continue;
+                    }
+                    if (!scheduled)
                         this.Notice(workflow, "{0}: Skipped, its schedule is not met", workflow.Name);
                     else if (_Canceled || Run(workflow) != TaskStatus.RanToCompletion)
                         break;
