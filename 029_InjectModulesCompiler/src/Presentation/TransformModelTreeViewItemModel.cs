@@ -58,12 +58,12 @@ namespace Inject.Modules.Compiler.Presentation
 			_Factories = new Lazy<TransformOperationFactoryListViewModel<TTarget>>(() => Requery(new TransformOperationFactoryListViewModel<TTarget>(
 				factories.Create(phase, item), AddTransformCommand), _AddTransformCommand));
 			_Toolbar = new CommandItemCollection<object>();
-			_Toolbar.Add(new CommandItem<object>("Add Transform", CompilerModulePackUris.Btn16x16AddTransformUri, AddTransformCommand, () => Factories.SelectedItem));
-			_Toolbar.Add(new CommandItem<object>("Remove Transform", CompilerModulePackUris.Btn16x16RemoveTransformUri, RemoveTransformCommand, () => Operations.SelectedItem));
+			_Toolbar.Add(new CommandItem<object>("Add Transform", CompilerModulePackUris.Btn16x16AddTransformUri, AddTransformCommand));
+			_Toolbar.Add(new CommandItem<object>("Remove Transform", CompilerModulePackUris.Btn16x16RemoveTransformUri, RemoveTransformCommand));
 			_Toolbar.Add(new CommandItem<object>("Properties", "pack://application:,,,/Inject.Modules.Infrastructure;component/Assets/Images/properties_16x16.png", ShowPropertyViewCommand, () => this));
 		}
 		/// <summary>
-		/// The command follows the list's selection, which the toolbar hands on as its parameter.
+		/// The command follows the list's selection, on which the toolbar's items act.
 		/// </summary>
 		private static T Requery<T>(T list, DelegateCommand<object> command) where T : INotifyPropertyChanged
 		{
@@ -73,12 +73,12 @@ namespace Inject.Modules.Compiler.Presentation
 		#endregion
 		#region Methods
 		/// <summary>
-		/// Adds the offered transform to the phase for this element. Lists not built yet are built
-		/// from the phase when first read.
+		/// Adds the offered transform to the phase for this element: the row's own (its menu) or the
+		/// selected one (the toolbar). Lists not built yet are built from the phase when first read.
 		/// </summary>
 		private void OnAddTransform(object parameter)
 		{
-			ITransformFactory<TTarget> factory = ((ITransformOperationFactoryViewModel<TTarget>)parameter).Factory;
+			ITransformFactory<TTarget> factory = ((ITransformOperationFactoryViewModel<TTarget>)(parameter ?? Factories.SelectedItem)).Factory;
 			var operation = new TransformPhaseOperation<TTarget>(Item, new ModelElementOperation<TTarget>(factory));
 			Phase.Operations.Add(operation);
 
@@ -89,15 +89,15 @@ namespace Inject.Modules.Compiler.Presentation
 		}
 		private bool CanAddTransform(object parameter)
 		{
-			return parameter is ITransformOperationFactoryViewModel<TTarget>;
+			return (parameter ?? Factories.SelectedItem) is ITransformOperationFactoryViewModel<TTarget>;
 		}
 		/// <summary>
-		/// Takes the operation out of the phase; its transform is offered again when the phase
-		/// admits it.
+		/// Takes the operation (the row's own, or the selected one) out of the phase; its transform
+		/// is offered again when the phase admits it.
 		/// </summary>
 		private void OnRemoveTransform(object parameter)
 		{
-			TransformPhaseOperation<TTarget> operation = ((ITransformOperationViewModel<TTarget>)parameter).PhaseOperation;
+			TransformPhaseOperation<TTarget> operation = ((ITransformOperationViewModel<TTarget>)(parameter ?? Operations.SelectedItem)).PhaseOperation;
 			Phase.Operations.Remove(operation);
 
 			if (_Operations.IsValueCreated)
@@ -112,7 +112,7 @@ namespace Inject.Modules.Compiler.Presentation
 		}
 		private bool CanRemoveTransform(object parameter)
 		{
-			return parameter is ITransformOperationViewModel<TTarget>;
+			return (parameter ?? Operations.SelectedItem) is ITransformOperationViewModel<TTarget>;
 		}
 		#endregion
 	}
