@@ -6,7 +6,8 @@ using Microsoft.Practices.Prism.Commands;
 namespace Inject.Modules.Compiler.Presentation
 {
     /// <summary>
-    /// Appends the typed text as a quoted string literal.
+    /// Appends the typed text as a quoted string literal, as it is: the run takes a literal's text
+    /// between its quotes and unescapes nothing.
     /// </summary>
     public class PropertyStringExpressionTextPaneModel : ViewModel
     {
@@ -34,7 +35,7 @@ namespace Inject.Modules.Compiler.Presentation
         {
             _Formula = formula;
             _AppendTextCommand = new DelegateCommand<object>(
-                o => _Formula.Push("\"" + Text.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\""),
+                o => _Formula.Push("\"" + Text + "\""),
                 o => !string.IsNullOrEmpty(Text));
         }
     }
