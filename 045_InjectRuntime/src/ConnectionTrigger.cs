@@ -1,12 +1,13 @@
 using Framework.Application;
 using Framework.Application.Data;
 using Inject.Models.Runtime;
+using Inject.Providers;
 
 namespace Inject.Runtime
 {
 	/// <summary>
 	/// Before a source starts, keeps showing the provider's connection dialog while the source is
-	/// unavailable.
+	/// unavailable; the editor shows it on the application's UI thread.
 	/// </summary>
 	public class ConnectionTrigger : Trigger<DataSource>
 	{
@@ -26,7 +27,7 @@ namespace Inject.Runtime
 			{
 				Maxtries -= 1;
 				Connection connection = source.Connection;
-				ProviderServiceFactoryFactory.Create(connection.Provider).Create<IConnectionViewFactory>().Create(connection).Show();
+				ConnectionEditor.Edit(connection);
 			}
 		}
 		protected override bool CanInvoke(DataSource source, object sender, object arg)
