@@ -38,6 +38,24 @@ namespace Inject.Modules.Compiler.Properties {
             }
         }
         
+        internal static string ModifyConnectionCommand {
+            get {
+                return ResourceManager.GetString("ModifyConnectionCommand", resourceCulture);
+            }
+        }
+        
+        internal static string CreateDataSourceCommand {
+            get {
+                return ResourceManager.GetString("CreateDataSourceCommand", resourceCulture);
+            }
+        }
+        
+        internal static string RemoveDataSourceCommand {
+            get {
+                return ResourceManager.GetString("RemoveDataSourceCommand", resourceCulture);
+            }
+        }
+        
         internal static string PropertiesCommand {
             get {
                 return ResourceManager.GetString("PropertiesCommand", resourceCulture);
