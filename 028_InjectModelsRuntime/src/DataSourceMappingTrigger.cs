@@ -5,6 +5,11 @@ namespace Inject.Models.Runtime
   /// </summary>
   public class DataSourceMappingTrigger : MappingElementTrigger<DataSource, DataSourceMapping>
   {
+    public DataSourceMappingTrigger(ITriggerFactory<DataSource, DataSourceMapping> factory)
+      : base(factory)
+    {
+    }
+
     public DataSourceMappingTrigger(DataSourceMappingTrigger original)
       : base(original)
     {

@@ -59,6 +59,7 @@ namespace Inject.Modules
             views.AddToMap(typeof(TransformPropertyViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformProperty", () => new TransformPropertyView()), false);
             views.AddToMap(typeof(TransformClassifierViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformClassifier", () => new TransformTableView()), false);
             views.AddToMap(typeof(TransformModelViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformModel", () => new TransformTableView()), false);
+            views.AddToMap(typeof(DataMappingItemModel), new RegionView(RegionNames.DockingDocumentRegion, "Mapping", () => new IntegrationView()), false);
         }
     }
 }

@@ -130,7 +130,10 @@ namespace Inject.Modules.Compiler.Presentation
 					foreach (DataMapping item in model.ToImport)
 						DataMappingFactory.Import(item, Item);
 
-					// Unlike adding, no tree nodes are inserted here; only a refresh is raised.
+					// The imported mappings are the ones the tree doesn't show yet.
+					foreach (DataMapping item in Item.Mappings.Where(m => !Children.OfType<DataMappingItemModel>().Any(c => c.Uid == m.Uid)).ToList())
+						InsertChild(new DataMappingItemModel(item, this));
+
 					RefreshRequestEvent.RaiseEvent(Item);
 				}
 			}
