@@ -101,6 +101,7 @@ namespace Eety.Tests.Programs
                 "TransformPropertyViewModel: DockingDocumenRegion/TransformProperty",
                 "TransformClassifierViewModel: DockingDocumenRegion/TransformClassifier",
                 "TransformModelViewModel: DockingDocumenRegion/TransformModel",
+                "DataMappingItemModel: DockingDocumenRegion/Mapping",
             }, map.Views);
         }
 
