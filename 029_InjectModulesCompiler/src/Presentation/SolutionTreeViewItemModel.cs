@@ -33,13 +33,13 @@ namespace Inject.Modules.Compiler.Presentation
 		private bool _EditionMode;
 		#endregion
 		#region Properties
-		#region ISolutionTreeViewItemModel Members
-		public abstract string Name { get; set; }
-		public CommandItemCollection<object> ContextMenu { get { return _ContextMenu; } }
 		/// <summary>
 		/// The node's element, read by the views that act on the selected node (the mapping editor).
 		/// </summary>
 		public new T Item { get { return base.Item; } }
+		#region ISolutionTreeViewItemModel Members
+		public abstract string Name { get; set; }
+		public CommandItemCollection<object> ContextMenu { get { return _ContextMenu; } }
 		public ICommand RenameCommand { get { return _RenameCommand; } }
 		public ICommand ShowPropertyViewCommand { get { return _ShowPropertyViewCommand; } }
 		public virtual bool IsEditable
