@@ -60,6 +60,7 @@ namespace Inject.Modules
             views.AddToMap(typeof(TransformClassifierViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformClassifier", () => new TransformTableView()), false);
             views.AddToMap(typeof(TransformModelViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TransformModel", () => new TransformTableView()), false);
             views.AddToMap(typeof(DataEntityItemViewModel), new RegionView(RegionNames.DockingDocumentRegion, "TableData", () => new TableDataView()), false);
+            views.AddToMap(typeof(DataMappingItemModel), new RegionView(RegionNames.DockingDocumentRegion, "Mapping", () => new IntegrationView()), false);
         }
     }
 }

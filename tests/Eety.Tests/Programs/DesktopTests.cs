@@ -102,6 +102,7 @@ namespace Eety.Tests.Programs
                 "TransformClassifierViewModel: DockingDocumenRegion/TransformClassifier",
                 "TransformModelViewModel: DockingDocumenRegion/TransformModel",
                 "DataEntityItemViewModel: DockingDocumenRegion/TableData",
+                "DataMappingItemModel: DockingDocumenRegion/Mapping",
             }, map.Views);
         }
 
