@@ -38,7 +38,7 @@ namespace Inject.Modules
             composition.ComposeParts(Container.Resolve<IDelegateTemplateFactoryLocator>(), Container.Resolve<IDelegateResourceLocator>());
 
             if (!Container.IsRegistered<ISolutionTreeViewModel>())
-                Container.RegisterFactory<ISolutionTreeViewModel>(c => new SolutionTreeViewModel(c.Resolve<ISolutionModuleViewModel>()), new ContainerControlledLifetimeManager());
+                Container.RegisterFactory<ISolutionTreeViewModel>(c => new SolutionTreeViewModel(c.Resolve<ISolutionModuleViewModel>()));
         }
 
         /// <summary>

@@ -147,14 +147,18 @@ namespace Inject.Modules.Infrastructure
                 return;
             }
 
+            var canSave = CanSave;
             CanSave = true;
-            // The previous file must be offered for saving before CurrentFile moves to the new
-            // path.
+            // The previous file must be offered for saving before the new one is loaded. The shell
+            // makes the file current once it is loaded; a file that fails to load leaves the
+            // current file, and whether it can be saved, as they were.
             AskAndSaveCurrentFile();
-            Settings.CurrentFile = filePath;
 
             EventAggregator.GetEvent<FileRequestEvent>()
                 .Publish(new FileRequest(filePath, isNew ? FileRequestType.New : FileRequestType.Open));
+
+            if (Settings.CurrentFile != filePath)
+                CanSave = canSave;
         }
 
         public void SaveAsCurrentFile(string filePath)

@@ -284,8 +284,37 @@ namespace Inject.Runtime
             }
         }
 
+        /// <summary>
+        /// Selects the first item of the logged element (a trigger item shares its element's Uid,
+        /// and follows it) and expands its parents; an event whose target is no element changes
+        /// nothing.
+        /// </summary>
         public void Select(ILoggableEvent evt)
         {
+            var element = evt == null ? null : evt.Target as IElement;
+
+            if (element != null)
+                this.Select(this.Items, element.Uid, false);
+        }
+
+        /// <summary>
+        /// Only the first item of the uid is selected (found tells that it came before these
+        /// items), every other item loses its selection, and the parents of the selected item are
+        /// expanded. Returns whether it is found so far.
+        /// </summary>
+        private bool Select(IEnumerable<IWorkflowPlanItem> items, Guid uid, bool found)
+        {
+            foreach (var item in items)
+            {
+                item.Selected = !found && item.Uid == uid;
+                var inside = this.Select(item.Children, uid, found || item.Selected);
+
+                if (inside && !found && !item.Selected)
+                    item.Expanded = true;
+
+                found = found || inside;
+            }
+            return found;
         }
     }
 }

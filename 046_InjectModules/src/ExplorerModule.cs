@@ -29,9 +29,10 @@ namespace Inject.Modules
                 Container.RegisterType<IFileServiceLocator, FileServiceLocator>(new ContainerControlledLifetimeManager());
                 new CompositionContainer(new TypeCatalog(typeof(SolutionFile))).ComposeParts(Container.Resolve<IFileServiceLocator>());
             }
-            // The explorer's solution node, over the current unit of work's solution.
+            // The explorer's solution node, over the current unit of work's solution: made again for
+            // each request, since each New or Open replaces the solution.
             if (!Container.IsRegistered<ISolutionModuleViewModel>())
-                Container.RegisterFactory<ISolutionModuleViewModel>(c => new SolutionViewModel(SolutionLocator.Resolve(), null), new ContainerControlledLifetimeManager());
+                Container.RegisterFactory<ISolutionModuleViewModel>(c => new SolutionViewModel(SolutionLocator.Resolve(), null));
         }
 
         protected override void RegisterViewsWithRegions()

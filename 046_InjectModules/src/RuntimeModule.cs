@@ -1,10 +1,14 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using Framework.Application.Data;
 using Framework.Converters;
 using Framework.Messaging;
+using Framework.Navigation;
 using Inject.Models.Runtime;
+using Inject.Modules.Compiler.Presentation;
+using Inject.Modules.Infrastructure;
 using Inject.Modules.Runtime.Presentation;
 using Inject.Runtime;
 using Microsoft.Practices.Prism.Regions;
@@ -45,8 +49,13 @@ namespace Inject.Modules
                 new CompositionContainer(new DirectoryCatalog(@".")).ComposeParts(parts.ToArray());
         }
 
+        /// <summary>
+        /// The compiler's debug view is the console, in the document region, over the model its
+        /// request carries (the solution node's Open makes it and starts the run).
+        /// </summary>
         protected override void RegisterViewsWithRegions()
         {
+            Container.Resolve<IViewRequestObserver<Type>>().AddToMap(typeof(ICompilerDebugViewModel), new RegionView(RegionNames.DockingDocumentRegion, "CompilerDebug", () => new ApplicationConsoleView()), false);
         }
 
         private bool RegisterIfMissing<TFrom, TTo>(bool singleton) where TTo : TFrom

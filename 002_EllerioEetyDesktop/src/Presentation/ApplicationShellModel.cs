@@ -12,6 +12,7 @@ using Microsoft.Practices.Prism.Commands;
 using Unity;
 
 using Inject.Modules.Infrastructure;
+using Inject.Runtime;
 
 namespace Ellerio.Eety.Desktop.Presentation
 {
@@ -263,6 +264,8 @@ namespace Ellerio.Eety.Desktop.Presentation
 
       if (fileService != null)
       {
+        var previous = SolutionLocator.Resolve();
+
         // Loading goes ahead only when a CurrentObjectContext can be resolved. Otherwise the
         // request is dropped silently.
         if (Context.Container.Resolve<ISingletonContainer>().TryResolve<CurrentObjectContext>(false))
@@ -275,6 +278,9 @@ namespace Ellerio.Eety.Desktop.Presentation
           // CanSave.
           if (logicalResponse)
           {
+            // The file becomes current (and recent) once it is loaded.
+            Context.Settings.CurrentFile = file.Path;
+
             // Close view if visible.
             Context.EventAggregator.GetEvent<ViewRequestEvent<Type>>()
             .Publish(new ViewRequest<Type>(null, null, ViewRequestType.Close));
@@ -285,6 +291,15 @@ namespace Ellerio.Eety.Desktop.Presentation
 
             // Save and Save As depend on Context.CanSave, which may change after a load.
             Ribbon.ApplicationMenu.UpdateCommandExecutionStatus();
+          }
+          // A file that fails to load leaves the solution as it was: a new context over its parts.
+          else if (Context.Container.Resolve<ISingletonContainer>().TryResolve<CurrentObjectContext>(false))
+          {
+            var solution = SolutionLocator.Resolve();
+            solution.Application = previous.Application;
+            solution.Manifest = previous.Manifest;
+            solution.Model = previous.Model;
+            solution.Theme = previous.Theme;
           }
         }
       }

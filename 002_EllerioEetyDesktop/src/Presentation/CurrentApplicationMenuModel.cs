@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using Microsoft.Win32;
@@ -40,6 +42,14 @@ namespace Ellerio.Eety.Desktop.Presentation
     public ICommand OpenCommand { get { return _OpenCommand; } }
     public ICommand SaveCommand { get { return _SaveCommand; } }
     public ICommand SaveAsCommand { get { return _SaveAsCommand; } }
+
+    /// <summary>
+    /// The recent files, newest first, that the menu offers to open through OpenCommand.
+    /// </summary>
+    public IEnumerable<string> RecentFiles
+    {
+      get { return Context.Settings.RecentFiles.Cast<RecentFileElement>().Select(f => f.Path).Reverse().ToList(); }
+    }
 
     /// <summary>
     /// File -> New.
@@ -85,6 +95,16 @@ namespace Ellerio.Eety.Desktop.Presentation
     #endregion Ctors
 
     #region Methods
+
+    /// <summary>
+    /// Asked after a file is loaded, when the recent files have changed too.
+    /// </summary>
+    public override void UpdateCommandExecutionStatus()
+    {
+      base.UpdateCommandExecutionStatus();
+
+      RaisePropertyChanged(() => RecentFiles);
+    }
 
     private void OnNewCommand(object parameter)
     {

@@ -22,7 +22,7 @@ namespace Framework.Presentation
         /// Makes each ribbon command ask again whether it can execute, so bound buttons update
         /// their enabled state.
         /// </summary>
-        public void UpdateCommandExecutionStatus()
+        public virtual void UpdateCommandExecutionStatus()
         {
             foreach (var item in Commands)
             {

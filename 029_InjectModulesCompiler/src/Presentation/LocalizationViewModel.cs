@@ -1,6 +1,7 @@
 using Framework.Presentation;
 using Inject.Models.Runtime;
 using Inject.Modules.Compiler.Integration;
+using Microsoft.Practices.Prism.Events;
 
 namespace Inject.Modules.Compiler.Presentation
 {
@@ -14,6 +15,14 @@ namespace Inject.Modules.Compiler.Presentation
         public LocalizationViewModel(Localization item, ITreeViewItemModel parent)
             : base(item, parent, null, l => l.Application.Localizations.Remove(l), () => new LocalizationDescriptor(item))
         {
+        }
+
+        /// <summary>
+        /// A language has no view of its own: Open shows its properties.
+        /// </summary>
+        public override void OpenView(IEventAggregator eventAggregator)
+        {
+            ShowPropertyView(this);
         }
     }
 }

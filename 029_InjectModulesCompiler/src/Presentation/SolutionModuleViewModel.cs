@@ -87,24 +87,10 @@ namespace Inject.Modules.Compiler.Presentation
             // New may name a file that does not exist yet, so only Open requires an existing file.
             dialog.CheckFileExists = !isNew;
 
+            // The application context loads the file as the ribbon's New and Open do: the shell
+            // closes the views and shows the tree of the new solution when the load succeeds.
             if (dialog.ShowDialog() == true)
-            {
-                var request = new FileRequest(dialog.FileName, isNew ? FileRequestType.New : FileRequestType.Open);
-                // The service is chosen from the request type, not from T. A null service drops
-                // the request without telling the user.
-                var service = FileServiceFactory.CreateByFormatType(request.Type);
-                if (service != null)
-                    if (isNew ? service.New(request.Path) : service.Load(request.Path))
-                    {
-                        // Close-all is published before Show so the solution tree opens on an empty
-                        // view set. Both events and UpdateModel run only when New or Load reports
-                        // success, so a failure leaves views and model as they were.
-                        Context.EventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(null, null, ViewRequestType.Close));
-                        Context.EventAggregator.GetEvent<ViewRequestEvent<Type>>().Publish(new ViewRequest<Type>(typeof(ISolutionTreeViewModel), null, ViewRequestType.Show));
-                        UpdateModel();
-                    }
-            }
-
+                Context.LoadCurrentFile(dialog.FileName, isNew);
         }
         private void OnSaveAsCommand()
         {
@@ -115,14 +101,7 @@ namespace Inject.Modules.Compiler.Presentation
             dialog.Filter = param.Filters;
 
             if (dialog.ShowDialog() == true)
-            {
-                // The Save command always comes here, so every save asks for a path. The result of
-                // Save is not checked.
-                var request = new FileRequest(dialog.FileName, FileRequestType.SaveAs);
-                var service = FileServiceFactory.CreateByFormatType(request.Type);
-                if (service != null)
-                    service.Save(request.Path);
-            }
+                Context.SaveAsCurrentFile(dialog.FileName);
         }
         /// <summary>
         /// Publishes the runtime type, so each derived class opens its own view.
@@ -151,9 +130,15 @@ namespace Inject.Modules.Compiler.Presentation
         {
             return true;
         }
+        /// <summary>
+        /// Saves to the current file, as the ribbon's Save does; asks for a path while there is none.
+        /// </summary>
         private void OnSave(object parameter)
         {
-            OnSaveAsCommand();
+            if (Context.CanSave)
+                Context.SaveCurrentFile();
+            else
+                OnSaveAsCommand();
         }
         protected virtual bool CanSave(object parameter)
         {

@@ -60,11 +60,15 @@ namespace Inject.Modules.Compiler.Presentation
             }
         }
 
+        /// <summary>
+        /// Open is offered on a node that opens a view; on the solution, which runs its workflows,
+        /// only when it has some.
+        /// </summary>
         public SolutionTreeViewModel(ISolutionModuleViewModel root)
             : base(root)
         {
             _RenameCommand = new DelegateCommand<object>(o => SelectedRenameCommand.Execute(o), o => CanExecute(SelectedRenameCommand, o));
-            _OpenCurrentCommand = new DelegateCommand<object>(o => ((IOpenViewHandler)SelectedItem).OpenView(ServiceLocator.Current.GetInstance<IEventAggregator>()), o => SelectedItem is IOpenViewHandler);
+            _OpenCurrentCommand = new DelegateCommand<object>(o => ((IOpenViewHandler)SelectedItem).OpenView(ServiceLocator.Current.GetInstance<IEventAggregator>()), o => SelectedItem is IOpenViewHandler && (!(SelectedItem is ISolutionViewModel) || ((ISolutionViewModel)SelectedItem).Debuggable));
             _ShowPropertyViewCommand = new DelegateCommand<object>(o => SelectedShowPropertyViewCommand.Execute(o), o => CanExecute(SelectedShowPropertyViewCommand, o));
 
             _Toolbar = new CommandItemCollection<object>();

@@ -7,6 +7,7 @@ using System.Windows.Input;
 using Framework.Application.Data;
 using Framework.Application.Infrastructure;
 using Inject.Models.Runtime;
+using Inject.Modules.Compiler.Presentation;
 using Inject.Modules.Infrastructure.Loggers;
 using Inject.Runtime;
 using Microsoft.Practices.Prism.Commands;
@@ -16,9 +17,10 @@ namespace Inject.Modules.Runtime.Presentation
     /// <summary>
     /// Runs the workflows of the current solution one after the other and keeps every entry the
     /// logging service writes meanwhile (the engine's and its own: each workflow's status as it
-    /// starts and ends), as the log4net observer over the plan of those workflows.
+    /// starts and ends), as the log4net observer over the plan of those workflows. The designer
+    /// shows it as the compiler's debug view.
     /// </summary>
-    public class ApplicationConsoleModel : Log4NetObserver, IApplicationConsoleModel, ILoggable
+    public class ApplicationConsoleModel : Log4NetObserver, IApplicationConsoleModel, ICompilerDebugViewModel, ILoggable
     {
         private readonly DelegateCommand<object> _CancelCommand;
         private volatile bool _Canceled;
@@ -56,6 +58,14 @@ namespace Inject.Modules.Runtime.Presentation
         /// </summary>
         public Task Run()
         {
+            return Run(true);
+        }
+
+        /// <summary>
+        /// Unscheduled, as the designer runs the solution now, every workflow runs.
+        /// </summary>
+        public Task Run(bool scheduled)
+        {
             var workflows = SolutionLocator.Resolve().Application.Workflows.ToList();
             var start = new DateTime(DateTime.UtcNow.Ticks / TimeSpan.TicksPerMinute * TimeSpan.TicksPerMinute, DateTimeKind.Utc);
 
@@ -63,7 +73,7 @@ namespace Inject.Modules.Runtime.Presentation
             {
                 foreach (var workflow in workflows)
                 {
-                    if (!workflow.IsScheduled(start))
+                    if (scheduled && !workflow.IsScheduled(start))
                         this.Notice(workflow, "{0}: Skipped, its schedule is not met", workflow.Name);
                     else if (_Canceled || Run(workflow) != TaskStatus.RanToCompletion)
                         break;

@@ -19,5 +19,7 @@ namespace Inject.Modules.Runtime.Presentation
         ICommand CancelCommand { get; }
 
         Task Run();
+
+        Task Run(bool scheduled);
     }
 }
