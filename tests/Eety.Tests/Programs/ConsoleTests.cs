@@ -34,7 +34,7 @@ namespace Eety.Tests.Programs
     /// </summary>
     public class ConsoleTests
     {
-        private static ApplicationConsoleModel Start(string path)
+        internal static ApplicationConsoleModel Start(string path)
         {
             var container = new UnityContainer();
             container.RegisterType<IClassCache, ApplicationClassCache>(new ContainerControlledLifetimeManager());
@@ -63,7 +63,7 @@ namespace Eety.Tests.Programs
             return (ApplicationConsoleModel)container.Resolve<IApplicationConsoleModel>();
         }
 
-        private static string[] Statuses(ApplicationConsoleModel console)
+        internal static string[] Statuses(ApplicationConsoleModel console)
         {
             return console.Events.Where(e => e.Loggable.Sender == console).Select(e => e.Message).ToArray();
         }

@@ -91,6 +91,7 @@ namespace Eety.Tests.Programs
                 "IApplicationSettingsViewModel: DockingDocumenRegion/Settings",
                 "IWindowsViewModel: DockingDocumenRegion/Windows",
                 "IHelpViewModel: DockingDocumenRegion/Help",
+                "ICompilerDebugViewModel: DockingDocumenRegion/CompilerDebug",
                 "ISolutionTreeViewModel: DockingAnchorableRegion/SolutionTreeView",
                 "IElementPropertyView: DockingAnchorableRegion/ElementPropertyView",
                 "WorkflowViewModel: DockingDocumenRegion/Workflow",
