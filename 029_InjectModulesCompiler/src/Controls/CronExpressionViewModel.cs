@@ -21,11 +21,13 @@ namespace Inject.Modules.Compiler.Controls
 
         /// <summary>
         /// Reloads the page from the current Scheduling value. Subclasses call this at the end of
-        /// their own constructor, after their fields are set up.
+        /// their own constructor, after their fields are set up. Parse sets backing fields, so
+        /// every property is raised afterwards for the page's view.
         /// </summary>
         public void Reset()
         {
             Parse(Expression.Scheduling);
+            RaisePropertyChanged(string.Empty);
         }
 
         protected abstract void Parse(string expression);

@@ -198,14 +198,15 @@ namespace Inject.Modules.Compiler.Controls
         }
 
         /// <summary>
-        /// Maps cron days 1-7 back to array indexes 0-6. A value outside 1-7 throws
-        /// IndexOutOfRangeException.
+        /// Maps cron days 1-7 back to array indexes 0-6, after clearing the days read before. A
+        /// value outside 1-7 throws IndexOutOfRangeException.
         /// </summary>
         protected override void Parse(string expression)
         {
             var exp = new Framework.Scheduling.CronExpressionParser(expression);
             _StartMinute = exp.Minute;
             _StartHour = exp.Hour;
+            Array.Clear(DaysOfWeek, 0, DaysOfWeek.Length);
             foreach(int value in exp.DaysOfWeek)
             {
                 DaysOfWeek[value-1] = true;

@@ -58,7 +58,10 @@ where T : DataActivity, IElement<T>, new()
             var item = this.Item;
             foreach (var mapping in item.Mappings)
             {
-                result.Add(new PhaseMappingDescriptor(mapping));
+                var descriptor = new PhaseMappingDescriptor(mapping);
+                // An existing mapping's picker lists through the phase's specification too.
+                SetSpecification(descriptor);
+                result.Add(descriptor);
             }
             return result;           
 

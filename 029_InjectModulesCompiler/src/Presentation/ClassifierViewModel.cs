@@ -1,6 +1,8 @@
 using System;
 using Framework.Presentation;
 using Inject.Models.Modeler;
+using Inject.Modules.Infrastructure.Integration;
+using Inject.Modules.Modeler.Integration;
 
 namespace Inject.Modules.Compiler.Presentation
 {
@@ -18,6 +20,11 @@ namespace Inject.Modules.Compiler.Presentation
         {
             foreach (var property in Item.Properties)
                 InsertChild(new PropertyViewModel(property, this));
+        }
+
+        protected override IElementDescriptor CreateDescriptor()
+        {
+            return new ClassifierDescriptor(Item);
         }
     }
 }

@@ -1,16 +1,34 @@
+using System;
 using Framework.Presentation;
 using Inject.Models.Modeler;
+using Inject.Modules.Infrastructure.Integration;
 
 namespace Inject.Modules.Compiler.Presentation
 {
     /// <summary>
-    /// Model tree node over one model element, named and drawn after it.
+    /// Model tree node over one model element, named and drawn after it; the property view shows
+    /// its Title over the grid of its Descriptor.
     /// </summary>
     public abstract class ModelElementViewModel<T> : TreeViewItemModel<T> where T : class, IModelElement, new()
     {
+        private readonly Lazy<IElementDescriptor> _Descriptor;
+
         public virtual string Name
         {
             get { return Item.Name; }
+        }
+
+        public string Title
+        {
+            get { return Name; }
+        }
+
+        /// <summary>
+        /// Built on first read; null for a node whose element has no descriptor.
+        /// </summary>
+        public IElementDescriptor Descriptor
+        {
+            get { return _Descriptor.Value; }
         }
 
         public virtual string IconPackUri
@@ -21,6 +39,12 @@ namespace Inject.Modules.Compiler.Presentation
         protected ModelElementViewModel(T item, ITreeViewItemModel parent)
             : base(item, parent)
         {
+            _Descriptor = new Lazy<IElementDescriptor>(CreateDescriptor);
+        }
+
+        protected virtual IElementDescriptor CreateDescriptor()
+        {
+            return null;
         }
     }
 }

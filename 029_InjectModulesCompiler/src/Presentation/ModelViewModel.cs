@@ -1,6 +1,8 @@
 using System;
 using Framework.Presentation;
 using Inject.Models.Modeler;
+using Inject.Modules.Infrastructure.Integration;
+using Inject.Modules.Modeler.Integration;
 
 namespace Inject.Modules.Compiler.Presentation
 {
@@ -17,6 +19,11 @@ namespace Inject.Modules.Compiler.Presentation
             : base(item, parent)
         {
             Expanded = true;
+        }
+
+        protected override IElementDescriptor CreateDescriptor()
+        {
+            return new ModelDescriptor(Item);
         }
     }
 }

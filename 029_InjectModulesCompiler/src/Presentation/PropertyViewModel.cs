@@ -7,6 +7,7 @@ using Inject.Models.Modeler;
 using Inject.Modules.Infrastructure;
 using Inject.Modules.Infrastructure.Integration;
 using Inject.Modules.Explorer.Presentation;
+using Inject.Modules.Modeler.Integration;
 
 namespace Inject.Modules.Compiler.Presentation
 {
@@ -33,5 +34,6 @@ namespace Inject.Modules.Compiler.Presentation
         public override Guid ModelUid { get { return Item.Classifier.Model.Uid; } }
         public override Guid EntityUid { get { return Item.Classifier.Uid; } }
         public override IModelClassifier Classifier { get { return Item.Classifier; } }
+        protected override Inject.Modules.Infrastructure.Integration.IElementDescriptor CreateDescriptor() { return new PropertyDescriptor(Item); }
     }
 }

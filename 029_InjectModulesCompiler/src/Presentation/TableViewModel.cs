@@ -5,6 +5,7 @@ using Framework.Presentation;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Modules.Infrastructure.Integration;
+using Inject.Modules.Modeler.Integration;
 
 namespace Inject.Modules.Compiler.Presentation
 {
@@ -37,5 +38,6 @@ namespace Inject.Modules.Compiler.Presentation
         /// </summary>
         public Guid PropertyUid { get { return Guid.Empty; } }
         public IModelClassifier Classifier { get { return Item; } }
+        protected override Inject.Modules.Infrastructure.Integration.IElementDescriptor CreateDescriptor() { return new TableDescriptor(Item); }
     }
 }

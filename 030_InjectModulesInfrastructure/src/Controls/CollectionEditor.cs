@@ -13,7 +13,8 @@ namespace Inject.Modules.Infrastructure.Controls
     /// <summary>
     /// Edits a list: Items holds a working copy of ItemsSource where items are added (of a type of
     /// NewItemTypes, else of ItemsSourceType's element type), removed and moved; PersistChanges
-    /// writes Items back to ItemsSource.
+    /// writes Items back to ItemsSource. The selected item is edited in a property grid beside the
+    /// list.
     /// </summary>
     public class CollectionEditor : UserControl
     {
@@ -33,6 +34,7 @@ namespace Inject.Modules.Infrastructure.Controls
         private readonly ItemList _Items = new ItemList();
         private readonly ListBox _List = new ListBox();
         private readonly ComboBox _Types = new ComboBox { DisplayMemberPath = "Name", MinWidth = 120 };
+        private readonly Xceed.Wpf.Toolkit.PropertyGrid.PropertyGrid _Item = new Xceed.Wpf.Toolkit.PropertyGrid.PropertyGrid { MinWidth = 240 };
 
         public ObservableCollection<object> Items { get { return _Items; } }
 
@@ -42,6 +44,7 @@ namespace Inject.Modules.Infrastructure.Controls
             text.SetBinding(TextBlock.TextProperty, new Binding { Converter = new ObjectTypeToNameConverter() });
             _List.ItemTemplate = new DataTemplate { VisualTree = text };
             _List.ItemsSource = _Items;
+            _Item.SetBinding(Xceed.Wpf.Toolkit.PropertyGrid.PropertyGrid.SelectedObjectProperty, new Binding("SelectedItem") { Source = _List });
 
             var buttons = new StackPanel { Orientation = Orientation.Horizontal };
             buttons.Children.Add(_Types);
@@ -53,6 +56,8 @@ namespace Inject.Modules.Infrastructure.Controls
             var panel = new DockPanel();
             DockPanel.SetDock(buttons, Dock.Top);
             panel.Children.Add(buttons);
+            DockPanel.SetDock(_Item, Dock.Right);
+            panel.Children.Add(_Item);
             panel.Children.Add(_List);
             Content = panel;
         }
