@@ -44,6 +44,26 @@ namespace Inject.Providers.Dsv
 			}
 		}
 
+		/// <summary>
+		/// The file's single table (the one the columns page fills): its name and identifier, which
+		/// name the classifier built from it.
+		/// </summary>
+		public string TableName
+		{
+			get { var entities = ((FileConnection)Item).Source.Entities; return entities.Count == 0 ? null : entities[0].Name; }
+			set
+			{
+				var entities = ((FileConnection)Item).Source.Entities;
+				if (entities.Count == 0)
+					entities.Add(new DataEntity());
+				if (entities[0].Name == value) return;
+				entities[0].Name = value;
+				entities[0].Identifier = value;
+				Dirty = true;
+				RaisePropertyChanged(() => TableName);
+			}
+		}
+
 		public bool SchemaOnFirsRow
 		{
 			get { return ((FileConnection)Item).SchemaOnFirsRow; }

@@ -45,6 +45,15 @@ namespace Inject.Providers.Dsv
 			Close();
 		}
 
+		/// <summary>
+		/// A closed window lets go of the closing event, so a later wizard's result doesn't reach it.
+		/// </summary>
+		protected override void OnClosed(EventArgs e)
+		{
+			Subscription?.Unsubscribe();
+			base.OnClosed(e);
+		}
+
 		#region IWindow implementation
 
 		/// <summary>

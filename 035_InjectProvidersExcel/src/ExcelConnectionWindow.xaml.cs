@@ -43,6 +43,15 @@ namespace Inject.Providers.Excel
 			WizardResult = dialogResult;
 			this.Close();
 		}
+
+		/// <summary>
+		/// A closed window lets go of the closing event, so a later wizard's result doesn't reach it.
+		/// </summary>
+		protected override void OnClosed(EventArgs e)
+		{
+			Subscription?.Unsubscribe();
+			base.OnClosed(e);
+		}
 		#endregion
 		#region properties
 		private WindowClosingEventSubscription Subscription

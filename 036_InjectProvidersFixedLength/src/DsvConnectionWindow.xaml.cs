@@ -43,6 +43,15 @@ namespace Inject.Providers.FixedLength
             Close();
         }
 
+        /// <summary>
+        /// A closed window lets go of the closing event, so a later wizard's result doesn't reach it.
+        /// </summary>
+        protected override void OnClosed(EventArgs e)
+        {
+            Subscription?.Unsubscribe();
+            base.OnClosed(e);
+        }
+
         #region IWindow Members
 
         object IWindow.Owner

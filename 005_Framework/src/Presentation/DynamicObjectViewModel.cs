@@ -13,7 +13,7 @@ namespace Framework.Presentation
 	/// Exposes the public properties of the wrapped entity as dynamic members, for binding and
 	/// editing.
 	/// </summary>
-	public class DynamicObjectViewModel<TEntity> : DynamicObject, IViewModel, IDisposable
+	public class DynamicObjectViewModel<TEntity> : DynamicObject, IViewModel, INotifyPropertyChanged, IDisposable
 		where TEntity : class
 	{
 		private readonly TEntity _Item;
