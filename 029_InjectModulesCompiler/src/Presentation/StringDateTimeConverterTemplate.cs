@@ -3,63 +3,35 @@ namespace Inject.Modules.Compiler.Presentation
     using System;
     using System.Collections.Generic;
     using System.Globalization;
-    using System.Linq;
     using Framework.Converters;
     using Inject.Models.Runtime;
-    using Inject.Modules.Compiler.Properties;
 
     /// <summary>
     /// Text to and from dates: the culture's date patterns and today written with the chosen one.
     /// </summary>
-    public class StringDateTimeConverterTemplate : DataPropertyConverterTriggerTemplate
+    public class StringDateTimeConverterTemplate : FormatConverterTriggerTemplate
     {
-        public IEnumerable<Tuple<string, string>> Formats { get { return GetFormats(); } }
-
-        public string NewFormat
-        {
-            get { return Format; }
-            set
-            {
-                if ((string.IsNullOrEmpty(value)) || (Formats.Count(t => t.Item2 == value) != 0)) return;
-                Format = value;
-            }
-        }
-
-        public string Result
-        {
-            get
-            {
-                try
-                {
-                    var culture = string.IsNullOrEmpty(Culture) ? CultureInfo.CurrentCulture : CultureInfo.CreateSpecificCulture(Culture);
-                    return DateTime.Now.ToString(Format, culture);
-                }
-                catch { return Resources.FormatException; }
-            }
-        }
-
         public StringDateTimeConverterTemplate(MappingElementTrigger<DataProperty, DataPropertyMapping> item, bool convertBack) : base(item, convertBack)
         {
         }
 
-        private IEnumerable<Tuple<string, string>> GetFormats()
+        protected override List<Tuple<string, string>> ListFormats()
         {
-            var formats = TypeFormatCollection.GetDateFormats(Culture);
-            var format = Format;
-            if (!string.IsNullOrEmpty(format) && formats.Count(t => t.Item1 == format) == 0) formats.Insert(0, new Tuple<string, string>(Format, Format));
-            return formats;
+            return TypeFormatCollection.GetDateFormats(Culture);
         }
 
+        protected override string Sample(CultureInfo culture)
+        {
+            return DateTime.Now.ToString(Format, culture);
+        }
+
+        /// <summary>
+        /// The date patterns are the culture's, so a culture change alters the list too.
+        /// </summary>
         protected override void RaiseCultureChanged()
         {
             RaisePropertyChanged(() => Formats);
-            RaisePropertyChanged(() => Result);
-        }
-
-        protected override void RaiseFormatChanged()
-        {
-            RaisePropertyChanged(() => Formats);
-            RaisePropertyChanged(() => Result);
+            base.RaiseCultureChanged();
         }
     }
 }
