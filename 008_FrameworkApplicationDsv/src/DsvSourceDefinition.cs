@@ -33,8 +33,8 @@ namespace Framework.Application.Dsv
 
         #region Public Properties
         /// <summary>
-        /// Creating and dropping are offered only when the data file lives in the local file
-        /// system.
+        /// Creating is offered only when the data file lives in the local file system; a file is
+        /// never dropped.
         /// </summary>
         public bool CanCreate
         {
@@ -47,7 +47,7 @@ namespace Framework.Application.Dsv
         {
             get
             {
-                return new DataFile(Source).InFileSystem;
+                return false;
             }
         }
         #endregion

@@ -62,6 +62,7 @@ namespace Inject.Providers.Dsv
 					RaisePropertyChanged(() => IsString);
 					RaisePropertyChanged(() => IsDecimal);
 
+					RaisePropertyChanged(() => Size);
 					RaisePropertyChanged(() => Precision);
 					RaisePropertyChanged(() => Scale);
 

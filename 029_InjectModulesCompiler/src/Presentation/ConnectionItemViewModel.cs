@@ -80,7 +80,8 @@ namespace Inject.Modules.Compiler.Presentation
         }
 
         /// <summary>
-        /// The window edits the connection in place; on OK its data sources are read again.
+        /// The window edits a copy of the connection; on OK the connection takes its settings and
+        /// its data sources are read again, on Cancel it stays as it was.
         /// </summary>
         private void OnModify(object parameter)
         {

@@ -30,7 +30,8 @@ using Xunit;
 namespace Eety.Tests.Runtime
 {
     /// <summary>
-    /// The delimited file plug-in with its connection dialog answered by the test.
+    /// The delimited file plug-in with its connection dialog answered by the test, over the
+    /// connection the dialog is shown for.
     /// </summary>
     [Export(typeof(IProviderServiceFactory))]
     [ExportMetadata("Id", "Dialog")]
@@ -38,12 +39,12 @@ namespace Eety.Tests.Runtime
     [ExportMetadata("Invariant", "System.Data.Dsv")]
     public sealed class DialogDsv : DsvProviderServiceFactory
     {
-        public static Func<bool> Show;
+        public static Func<IConnection, bool> Show;
 
         protected override void Build(Dictionary<Type, Func<IProviderService>> services)
         {
             base.Build(services);
-            services[typeof(IConnectionViewFactory)] = () => Fake<IConnectionViewFactory>.Of(m => Fake<IConnectionView>.Of(v => v == "Show" ? (object)Show() : null));
+            services[typeof(IConnectionViewFactory)] = () => Fake<IConnectionViewFactory>.Of((m, a) => Fake<IConnectionView>.Of(v => v == "Show" ? (object)Show((IConnection)a[0]) : null));
         }
     }
 

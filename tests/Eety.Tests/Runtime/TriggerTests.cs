@@ -169,7 +169,7 @@ namespace Eety.Tests.Runtime
                 input.Source.Triggers.Add(connection);
                 var phase = engine.Phase<ExtractPhase>(input);
                 var shown = 0;
-                DialogDsv.Show = () =>
+                DialogDsv.Show = c =>
                 {
                     if (++shown == 2)
                         File.WriteAllText(csv, "Id\r\n7\r\n");

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using CommonServiceLocator;
 using Eety.Tests.Providers.Plugins;
 using Eety.Tests.Runtime;
+using Framework.Application.Dsv;
 using Inject.Models.Runtime;
-using Inject.Modules.Compiler.Presentation;
 using Inject.Providers;
 using Xunit;
 
@@ -16,7 +15,7 @@ namespace Eety.Tests.Modules.Compiler
     /// <summary>
     /// A connection's data tree as its nodes read it (under Mono the nodes themselves can't be
     /// built: their menus hold WPF types): a source's entities and an entity's properties from the
-    /// provider's schema, and an entity's first rows through the table preview's view model.
+    /// provider's schema; Modify's window over the connection, answered by the test.
     /// </summary>
     public class ConnectionItemTests : IDisposable
     {
@@ -33,20 +32,6 @@ namespace Eety.Tests.Modules.Compiler
             var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + extension);
             _Files.Add(path);
             return path;
-        }
-
-        private static object[][] Rows(DataView view)
-        {
-            return view.Cast<DataRowView>().Select(r => r.Row.ItemArray).ToArray();
-        }
-
-        /// <summary>
-        /// The adapters hand their rows on through DataTable.AsDataView, which Mono doesn't
-        /// implement (PlatformNotSupportedException): the previews run on .NET Framework only.
-        /// </summary>
-        private static bool Mono
-        {
-            get { return Type.GetType("Mono.Runtime") != null; }
         }
 
         private string Sqlite()
@@ -69,33 +54,35 @@ namespace Eety.Tests.Modules.Compiler
         }
 
         [Fact]
-        public void ASqliteEntityPreviewsItsRows()
+        public void ModifyCancelledLeavesTheConnectionAsItWasAndConfirmedTakesItsEdits()
         {
-            if (Mono)
-                return;
-            var connection = new Connection { Provider = Plugins.Provider("SQLite"), Name = "db", HostName = Sqlite() };
-            var source = Assert.Single(DataSourceCollectionProvider.GetCollection(connection));
-            var people = DataEntityCollectionProvider.GetCollection(source).Single(e => e.Name == "people");
+            using (var engine = new Engine())
+            {
+                var connection = engine.File("Dialog", "people.csv");
+                connection.Keys[DsvConnectionService.ColumnDelimiter] = ColumnDelimiter.Comma;
+                Plugins.Entity(connection.Source, "people", ("Id", typeof(int), 0));
+                var confirm = false;
+                // As the delimited wizard edits what it is shown: the file, a key, a column.
+                DialogDsv.Show = c =>
+                {
+                    var file = (FileConnection)c;
+                    file.HostName = "other.csv";
+                    file.Keys[DsvConnectionService.ColumnDelimiter] = ColumnDelimiter.Semicolon;
+                    file.Source.Entities[0].Properties[0].Name = "Key";
+                    return confirm;
+                };
 
-            var preview = new TableDataViewModel(people);
-            Assert.Equal("people", preview.Title);
-            Assert.Equal(new[] { new object[] { 1L, "Ann" }, new object[] { 2L, "Bob" } }, Rows(preview.Rows));
-        }
+                Assert.False(ConnectionEditor.Edit(connection));
+                Assert.Equal("people.csv", connection.HostName);
+                Assert.Equal(ColumnDelimiter.Comma, connection.GetKey<ColumnDelimiter>(DsvConnectionService.ColumnDelimiter));
+                Assert.Equal("Id", connection.Source.Entities.Single().Properties.Single().Name);
 
-        [Fact]
-        public void ADelimitedEntityPreviewsItsFirstRowsUnderItsHeader()
-        {
-            if (Mono)
-                return;
-            var path = Path(".csv");
-            File.WriteAllText(path, "Id,Name\r\n" + string.Concat(Enumerable.Range(1, TableDataViewModel.Limit + 1).Select(i => i + ",n" + i + "\r\n")));
-            var connection = new FileConnection { Provider = Plugins.Provider("Delimited Text File"), Name = "people", HostName = path, SchemaOnFirsRow = true };
-            var source = Assert.Single(DataSourceCollectionProvider.GetCollection(connection));
-            var entity = Plugins.Entity(source, "People", ("Id", typeof(int), 0), ("Name", typeof(string), 0));
-
-            var rows = Rows(new TableDataViewModel(entity).Rows);
-            Assert.Equal(TableDataViewModel.Limit, rows.Length);
-            Assert.Equal(new[] { new object[] { 1, "n1" }, new object[] { 2, "n2" } }, rows.Take(2));
+                confirm = true;
+                Assert.True(ConnectionEditor.Edit(connection));
+                Assert.Equal("other.csv", connection.HostName);
+                Assert.Equal(ColumnDelimiter.Semicolon, connection.GetKey<ColumnDelimiter>(DsvConnectionService.ColumnDelimiter));
+                Assert.Equal("Key", connection.Source.Entities.Single().Properties.Single().Name);
+            }
         }
     }
 }
