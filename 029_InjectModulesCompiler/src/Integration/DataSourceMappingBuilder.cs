@@ -16,6 +16,10 @@ namespace Inject.Modules.Compiler.Integration
         // Data mapping
         public static DataSourceMapping Build(DataMapping parent, Model model, DataSource source)
         {
+            // The data tree reads an entity's columns only when its node opens, so the schema is
+            // read first, as Refresh does.
+            DataSourceSchemaProvider.GetSchema(source);
+
             var mapping = DataSourceMappingFactory.Create(parent, model, source);
 
             // Classifiers are matched to entities by trimmed, case-insensitive name; two entities

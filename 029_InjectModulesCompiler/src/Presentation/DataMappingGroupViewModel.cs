@@ -21,7 +21,7 @@ namespace Inject.Modules.Compiler.Presentation
 	public class DataMappingGroupViewModel : SolutionTreeViewItemModel<Application>, IApplicationViewModel
 	{
 		#region Fields
-		private readonly DelegateCommand<int?> _AddMappingCommand;
+		private readonly DelegateCommand<MappingType?> _AddMappingCommand;
 		private readonly DelegateCommand<object> _ImportMappingCommand;
 		#endregion
 		#region Properties
@@ -43,8 +43,8 @@ namespace Inject.Modules.Compiler.Presentation
 		public DataMappingGroupViewModel(Application item, ITreeViewItemModel parent)
 			: base(item, parent)
 		{
-			// The parameter is int? because the menu items pass a MappingType; null does nothing.
-			_AddMappingCommand = new DelegateCommand<int?>(OnAddMapping, (i) => true);
+			// The menu items pass a MappingType; null does nothing.
+			_AddMappingCommand = new DelegateCommand<MappingType?>(OnAddMapping, (i) => true);
 			_ImportMappingCommand = new DelegateCommand<object>(OnImportMapping, (o) => true);
 
 			Expanded = true;
@@ -87,7 +87,7 @@ namespace Inject.Modules.Compiler.Presentation
 
 			base.BuildContextMenu();
 		}
-		private void OnAddMapping(int? parameter)
+		private void OnAddMapping(MappingType? parameter)
 		{
 			if (parameter != null)
 			{

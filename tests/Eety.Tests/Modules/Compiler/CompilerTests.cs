@@ -107,6 +107,21 @@ namespace Eety.Tests.Modules.Compiler
         }
 
         [Fact]
+        public void AWholeSourceMappedAsTheDataTreeListsItMapsItsColumns()
+        {
+            foreach (var entity in Schema(_Source).Entities)
+                ClassifierFactory.Create(entity);
+            var connection = new Connection { Name = "target", HostName = _Target };
+            _Application.Providers[0].Connections.Add(connection);
+            // As the data source's node lists its entities; an entity's columns are read when its node opens.
+            var source = DataSourceCollectionProvider.GetCollection(connection).Single(s => s.Name == "main");
+            DataEntityCollectionProvider.GetCollection(source);
+
+            var mapping = DataSourceMappingBuilder.Build(DataMappingFactory.Create(_Application, MappingType.Load), _Application.Model, source);
+            Assert.Equal(new[] { "customer:2", "orders:3" }, mapping.Entities.Select(e => e.EntityName + ":" + e.Properties.Count).OrderBy(n => n));
+        }
+
+        [Fact]
         public void ANewSolutionsModelIsBuiltAndRebuiltFromASchema()
         {
             Assert.True(ServiceLocator.Current.GetInstance<ISingletonContainer>().TryResolve<CurrentObjectContext>(false));
