@@ -78,9 +78,9 @@ namespace Framework.Presentation
             _MoveToLastCommand = new DelegateCommand<object>(OnMoveToLast, CanMoveForward);
             _MoveToPreviousCommand = new DelegateCommand<object>(OnMoveToPrevious, CanMoveBackward);
             _MoveToNextCommand = new DelegateCommand<object>(OnMoveToNext, CanMoveForward);
-            // SelectedItem is derived from the view's current item, so its change is raised
-            // whenever the view moves.
-            _DataView.CurrentChanged += (_, __) => RaisePropertyChanged(() => SelectedItem);
+            // SelectedItem is derived from the view's current item, so its change is raised, and
+            // the commands that act on it are asked again, whenever the view moves.
+            _DataView.CurrentChanged += (_, __) => { RaisePropertyChanged(() => SelectedItem); UpdateCommandExecutionStatus(); };
         }
 
         public ListViewModel(bool readOnly, Func<ListViewModel<TEntity>, IListViewItemModel<TEntity>> factoryDelegate)

@@ -63,7 +63,7 @@ namespace Inject.Modules.Compiler.Presentation
 			foreach (var source in _Mapping.Sources)
 			{
 				var sourceNode = new DataMappingTreeViewItemModel<DataSource, DataSourceMapping>(source, null, _Mapping, s => s.SourceName,
-					s => s.ModelUid == Model.Uid, (s, f) => s.Entities.Any(e => Satisfy(e, f)), RemapCommand,
+					s => s.ModelUid == Model.Uid, (s, f) => f.ModelUid == Guid.Empty && f.EntityName == null || s.Entities.Any(e => Satisfy(e, f)), RemapCommand,
 					new DataSourceMappingTriggerFactoryCollectionFactory(), f => new DataSourceMappingTrigger(f));
 				if (!sourceNode.Satisfy(filter))
 					continue;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Framework.Application.Infrastructure;
 using Framework.Collections;
+using Framework.Converters;
 using Framework.Presentation;
 
 namespace Inject.Modules.Compiler.Presentation
@@ -34,10 +35,12 @@ namespace Inject.Modules.Compiler.Presentation
         public object Value
         {
             get { return Item.Key; }
-            // A value equal to the current key, or to a key already used by another entry, is
-            // ignored without error and the key is left unchanged.
+            // The value is read as the target type, which the run compares. A value equal to the
+            // current key, or to a key already used by another entry, is ignored without error and
+            // the key is left unchanged.
             set
             {
+                value = TypeChangeHelper.ChangeType(value, TargetType);
                 if (!Equals(Item.Key, value) && !Collection.Any(v => Equals(v.Key, value)))
                     Item.Key = value;
             }

@@ -1,6 +1,7 @@
 using System;
 using Framework.Application.Infrastructure;
 using Framework.Collections;
+using Framework.Converters;
 using Framework.Presentation;
 
 namespace Inject.Modules.Compiler.Presentation
@@ -30,7 +31,8 @@ namespace Inject.Modules.Compiler.Presentation
         public object Value
         {
             get { return Item.Value; }
-            set { Item.Value = value; }
+            // The value is read as the target type, the type the run writes.
+            set { Item.Value = TypeChangeHelper.ChangeType(value, TargetType); }
         }
         #endregion
     }

@@ -107,6 +107,26 @@ namespace Eety.Tests.Modules.Compiler
         }
 
         [Fact]
+        public void ASourceMappingEmptiedOfItsEntitiesStaysInTheTreeUnfilteredAndIsRemoved()
+        {
+            using (var engine = new Engine())
+            {
+                Register();
+                var people = engine.Class("Person", ("id", DataType.Integer));
+                var mapping = engine.Map(engine.File(Engine.Dsv, engine.Path(".csv")), people, "people").Source.Mapping;
+                var tree = new DataMappingTreeViewModel(mapping, new ModelTreeViewModel(engine.Model), Fake<ITreeViewModel>.Of(m => null), () => new DataMappingFilter());
+
+                tree.SelectedItem = Assert.Single(Assert.Single(tree.Items).Children);
+                tree.RemoveCommand.Execute(null);
+                tree.SelectedItem = Assert.Single(tree.Items);
+                tree.RemoveCommand.Execute(null);
+
+                Assert.Empty(mapping.Sources);
+                Assert.Empty(tree.Items);
+            }
+        }
+
+        [Fact]
         public void ATriggerIsAddedAndRemovedThroughAPhaseAndOneOfferedOnceStaysOfferedOnce()
         {
             using (var engine = new Engine())

@@ -7,10 +7,13 @@ using System.Threading.Tasks;
 using CommonServiceLocator;
 using Eety.Tests.Runtime;
 using Framework.Application.Data;
+using Framework.Collections;
+using Framework.Validation;
 using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Models.Runtime;
 using Inject.Modules.Compiler.Presentation;
+using Inject.Modules.Infrastructure;
 using Inject.Runtime;
 using Unity;
 using Xunit;
@@ -74,6 +77,26 @@ namespace Eety.Tests.Modules.Compiler
             editor.Value = 3;
 
             Assert.Equal(new DateTime(2001, 2, 2), Run(phase, events, new object[] { 1, new DateTime(2001, 1, 30) })[1]);
+        }
+
+        [Fact]
+        public void AValueSwitchTypedInItsEditorOnAnIntegerPropertyReplacesTheValueInTheRun()
+        {
+            var sales = _Engine.Class("Sale", ("Id", DataType.Integer), ("Grade", DataType.Integer));
+            var phase = _Engine.Phase<TransformPhase>();
+            var operation = Engine.Transform(phase, sales.Properties[1], new PropertyValueSwitchTransformFactory());
+            // A row as the editor's list adds it to the operation's map (the list itself is a WPF
+            // collection view), with the text the grid's cells hand on.
+            ServiceLocator.Current.GetInstance<IUnityContainer>().RegisterType<IValidationFactory, ValidationFactory>();
+            var values = new KeyValueCollection<object, object>();
+            operation.Arguments[PropertyValueSwitchTransformFactory.Values] = values;
+            var item = new KeyValue<object, object>();
+            values.Add(item);
+            var row = new PropertyValueSwitchViewModel(typeof(int), values, item);
+            row.Key.Value = "1";
+            row.Value.Value = "100";
+
+            Assert.Equal(100, Run(phase, sales, new object[] { 1, 1 })[1]);
         }
 
         [Fact]
