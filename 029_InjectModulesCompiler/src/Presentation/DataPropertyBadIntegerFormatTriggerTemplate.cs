@@ -131,8 +131,9 @@ namespace Inject.Modules.Compiler.Presentation
 
         private NumberStyles? Style
         {
-            // A null "Format" means no style is chosen, so every style flag reads false.
-            get { return (NumberStyles?)Item.Arguments["Format"]; }
+            // A null "Format" means no style is chosen, so every style flag reads false; a reopened
+            // solution holds the style as its number.
+            get { var format = Item.Arguments["Format"]; return format == null ? (NumberStyles?)null : (NumberStyles)Convert.ToInt32(format); }
         }
 
         #endregion

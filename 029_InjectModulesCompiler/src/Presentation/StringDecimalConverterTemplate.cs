@@ -65,13 +65,15 @@ namespace Inject.Modules.Compiler.Presentation
 		#region Private ############################################################
 
 			/// <summary>
-			/// Null means no format is stored; the argument must hold null or a NumberStyles value.
+			/// Null means no format is stored; the argument holds null, a NumberStyles value or, in a
+			/// reopened solution, its number.
 			/// </summary>
 			private NumberStyles? Style
 			{
 				get
 				{
-					return (NumberStyles?)Item.Arguments["Format"];
+					var format = Item.Arguments["Format"];
+					return format == null ? (NumberStyles?)null : (NumberStyles)System.Convert.ToInt32(format);
 				}
 			}
 

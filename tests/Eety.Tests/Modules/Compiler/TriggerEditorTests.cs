@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
+using System.Linq;
 using CommonServiceLocator;
 using Eety.Tests.Runtime;
 using Framework.Application.Data;
@@ -60,6 +61,20 @@ namespace Eety.Tests.Modules.Compiler
                 var template = Assert.IsType<StringDecimalConverterTemplate>((object)((dynamic)node).Template);
                 Assert.Equal(new[] { typeof(string), typeof(decimal) }, new[] { template.SourceType, template.TargetType });
                 Assert.IsType<DecimalStringConverterTemplate>(load.Template);
+            }
+        }
+
+        [Fact]
+        public void ANumberStyleChosenInItsEditorIsCheckedAgainInTheReopenedSolution()
+        {
+            using (var engine = Join())
+            {
+                var entity = engine.Map(engine.Sqlite(engine.Path(".sqlite")), engine.Class("Item", ("Id", DataType.Integer), ("Value", DataType.Decimal)), "item");
+                ((DataPropertyBadDecimalFormatTriggerTemplate)Engine.Trigger(entity, 1, new DataPropertyBadDecimalFormatTriggerFactory()).Template).Currency = true;
+
+                Engine.Open(() => new SolutionFileService().Load(engine.Save()));
+                var trigger = SolutionLocator.Resolve().Application.Mappings.Single().Sources.Single().Entities.Single().Properties[1].Triggers.Single();
+                Assert.True(((DataPropertyBadDecimalFormatTriggerTemplate)trigger.Template).Currency);
             }
         }
 
