@@ -109,7 +109,7 @@ namespace Inject.Modules.Modeler.Controls
 					{
 						// Only indices are passed, so the element's list must keep the editor's
 						// order; moving the third item to the top gives 2 and 0.
-						this.Descriptor.Move(e.OldStartingIndex, e.NewStartingIndex);
+						this.Descriptor.MoveOperation(e.OldStartingIndex, e.NewStartingIndex);
 					} break;
 			}
 		}

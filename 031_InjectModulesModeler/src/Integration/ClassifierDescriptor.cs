@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using Framework.Integration;
+using Inject.Models;
 using Inject.Models.Modeler;
 using Inject.Modules.Modeler.Controls;
 
@@ -91,12 +94,24 @@ namespace Inject.Modules.Modeler.Integration
             }
         }
         /// <summary>
-        /// Indexes refer to the whole model's association list, not the filtered list shown for
-        /// this classifier, so they line up only when every association comes from this classifier.
+        /// Indexes are positions in this classifier's associations as its dialog lists them; the
+        /// association takes the model position of the one whose place it takes.
         /// </summary>
         public void Move(int oldIndex, int newIndex)
         {
-            Item.Model.Associations.Move(oldIndex, newIndex);
+            Move(Item.Model.Associations, BuildAssociations().Select(a => a.Uid).ToList(), oldIndex, newIndex);
+        }
+        /// <summary>
+        /// The same for this classifier's operations, as their dialog lists them.
+        /// </summary>
+        public void MoveOperation(int oldIndex, int newIndex)
+        {
+            Move(Item.Model.Operations, BuildOperations().Select(o => o.Uid).ToList(), oldIndex, newIndex);
+        }
+        private static void Move<T>(ObservableCollection<T> list, IList<Guid> uids, int oldIndex, int newIndex) where T : IElement
+        {
+            Func<Guid, int> position = uid => list.IndexOf(list.Single(e => e.Uid == uid));
+            list.Move(position(uids[oldIndex]), position(uids[newIndex]));
         }
     }
 }

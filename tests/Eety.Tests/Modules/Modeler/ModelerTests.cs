@@ -113,6 +113,29 @@ namespace Eety.Tests.Modules.Modeler
         }
 
         [Fact]
+        public void UpAndDownInAClassifiersDialogsMoveItsOwnAssociationsAndOperations()
+        {
+            var first = Add("First", "Id*");
+            var second = Add("Second", "Id*");
+            var descriptor = new ClassifierDescriptor(second);
+            new AssociationDescriptor().SetFrom(first);
+            descriptor.SetFrom(new AssociationDescriptor());
+            descriptor.SetFrom(new AssociationDescriptor());
+            new AggregationDescriptor().SetFrom(first);
+            descriptor.SetFrom(new AggregationDescriptor());
+            descriptor.SetFrom(new UnpivotDescriptor());
+            var associations = _Model.Associations.Select(a => a.Uid).ToList();
+            var operations = _Model.Operations.Select(o => o.Uid).ToList();
+
+            // Up on the second entry of the second classifier's lists, as the dialogs pass it.
+            descriptor.Move(1, 0);
+            descriptor.MoveOperation(1, 0);
+
+            Assert.Equal(new[] { associations[0], associations[2], associations[1] }, _Model.Associations.Select(a => a.Uid));
+            Assert.Equal(new[] { operations[0], operations[2], operations[1] }, _Model.Operations.Select(o => o.Uid));
+        }
+
+        [Fact]
         public void AggregationHoldsOneAggregatePerTargetKeyOrCountsAll()
         {
             var sale = Add("Sale", "Id*", "Amount");
