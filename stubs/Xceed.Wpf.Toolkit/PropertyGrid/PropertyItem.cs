@@ -1,5 +1,6 @@
 // Stand-in for the Xceed WPF toolkit's property grid item: one property of Instance, whose
-// Value is read from and written back to that object.
+// Value is read from and written back to that object, and read again when the object raises a
+// change of that property.
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -17,6 +18,13 @@ namespace Xceed.Wpf.Toolkit.PropertyGrid
             Instance = instance;
             PropertyDescriptor = propertyDescriptor;
             Value = propertyDescriptor.GetValue(instance);
+            if (instance is INotifyPropertyChanged notifying)
+                PropertyChangedEventManager.AddHandler(notifying, OnInstanceChanged, propertyDescriptor.Name);
+        }
+
+        private void OnInstanceChanged(object sender, PropertyChangedEventArgs e)
+        {
+            Value = PropertyDescriptor.GetValue(Instance);
         }
 
         public object Instance { get; }
