@@ -71,7 +71,7 @@ namespace Ellerio.Eety.Console
                 new ContainerControlledLifetimeManager());
             Container.RegisterType<ILoggingService, Log4NetService>(
                 new ContainerControlledLifetimeManager());
-            // Register all components exported by the dlls of the current folder.
+            // Register all components exported by the dlls of the program folder.
             RegisterComposition();
             // Resolve singletons required by the program.
             ResolveSingletons();
@@ -101,13 +101,12 @@ namespace Ellerio.Eety.Console
         #region Methods (3) 
         #region Private Methods (3) 
 
-        // Register all types exported by the dlls of the current folder, usually plugins.
+        // Register all types exported by the dlls of the program folder, usually plugins.
         private void RegisterComposition()
         {
-            // Parts come from every assembly in the working folder, which is not always the
-            // program folder.
+            // Parts come from every assembly in the program folder, not the working folder.
             var catalog = new AggregateCatalog();
-            catalog.Catalogs.Add(new DirectoryCatalog(@"."));
+            catalog.Catalogs.Add(new DirectoryCatalog(System.AppDomain.CurrentDomain.BaseDirectory));
             var container = new CompositionContainer(catalog);
             // ComposeParts fills the imports of each resolved locator in place, so later resolves
             // of these singletons see the plug-in exports.
