@@ -55,8 +55,8 @@ namespace Framework.Application.Oracle
 						{
 							enumeration.Servers.Add(new Server()
 							{
-								Name     = dr.Field<string>("InstanceName"),
-								Instance = dr.Field<string>("ServerName"),
+								Name     = dr.Field<string>("ServerName"),
+								Instance = dr.Field<string>("InstanceName"),
 								Service  = dr.Field<string>("ServiceName"),
 								Protocol = dr.Field<string>("Protocol"),
 								Port     = dr.Field<string>("Port")
