@@ -26,16 +26,16 @@ namespace Framework.Application.Oracle
 			StringBuilder buffer = new StringBuilder("BEGIN ");
 			foreach(IDataAssociation association in entity.GetAssociations())
 			{
-				buffer.AppendFormat("ALTER TABLE {0} DISABLE CONSTRAINT {1};", Formatter.Names.Format(entity), association.Identifier);
+				buffer.AppendFormat("EXECUTE IMMEDIATE 'ALTER TABLE {0} DISABLE CONSTRAINT {1}';", Formatter.Names.Format(entity), association.Identifier);
 			}
 
-			buffer.AppendFormat("TRUNCATE TABLE {0};", Formatter.Names.Format(entity));
+			buffer.AppendFormat("EXECUTE IMMEDIATE 'TRUNCATE TABLE {0}';", Formatter.Names.Format(entity));
 
 			foreach(IDataAssociation association in entity.GetAssociations())
 			{
-				buffer.AppendFormat("ALTER TABLE {0} ENABLE CONSTRAINT {1};", Formatter.Names.Format(entity), association.Identifier);
+				buffer.AppendFormat("EXECUTE IMMEDIATE 'ALTER TABLE {0} ENABLE CONSTRAINT {1}';", Formatter.Names.Format(entity), association.Identifier);
 			}
-			buffer.Append(" END");
+			buffer.Append(" END;");
 			return buffer.ToString();
 		}
 	}
