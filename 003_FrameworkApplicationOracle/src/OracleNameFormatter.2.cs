@@ -43,11 +43,10 @@ namespace Framework.Application.Oracle
             // Char and VarChar become VarChar2, and Real, Float and Double become Number.
             if (type == "Char" || type == "VarChar") type = "VarChar2";
             if (type == "Real" || type == "Float" || type == "Double") type = "Number";
-            // Only VarChar2 and VarRaw keep a size, and it is written after a space with no
-            // parentheses. ("Char", 10) gives "VARCHAR2 10", while ("Int", 4) gives "INT" because
-            // Trim drops the trailing space.
+            // Only VarChar2 and VarRaw keep a size, and it is written in parentheses.
+            // ("Char", 10) gives "VARCHAR2(10)", while ("Int", 4) gives "INT".
             if (type != "VarChar2" && type != "VarRaw") size = null;
-            return string.Format(CultureInfo.CurrentCulture, "{0} {1}", type.ToUpper(CultureInfo.InvariantCulture), size).Trim();
+            return size.HasValue ? string.Format(CultureInfo.CurrentCulture, "{0}({1})", type.ToUpper(CultureInfo.InvariantCulture), size) : type.ToUpper(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -63,7 +62,8 @@ namespace Framework.Application.Oracle
             switch (type.Name)
             {
                 case "DateTime":
-                    return string.Format(CultureInfo.CurrentCulture, "{0}", value);
+                case "Guid":
+                    return string.Format(CultureInfo.CurrentCulture, "'{0}'", value);
                 case "Boolean":
                     // Only the exact lower-case "true" gives 1; "True" or anything else gives 0.
                     return string.Format(CultureInfo.CurrentCulture, "{0}", (value == "true") ? 1 : 0);
@@ -71,7 +71,6 @@ namespace Framework.Application.Oracle
                 case "Int32":
                 case "Int64":
                 case "Long":
-                case "Guid":
                 case "Decimal":
                 case "Double":
                 case "Currency":
