@@ -275,9 +275,13 @@ namespace Framework.Application.Oracle
         protected override DataTable GetSchema(IDataEntity table, string collectionName)
         {
             // The owner restriction is the connection's user name, not the data source name used
-            // by the SQL queries. The null leaves the third restriction open.
+            // by the SQL queries. The nulls leave the other restrictions open; index columns take
+            // the table name as their fourth restriction.
+            string owner = table.GetDataSource().GetConnection().UserName;
             return GetSchema(table.GetDataSource(), collectionName, 
-                new string[] { table.GetDataSource().GetConnection().UserName, table.Name, null });
+                collectionName == "IndexColumns"
+                    ? new string[] { owner, null, null, table.Name, null }
+                    : new string[] { owner, table.Name, null });
         }
     }
 }
