@@ -69,7 +69,7 @@ namespace Framework.Presentation
 
         public PropertyDescriptorCollection GetProperties(Attribute[] attributes)
         {
-            return TypeDescriptor.GetProperties(this, attributes);
+            return TypeDescriptor.GetProperties(this, attributes, true);
         }
 
         public PropertyDescriptorCollection GetProperties()
