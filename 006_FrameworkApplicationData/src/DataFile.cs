@@ -80,7 +80,7 @@ namespace Framework.Application.Data
 
         private bool IsInFileSystem(string filePath)
         {
-            return !(filePath.StartsWith("http://") || filePath.StartsWith("ftp://"));
+            return !(filePath.StartsWith("http://") || filePath.StartsWith("https://") || filePath.StartsWith("ftp://"));
         }
 
         private bool CheckIfExists(string filePath)
