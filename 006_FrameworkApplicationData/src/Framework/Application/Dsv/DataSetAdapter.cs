@@ -97,6 +97,28 @@ namespace Framework.Application.Dsv
             return where.ToString();
         }
 
+        private System.Data.DataRow FindRow(System.Data.DataTable table, IItem item)
+        {
+            var properties = Entity.GetProperties();
+            Guid[] keys = Entity.GetKey().Keys;
+
+            foreach (System.Data.DataRow row in table.Rows)
+            {
+                if (row.RowState == System.Data.DataRowState.Deleted) continue;
+
+                bool match = true;
+                foreach (Guid key in keys)
+                {
+                    IDataProperty property = properties.Single(p => p.PropertyUid == key);
+                    if (!object.Equals(row[property.Name], item[key])) { match = false; break; }
+                }
+
+                if (match) return row;
+            }
+
+            return null;
+        }
+
         protected override void DoInsert(System.Collections.Generic.ICollection<IItem> items)
         {
             // Needs both a connection scope and a transaction scope open on this thread.
@@ -138,9 +160,9 @@ namespace Framework.Application.Dsv
             {
                 Entity.RaiseTriggers(TriggerTask.Update, TriggerEvent.Before, this, item);
 
-                // Appends a row and does not locate an existing one, so the table keeps every
-                // version of an item.
-                var row = table.NewRow(); table.Rows.Add(row);
+                // Locates the existing row by key, and appends a row only when none matches.
+                var row = this.FindRow(table, item);
+                if (row == null) { row = table.NewRow(); table.Rows.Add(row); }
 
                 foreach (var property in Entity.GetProperties())
                 {
@@ -164,17 +186,19 @@ namespace Framework.Application.Dsv
             {
                 Entity.RaiseTriggers(TriggerTask.Delete, TriggerEvent.Before, this, item);
 
-                // Appends a row built from the item's values and does not remove any rows.
-                var row = table.NewRow(); table.Rows.Add(row);
+                // Locates the row matching the item's key; it is removed after the property triggers.
+                var row = this.FindRow(table, item);
 
                 foreach (var property in Entity.GetProperties())
                 {
                     property.RaiseTriggers(TriggerTask.Delete, TriggerEvent.Before, this, item);
 
-                    row[property.Name] = item[property.PropertyUid];
+                    if (row != null) row[property.Name] = item[property.PropertyUid];
 
                     property.RaiseTriggers(TriggerTask.Delete, TriggerEvent.After, this, item);
                 }
+
+                if (row != null) table.Rows.Remove(row);
 
                 Entity.RaiseTriggers(TriggerTask.Delete, TriggerEvent.After, this, item);
             }
