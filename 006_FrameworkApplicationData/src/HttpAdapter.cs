@@ -48,8 +48,9 @@ namespace Framework.Application.Data
             request.Timeout = this.Timeout;
             request.UserAgent = this.UserAgent;
             request.UseDefaultCredentials = true;
-            // Fails with NullReferenceException when the request has no proxy.
-            request.Proxy.Credentials = request.Credentials;
+            // Proxy credentials are set only when the request has a proxy.
+            if (request.Proxy != null)
+                request.Proxy.Credentials = request.Credentials;
 
             return request;
         }
@@ -70,6 +71,7 @@ namespace Framework.Application.Data
                     // With no response, for example after a timeout or DNS failure, this throws,
                     // and the outer catch returns false.
                     HttpStatusCode status = ((HttpWebResponse) e.Response).StatusCode;
+                    e.Response.Close();
 
                     // Some servers reject HEAD with 405, so the check is retried once with GET.
                     if (status == HttpStatusCode.MethodNotAllowed)
