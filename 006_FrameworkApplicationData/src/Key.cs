@@ -57,8 +57,11 @@ namespace Framework.Application.Data
         {
             if (other == null)
                 return false;
-            // Two keys are equal exactly when their cached hashes match.
-            return other.GetHashCode() == GetHashCode();
+            // Two keys are equal when their cached hashes and their key values match.
+            var key = other as Key;
+            if (ReferenceEquals(key, null))
+                return false;
+            return key.GetHashCode() == GetHashCode() && Values.SequenceEqual(key.Values);
         }
 
         public override Int32 GetHashCode()
