@@ -5,7 +5,7 @@ namespace Framework.Application.Data
 {
     /// <summary>
     /// Resolves a connection's schema location. Relative local paths are taken against the
-    /// application's directory, and http/ftp URLs are left unchanged.
+    /// application's directory, and http(s)/ftp URLs are left unchanged.
     /// </summary>
     public sealed class SchemaFile
     {
@@ -77,7 +77,7 @@ namespace Framework.Application.Data
 
         private bool IsInFileSystem(string filePath)
         {
-            return !(filePath.StartsWith("http://") || filePath.StartsWith("ftp://"));
+            return !(filePath.StartsWith("http://") || filePath.StartsWith("https://") || filePath.StartsWith("ftp://"));
         }
 
         private bool CheckIfExists(string filePath)
