@@ -42,6 +42,8 @@ namespace Framework.Application.Data
         public TriggerCollection(TriggerCollection<TTarget> original)
             : this(original.Target)
         {
+            foreach (var trigger in original)
+                Add(trigger);
         }
 
         /// <summary>
