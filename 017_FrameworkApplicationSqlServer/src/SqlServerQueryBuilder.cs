@@ -25,5 +25,14 @@ namespace Framework.Application.SqlServer
             if (property.AutoIncrement)
                 builder.Append(" IDENTITY(1,1)");
         }
+
+        /// <summary>
+        /// Binary columns hold any length; a bare VARBINARY would hold one byte.
+        /// </summary>
+        protected override string GetTypeString(ITypeInfo typeInfo)
+        {
+            var type = base.GetTypeString(typeInfo);
+            return type == "VARBINARY" ? "VARBINARY(MAX)" : type;
+        }
     }
 }

@@ -91,10 +91,7 @@ namespace Framework.Application.Data
             int numberOfColumns = colMembers.Count;
 
             builder.AppendFormat("ALTER TABLE {0} ", Names.Format(entity));
-            // Parentheses are added only for two or more columns; a single column gives "ALTER
-            // TABLE t ADD c INT NULL;".
-            if(numberOfColumns > 1)
-                builder.Append("(");
+            // A single column gives "ALTER TABLE t ADD c INT NULL;".
 
             for (int j = 0; j < numberOfColumns; j++)
             {
@@ -111,8 +108,6 @@ namespace Framework.Application.Data
                 if (j < numberOfColumns - 1)
                     builder.Append(",\n");
             }
-            if(numberOfColumns > 1)
-                builder.Append(")");
 
             builder.Append(StatementEndCharacter);
             return builder.ToString();
@@ -129,9 +124,7 @@ namespace Framework.Application.Data
             int numberOfColumns = colMembers.Count;
 
             builder.AppendFormat("ALTER TABLE {0} ", Names.Format(entity));
-            // Wrapped in parentheses only when more than one column is dropped.
-            if (numberOfColumns > 1)
-                builder.Append("(");
+            // Each dropped column gets its own DROP COLUMN clause.
 
             for (int j = 0; j < numberOfColumns; j++)
             {
@@ -142,8 +135,6 @@ namespace Framework.Application.Data
                 if (j < numberOfColumns - 1)
                     builder.Append(",\n");
             }
-            if (numberOfColumns > 1)
-                builder.Append(")");
 
             builder.Append(StatementEndCharacter);
             return builder.ToString();
