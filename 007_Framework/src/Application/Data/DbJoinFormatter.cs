@@ -18,43 +18,35 @@ namespace Framework.Application.Data
         }
 
         /// <summary>
-        /// Walks compositions in order and chains consecutive ones that share a TargetName onto one
-        /// join. A change of target starts a new chain by recursion. Because the inner loop also
-        /// advances i, the outer loop moves past compositions already consumed.
+        /// Walks compositions in order. The first writes "source INNER JOIN target"; each later one
+        /// joins only its side not yet named, so compositions that share a target, or that chain
+        /// on from a table already joined, stay one join.
         /// </summary>
         private void Format(StringBuilder builder, IList<IDataComposition> compositions, int start, int count)
-        {            
+        {
+            var joined = new HashSet<string>();
             for (int i = start; i < count; ++i)
             {
                 IDataComposition composition = compositions[i];
-                Format(builder, composition, true);
-                for (int j = i + 1; j < count; ++j, ++i)
-                {
-                    IDataComposition next = compositions[j];
-                    if (composition.TargetName != next.TargetName)
-                    {
-                        // Output for the new group is appended directly after the previous join
-                        // text, with no separator added here.
-                        Format(builder, compositions, j, count);
-                        return;
-                    }
-                    Format(builder, next, false);
-                }
+                string source = NameFormatter.Format(composition.GetSource());
+                string target = NameFormatter.Format(composition.GetTarget());
+                Format(builder, composition, (joined.Count == 0) ? null : (joined.Contains(target) ? source : target));
+                joined.Add(source);
+                joined.Add(target);
             }
         }
         /// <summary>
-        /// The first composition of a group writes "source INNER JOIN target". Later ones add only
-        /// their source, joined on the same target.
+        /// With no table to join, writes "source INNER JOIN target"; else joins that table alone.
         /// </summary>
-        private void Format(StringBuilder builder, IDataComposition composition, bool leftSide)
+        private void Format(StringBuilder builder, IDataComposition composition, string joining)
         {
             IList<IDataReference> references = composition.GetReferences();
             IDataEntity source = composition.GetSource();
             IDataEntity target = composition.GetTarget();
-            if (leftSide)
+            if (joining == null)
                 builder.AppendFormat("{0} INNER JOIN {1} ON ", NameFormatter.Format(source), NameFormatter.Format(target));
             else
-                builder.AppendFormat(" INNER JOIN {0} ON ", NameFormatter.Format(source));
+                builder.AppendFormat(" INNER JOIN {0} ON ", joining);
             for (int i = 0; i < references.Count; ++i)
             {
                 IDataReference reference = references[i];
