@@ -20,7 +20,7 @@ namespace Framework.Integration.Data
         {
             object result = command.ExecuteScalar();
             if (result is T) return (T)result;
-            else if (result == DBNull.Value) return default(T);
+            else if (result == null || result == DBNull.Value) return default(T);
             throw new InvalidOperationException("Object returned was of the wrong type.");
         }
         #endregion
