@@ -143,10 +143,14 @@ namespace Framework.Application.Dsv
                 columns.Add(properties[index].Identifier);
             }
 
-            // Without append the file is rewritten, leaving only the combined header line.
+            // Only the header line is replaced; the rows after it keep their own delimiters.
+            string text = File.ReadAllText(path);
+            int end = text.IndexOfAny(new[] { '\r', '\n' });
+
             using (StreamWriter writer = new StreamWriter(path))
             {
                 writer.Write(string.Join(delimiter, columns.ToArray()));
+                writer.Write((end < 0) ? string.Empty : text.Substring(end));
 
                 writer.Flush();
                 writer.Close();
