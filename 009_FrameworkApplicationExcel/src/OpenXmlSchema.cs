@@ -111,9 +111,9 @@ namespace Framework.Application.Excel
               rows = rows.Where(r => r.RowIndex.Value > header_size).ToList();
               count = rows.Count + header_size;
 
-              // Only sheets with at least header + footer rows (+1 for a schema row) get columns.
-              // Shorter sheets yield a table with no columns.
-              if ((count - (header_size + footer_size + ((has_schema) ? 1 : 0))) >= 0)
+              // Only sheets with at least header + footer rows (+1 for a schema row), and a row past
+              // the header, get columns. Shorter sheets yield a table with no columns.
+              if (((count - (header_size + footer_size + ((has_schema) ? 1 : 0))) >= 0) && (count > header_size))
               {
                 foreach (Cell cell in rows[0].Descendants<Cell>())
                 {
@@ -147,6 +147,9 @@ namespace Framework.Application.Excel
 
                   foreach (Cell cell in row.Descendants<Cell>())
                   {
+                    if (index >= length)
+                      break;
+
                     Type existing = types[index];
                     Type current = GetCellType(cell);
 
