@@ -69,11 +69,11 @@ namespace Framework.Application.MsAccess
             {
                 // Four null restrictions list every table type in the file.
                 table = conn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[4]);
-                // Keeps only TABLE and VIEW rows. ToList collects the matches first, so deleting
+                // Keeps only TABLE and VIEW rows. ToList collects the matches first, so removing
                 // rows does not change the sequence being enumerated.
                 table.AsEnumerable()
                      .Where(r => r.Field<String>("TABLE_TYPE") != "TABLE" && r.Field<String>("TABLE_TYPE") != "VIEW")
-                     .ToList().ForEach(r => r.Delete());
+                     .ToList().ForEach(r => table.Rows.Remove(r));
             }
 
             return table;
