@@ -166,8 +166,8 @@ namespace Framework.Application.OData
                 switch (System.Type.GetTypeCode(((c.Value) as System.Object).GetType()))
                 {
                     case TypeCode.Boolean:
-                        // Booleans are written as 1 or 0, not as true or false.
-                        Builder.Append(((((Boolean)(c.Value))) ? 1 : 0));
+                        // Booleans are written as the literals true or false.
+                        Builder.Append(((((Boolean)(c.Value))) ? "true" : "false"));
  
                         break;
  
