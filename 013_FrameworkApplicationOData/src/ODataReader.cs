@@ -41,20 +41,22 @@ namespace Framework.Application.OData
 
         public IEnumerator<ODataEntry> GetEnumerator()
         {
-            // The feed is fetched again each time the enumerator is obtained, but every
-            // enumeration shares the same queue.
+            // The feed is fetched again each time the enumerator is obtained, and every
+            // enumeration fills a queue of its own.
+            var queue = new BlockingCollection<ODataEntry>();
             var task = new TaskFactory(Cancellation.Token).StartNew(() =>
             {
-                new ODataFeeder(Queue).Read(Uri); }
+                new ODataFeeder(queue).Read(Uri); }
             );
 
+            using (queue)
             using (task)
             {
                 try
                 {
                     // Cancelling the token stops the wait for further items with
                     // OperationCanceledException.
-                    foreach(var item in Queue.GetConsumingEnumerable(Cancellation.Token))
+                    foreach(var item in queue.GetConsumingEnumerable(Cancellation.Token))
                     {
                         yield return item;
                     }
