@@ -108,10 +108,12 @@ namespace Framework.Application.OData
                                 // columns, or the DataRelation constructor throws.
                                 var primaryColumns = dataSet.Tables[targetEntitySet.Name].PrimaryKey;
 
-                                var dataRelationItem = new DataRelation(navProperty.Name, primaryColumns, dependentColumns);
+                                var relationName = dataSet.Relations.Contains(navProperty.Name) ? string.Format("{0}_{1}", entitySetArray.Name, navProperty.Name) : navProperty.Name;
 
-                                // Relations are named after the navigation property, so two
-                                // properties with the same name in one container collide here.
+                                var dataRelationItem = new DataRelation(relationName, primaryColumns, dependentColumns);
+
+                                // Relations are named after the navigation property; a name already
+                                // used in the container is qualified with the entity set name.
                                 dataSet.Relations.Add(dataRelationItem);
                             }                            
                         }//schemaItemArray.EntitySets
