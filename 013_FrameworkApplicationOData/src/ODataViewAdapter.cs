@@ -16,7 +16,7 @@ namespace Framework.Application.OData
         }
 
         /// <summary>
-        /// The start argument is not placed in the URI; only $top bounds the request.
+        /// The start argument is sent as $skip when positive; $top bounds the request.
         /// </summary>
         private Uri GetUri(IDataEntity entity, int start,int limit)
         {
@@ -29,6 +29,10 @@ namespace Framework.Application.OData
             }
             uri.Append(entity.Identifier);
             uri.AppendFormat("?$top={0}", limit);
+            if (start > 0)
+            {
+                uri.AppendFormat("&$skip={0}", start);
+            }
             return new System.Uri(uri.ToString());
         }
 
