@@ -54,7 +54,7 @@ namespace Framework.Application.SqlServer
                        
             if (tableSysDiagrams != null)
             {
-                tableSysDiagrams.Delete();
+                tableSchema.Rows.Remove(tableSysDiagrams);
             }
 
             return tableSchema;
