@@ -235,18 +235,16 @@ namespace Framework.Application.Xml
                         builder.AppendFormat("AND {0}=", property.Identifier);
                     }
 
-                    builder.Append("{");
                     // String and DateTime keys are placeholders wrapped in quotes; other types are
                     // inserted bare.
                     if (property.PropertyType == typeof(string) || property.PropertyType == typeof(DateTime))
                     {
-                        builder.AppendFormat("'{0}'", i);
+                        builder.AppendFormat("'{{{0}}}'", i);
                     }
                     else
                     {
-                        builder.AppendFormat("{0}", i);
+                        builder.AppendFormat("{{{0}}}", i);
                     }
-                    builder.Append("}");
                 }
             }
 
