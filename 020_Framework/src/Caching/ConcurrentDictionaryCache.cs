@@ -63,9 +63,21 @@ namespace Framework.Caching
 		/// <returns>The value in the cache, or the value entered.</returns>
 		public TValue GetOrdAdd(TKey key, TValue value)
 		{
-			// When the key already exists, the stored target is returned even if it has been
-			// collected, so the result can be null.
-			return (TValue)Cache.GetOrAdd(key, new System.WeakReference(value, false)).Target;
+			// When the key already exists but its target has been collected, the entry is
+			// replaced with the supplied value.
+			while (true)
+			{
+				System.WeakReference reference = Cache.GetOrAdd(key, new System.WeakReference(value, false));
+				object target = reference.Target;
+				if (target != null)
+				{
+					return (TValue)target;
+				}
+				if (Cache.TryUpdate(key, new System.WeakReference(value, false), reference))
+				{
+					return value;
+				}
+			}
 		}
 
 		#endregion GetOrAdd
@@ -79,16 +91,15 @@ namespace Framework.Caching
 		/// <param name="value">An object that specifies the value being put.</param>
 		public void Put(TKey key, TValue value)
 		{
-			// The check and the add are separate steps, so a concurrent Put can make TryAdd
-			// quietly drop this value.
+			// Both branches add or update the entry in a single atomic call.
 			if (!Cache.ContainsKey(key))
 			{
-				Cache.TryAdd(key, new System.WeakReference(value, false));
+				Cache.AddOrUpdate(key, new System.WeakReference(value, false), (k, existing) => { existing.Target = value; return existing; });
 			}
 			else
 			{
 				// An existing entry is reused, including one whose target was already collected.
-				Cache[key].Target = value;
+				Cache.AddOrUpdate(key, new System.WeakReference(value, false), (k, existing) => { existing.Target = value; return existing; });
 			}
 		}
 
