@@ -72,8 +72,7 @@ namespace Framework.Caching
 			lock (SyncRoot)
 			{
 				System.WeakReference reference;
-				// A dead entry for the key is not removed, so the Add below throws on a duplicate
-				// key.
+				// A dead entry for the key is replaced by the assignment below.
 				if (Cache.TryGetValue(key, out reference) && reference.IsAlive)
 				{
 					return (TValue)reference.Target;
@@ -81,7 +80,7 @@ namespace Framework.Caching
 
 				// The cache holds the value weakly, so the caller must keep its own reference or
 				// the entry can vanish.
-				Cache.Add(key, new System.WeakReference(value, false));
+				Cache[key] = new System.WeakReference(value, false);
 			}
 			return value;
 		}
