@@ -73,7 +73,7 @@ namespace Framework.Collections
             // Creating the collection on a worker thread ties it to that thread's dispatcher,
             // which may never run queued work.
             _Dispatcher = Dispatcher.CurrentDispatcher;
-            _Lock = new ReaderWriterLockSlim();
+            _Lock = new ReaderWriterLockSlim(LockRecursionPolicy.SupportsRecursion);
             _List = list;
         }
 
@@ -137,12 +137,13 @@ namespace Framework.Collections
                 return action(item);
             }
 
-            // BeginInvoke does not wait. Result is read before the operation has run, so callers
-            // on other threads usually get false even when the remove goes on to succeed.
-            DispatcherOperation result = Dispatcher.BeginInvoke(action, item);
-            if (result != null && result.Result != null)
+            // Invoke waits for the operation to run on the dispatcher thread, so the real result
+            // is returned to callers on other threads too. It runs at the priority of the queued
+            // writes, so after those that came before it.
+            object result = Dispatcher.Invoke(DispatcherPriority.DataBind, action, item);
+            if (result != null)
             {
-                return (bool)result.Result;
+                return (bool)result;
             }
 
             return false;
@@ -206,8 +207,8 @@ namespace Framework.Collections
             try
             {
                 List.Insert(index, item);
-                // The event fires while the write lock is still held, so a handler that reads the
-                // collection on this thread hits a lock recursion error.
+                // The event fires while the write lock is still held; the lock allows recursion, so
+                // a handler can read the collection on this thread.
                 if (CollectionChanged != null)
                     CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, index));
             }
@@ -233,7 +234,7 @@ namespace Framework.Collections
                 List.Add(item);
 
                 if (CollectionChanged != null)
-                    CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, List.IndexOf(item)));
+                    CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item, List.Count - 1));
             }
             finally
             {
@@ -352,10 +353,25 @@ namespace Framework.Collections
         /// <param name="index">The zero-based index of the item to remove.</param>
         public void RemoveAt(int index)
         {
-            // List[index] is read on the calling thread without the lock, and the item is then
-            // removed by value, so with duplicates the first equal item goes, which may sit at a
-            // different index.
-            InvokeIfNecessary(List[index], i => DoRemove(i));
+            // The item is read and removed by index under the lock on the dispatcher thread.
+            InvokeIfNecessary(() => DoRemoveAt(index));
+        }
+
+        private void DoRemoveAt(int index)
+        {
+            Lock.EnterWriteLock();
+            try
+            {
+                T item = List[index];
+                List.RemoveAt(index);
+
+                if (CollectionChanged != null)
+                    CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, item, index));
+            }
+            finally
+            {
+                Lock.ExitWriteLock();
+            }
         }
 
         #endregion RemoveAt
@@ -384,17 +400,23 @@ namespace Framework.Collections
 
             set
             {
-                // The setter changes the list straight from any thread and raises no
-                // CollectionChanged, so bound views do not see the replacement.
-                Lock.EnterWriteLock();
-                try
+                // The setter runs on the dispatcher thread like the other writes and raises a
+                // Replace notification, so bound views see the replacement.
+                InvokeIfNecessary(() =>
                 {
-                    List[index] = value;
-                }
-                finally
-                {
-                    Lock.ExitWriteLock();
-                }
+                    Lock.EnterWriteLock();
+                    try
+                    {
+                        T oldItem = List[index];
+                        List[index] = value;
+                        if (CollectionChanged != null)
+                            CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, value, oldItem, index));
+                    }
+                    finally
+                    {
+                        Lock.ExitWriteLock();
+                    }
+                });
             }
         }
 
@@ -528,9 +550,17 @@ namespace Framework.Collections
         /// <returns>An <see cref="IEnumerator{T}" /> for the collection.</returns>
         public IEnumerator<T> GetEnumerator()
         {
-            // Enumeration runs over the inner list without the lock, so a change on another thread
-            // during iteration can make the enumerator throw.
-            return List.GetEnumerator();
+            // Enumeration runs over a snapshot taken under the read lock, so a change on another
+            // thread during iteration does not affect it.
+            Lock.EnterReadLock();
+            try
+            {
+                return new List<T>(List).GetEnumerator();
+            }
+            finally
+            {
+                Lock.ExitReadLock();
+            }
         }
 
         /// <summary>
@@ -539,7 +569,7 @@ namespace Framework.Collections
         /// <returns>An enumerator for the collection.</returns>
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return List.GetEnumerator();
+            return GetEnumerator();
         }
 
         #endregion GetEnumerator
