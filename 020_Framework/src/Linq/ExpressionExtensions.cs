@@ -14,8 +14,19 @@ namespace Framework.Linq
 			Expression key = Expression.Invoke(keySelector, keySelector.Parameters.ToArray());
 
 			// Both bounds are inclusive: low 5 and high 10 keep keys 5 through 10.
-			Expression lowerBound = Expression.GreaterThanOrEqual(key, Expression.Constant(low));
-			Expression upperBound = Expression.LessThanOrEqual(key, Expression.Constant(high));
+			Expression lowerBound, upperBound;
+			try
+			{
+				lowerBound = Expression.GreaterThanOrEqual(key, Expression.Constant(low));
+				upperBound = Expression.LessThanOrEqual(key, Expression.Constant(high));
+			}
+			catch (System.InvalidOperationException)
+			{
+				// Key types without comparison operators are compared through CompareTo.
+				var compareTo = typeof(TKey).GetMethod("CompareTo", new[] { typeof(TKey) }) ?? typeof(System.IComparable<TKey>).GetMethod("CompareTo");
+				lowerBound = Expression.GreaterThanOrEqual(Expression.Call(key, compareTo, Expression.Constant(low, typeof(TKey))), Expression.Constant(0));
+				upperBound = Expression.LessThanOrEqual(Expression.Call(key, compareTo, Expression.Constant(high, typeof(TKey))), Expression.Constant(0));
+			}
 			// AndAlso short-circuits, so the upper check runs only when the lower one passes.
 			Expression and = Expression.AndAlso(lowerBound, upperBound);
 
