@@ -29,6 +29,7 @@ namespace Framework
 		{
 			Dictionary<Enum, string> dictionary;
 			// The first call for a culture creates that culture's cache.
+			lock (Descriptions)
 			if (!Descriptions.TryGetValue(cultureName, out dictionary))
 			{
 				dictionary = new Dictionary<Enum, string>();
@@ -37,6 +38,7 @@ namespace Framework
 		
 			
 			string text;
+			lock (Descriptions)
 			if (!dictionary.TryGetValue(value, out text))
 			{
 				// The result is cached even when it falls back to culture-neutral text, so later
