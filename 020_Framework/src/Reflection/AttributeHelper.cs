@@ -15,7 +15,8 @@ namespace Framework.Reflection
         public static T Find<T>(MemberInfo member, bool inherit)
             where T : Attribute
         {
-            return member.GetCustomAttributes(typeof(T), inherit)[0] as T;
+            object[] attrs = member.GetCustomAttributes(typeof(T), inherit);
+            return attrs.Length > 0 ? attrs[0] as T : null;
         }
 
         public static IEnumerable<T> FindAll<T>(MemberInfo member, bool inherit)
