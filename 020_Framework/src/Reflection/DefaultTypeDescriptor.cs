@@ -54,7 +54,7 @@ namespace Framework.Reflection
 
         public virtual PropertyDescriptorCollection GetProperties(Attribute[] attributes)
         {
-            return TypeDescriptor.GetProperties(this, attributes);
+            return TypeDescriptor.GetProperties(this, attributes, true);
         }
 
         public virtual PropertyDescriptorCollection GetProperties()
