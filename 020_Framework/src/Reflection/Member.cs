@@ -31,7 +31,7 @@ namespace Framework.Reflection
             get
             {
                 TMemberInfo memberInfo = MemberInfo;
-                return memberInfo.GetCustomAttributes(true) as Attribute[];
+                return Array.ConvertAll(memberInfo.GetCustomAttributes(true), a => (Attribute)a);
             }
         }
         #endregion
