@@ -31,7 +31,7 @@ namespace Framework.Reflection
                 (mi is PropertyInfo) ? (mi as PropertyInfo).PropertyType :
                 null;
 
-            if (type.IsNullable())
+            if (type != null && type.IsNullable())
                 return type.GetGenericArguments()[0];
             else
                 return type;
