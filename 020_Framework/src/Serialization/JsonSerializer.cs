@@ -35,11 +35,9 @@ namespace Framework.Serialization
 
         public void Serialize(Stream target, T obj)
         {
-            using (TextWriter writer = new StreamWriter(target))
-            {
-                Serializer.Serialize(writer, obj);
-                writer.Close();
-            }
+            TextWriter writer = new StreamWriter(target);
+            Serializer.Serialize(writer, obj);
+            writer.Flush();
         }
 
         public T Deserialize(string source)
