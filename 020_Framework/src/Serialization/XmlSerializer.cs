@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text;
 using System.Xml.Serialization;
 
 namespace Framework.Serialization
@@ -27,7 +28,7 @@ namespace Framework.Serialization
 
         public void Serialize(Stream target, T obj)
         {
-            using (TextWriter writer = new StreamWriter(target))
+            using (TextWriter writer = new StreamWriter(target, new UTF8Encoding(false), 1024, true))
             {
                 Serializer.Serialize(writer, obj);
                 writer.Close();
