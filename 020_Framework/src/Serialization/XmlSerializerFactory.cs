@@ -30,10 +30,13 @@ namespace Framework.Serialization
             Type type = typeof(T);
             // Only the first request for a given T constructs a serializer; every later request
             // returns that same cached instance.
-            if (!Serializers.TryGetValue(type, out serializer))
+            lock (Serializers)
             {
-                serializer = new XmlSerializer(type);
-                Serializers.Add(type, serializer);
+                if (!Serializers.TryGetValue(type, out serializer))
+                {
+                    serializer = new XmlSerializer(type);
+                    Serializers.Add(type, serializer);
+                }
             }
             return serializer;
         }
