@@ -57,8 +57,8 @@ namespace Framework.Caching
 
         public void Put<TValue>(string key, TValue value)
         {
-            // Add rejects a key already present, so Put never replaces an entry.
-            Properties.Add(key, value);
+            // The indexer adds the entry, or replaces it when the key is already present.
+            Properties[key] = value;
         }
 
 
