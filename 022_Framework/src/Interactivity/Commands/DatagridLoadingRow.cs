@@ -32,7 +32,7 @@ namespace Framework.Interactivity.Commands
         }
 
 
-        public static void SetCommandParameter(TreeViewItem dataGrid, object parameter)
+        public static void SetCommandParameter(DataGrid dataGrid, object parameter)
         {
             if (dataGrid == null)
             {
