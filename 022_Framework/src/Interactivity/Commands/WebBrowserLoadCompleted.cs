@@ -32,7 +32,7 @@ namespace Framework.Interactivity.Commands
         }
 
 
-        public static void SetCommandParameter(TreeViewItem webBrowser, object parameter)
+        public static void SetCommandParameter(WebBrowser webBrowser, object parameter)
         {
             if (webBrowser == null)
             {
