@@ -59,6 +59,7 @@ namespace Framework.Navigation
             if (Controller.NavigateTo(command.Parameter, null))
             {
                 Items.SelectedItem = command;
+                SelectedItem = command.Parameter;
             }
         }
 
