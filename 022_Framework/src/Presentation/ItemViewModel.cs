@@ -26,6 +26,7 @@ namespace Framework.Presentation
         private readonly DelegateCommand<object> _CommitCommand;
         private readonly DelegateCommand<object> _CancelCommand;
         private readonly IValidation<TEntity> _Validation;
+        private readonly HashSet<string> _InvalidProperties = new HashSet<string>();
         private bool _Validated;
 
         public ICommand CommitCommand
@@ -164,8 +165,16 @@ namespace Framework.Presentation
                 {
                     IValidationState result = Validation.Validate(base.Item, propertyName);
 
-                    // Validated takes the result of the most recently validated property.
-                    Validated = result.Valid;
+                    // Validated is true only while no validated property remains invalid.
+                    if (result.Valid)
+                    {
+                        _InvalidProperties.Remove(propertyName);
+                    }
+                    else
+                    {
+                        _InvalidProperties.Add(propertyName);
+                    }
+                    Validated = _InvalidProperties.Count == 0;
                     return result.Message;
                 }
 
