@@ -105,8 +105,9 @@ namespace Framework.Presentation
         {
             NavigateTo(0);
             // NavigateTo does nothing when the index is unchanged, so on first entry the page is
-            // marked current here.
+            // marked current and enabled here.
             CurrentPage.IsCurrent = true;
+            CurrentPage.Enabled = true;
         }
 
         private void NavigateTo(int index)
