@@ -98,6 +98,9 @@ namespace Inject.Models
                         case Inject.Models.DateTimeConditionScope.Week:
                             result = result.WeekStart();
                             break;
+                        case Inject.Models.DateTimeConditionScope.Day:
+                        case Inject.Models.DateTimeConditionScope.Hour:
+                            break;
                         default:
                             result = result.YearStart();
                             break;
@@ -118,6 +121,9 @@ namespace Inject.Models
                             break;
                         case Inject.Models.DateTimeConditionScope.Week:
                             result = result.WeekEnd();
+                            break;
+                        case Inject.Models.DateTimeConditionScope.Day:
+                        case Inject.Models.DateTimeConditionScope.Hour:
                             break;
                         default:
                             result = result.YearEnd();
