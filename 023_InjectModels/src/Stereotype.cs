@@ -236,7 +236,9 @@ namespace Inject.Models
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Equals ignores TargetType and any extra properties on the other instance, so no
+            // member can safely contribute to the hash code.
+            return 0;
         }
 
         public override bool Equals(object obj)
