@@ -23,12 +23,14 @@ namespace Inject.Models.Designer {
 		public XmlSchema GetSchema() => null;
 
 		/// <summary>
-		/// An empty &lt;Properties/&gt; element has no end tag, so returning here avoids reading
-		/// past it.
+		/// An empty &lt;Properties/&gt; element has no end tag, so it is consumed here and the
+		/// method returns without looking for one.
 		/// </summary>
 		public void ReadXml(XmlReader reader) {
-			if(reader.IsEmptyElement)
+			if(reader.IsEmptyElement) {
+				reader.Read();
 				return;
+			}
 
 			if(!reader.Read())
 				throw new XmlException("Error in Deserialization of Dictionary");
