@@ -48,8 +48,8 @@ namespace Inject.Models.Graphs.Presentation
 
         private void BuildIncomingEdges(EntityNode source, Runtime.DataEntity toEntity)
         {
-            // An entity is yielded once for each association it has that targets toEntity.
-            var entities = toEntity.Source.Entities.SelectMany(t => t.Associations.Where(f => f.Target == toEntity), (t, f) => t);
+            // An entity is yielded once if it has at least one association that targets toEntity.
+            var entities = toEntity.Source.Entities.Where(t => t.Associations.Any(f => f.Target == toEntity));
             foreach(var entity in entities)
             {
                 var node = new EntityNode(this.Graph, entity);
