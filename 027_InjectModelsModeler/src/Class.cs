@@ -80,6 +80,9 @@ namespace Inject.Models.Modeler
         public Table(Table original) : base(original)
         {
             _Rows = new RowCollection(this, original.Rows);
+            AxisUid = original.AxisUid;
+            DefaultDataType = original.DefaultDataType;
+            DefaultFormat = original.DefaultFormat;
         }
 
 
