@@ -136,13 +136,25 @@ namespace Inject.Models.Modeler
         {
             switch (ast.Type)
             {
-                // Logical operators
-                case 4:
-                case 33:
-                    VisitExpression((CommonTree) ast.GetChild(0));
+                // Logical operators (&& and ||)
+                case 20:
+                case 22:
+                    VisitLogicalOperand((CommonTree) ast.GetChild(0));
                     Tokens.Add(ast.Text);
-                    VisitExpression((CommonTree) ast.GetChild(1));
+                    VisitLogicalOperand((CommonTree) ast.GetChild(1));
                     break;
+            }
+        }
+
+        private void VisitLogicalOperand(CommonTree ast)
+        {
+            if (IsLogicalExpression(ast) || IsRelationalExpression(ast))
+            {
+                VisitBooleanExpression(ast);
+            }
+            else
+            {
+                VisitExpression(ast);
             }
         }
 
