@@ -11,7 +11,9 @@ namespace Inject.Models.Modeler
 			var lexer = new global::FormulaLexer(new ANTLRStringStream(formula.Text));
 			var parser = new global::FormulaParser(new CommonTokenStream(lexer));
 
-            // This is checked before expression() runs, so it reports nothing found during the
+            var tree = parser.expression().Tree;
+
+            // This is checked after expression() runs, so it reports errors found during the
             // parse itself.
             if (parser.HasError)
             {
@@ -19,7 +21,7 @@ namespace Inject.Models.Modeler
             }
 
             // The tree of the whole formula; the visitors accept a null tree.
-            return parser.expression().Tree;
+            return tree;
         }
 		public bool Parse(Formula formula, out String errorString)
 		{
