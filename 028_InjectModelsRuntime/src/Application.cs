@@ -92,6 +92,7 @@ namespace Inject.Models.Runtime
             : base(original)
         {
             Autorun = original.Autorun;
+            LayoutId = original.LayoutId;
             _Workflows = new WorkflowCollection(this, original.Workflows);
             _Providers = new ProviderCollection(this, original.Providers);
             _Mappings = new DataMappingCollection(this, original.Mappings);
