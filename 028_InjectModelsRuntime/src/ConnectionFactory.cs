@@ -51,8 +51,8 @@ namespace Inject.Models.Runtime
         }
 
         /// <summary>
-        /// Import is allowed when the application has no providers or none with the connection's
-        /// RefId.
+        /// Import is allowed when the application has no providers, none with the connection's
+        /// RefId, or none that holds the connection yet.
         /// </summary>
         public static bool CanImport(Connection connection, Application application)
         {
@@ -66,7 +66,7 @@ namespace Inject.Models.Runtime
                 return true;
             }
 
-            return application.Providers.Count(p => p.Connections.Count(c => c == connection) == 0) == 0;
+            return application.Providers.Count(p => p.Connections.Count(c => c.Uid == connection.Uid) > 0) == 0;
             
         }
     }
