@@ -61,12 +61,13 @@ namespace Inject.Models.Runtime
 		#endregion
 
 		/// <summary>
-		/// Name and schema come from the base copy only; Schema is not copied here. TypeInfo must
+		/// Name comes from the base copy; Schema is copied here. TypeInfo must
 		/// be non-null.
 		/// </summary>
 		protected DataPropertyDefault (DataPropertyDefault original) : base (original) 
 		{
 			Ordinal = original.Ordinal;
+			Schema = original.Schema;
 			TypeInfo = original.TypeInfo.Clone();
 			AutoIncrement = original.AutoIncrement;
 			DefaultValue = original.DefaultValue;
