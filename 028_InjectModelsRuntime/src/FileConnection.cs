@@ -31,6 +31,7 @@ namespace Inject.Models.Runtime
                 Source = new DataSource();
             }
 
+            SchemaPath = original.SchemaPath;
             SchemaOnFirsRow = original.SchemaOnFirsRow;
             HeaderSizeInRows = original.HeaderSizeInRows;
             FooterSizeInRows = original.FooterSizeInRows;
