@@ -89,8 +89,7 @@ namespace Inject.Modules.Compiler.Presentation
             {
                 // The preview stays empty until the pattern, replacement and sample are all
                 // non-empty. For example, pattern "a" with an empty replacement on "abc" shows "",
-                // not "bc". An invalid pattern makes the Regex constructor throw
-                // ArgumentException.
+                // not "bc". An invalid pattern also leaves the preview empty.
                 if (!string.IsNullOrEmpty(Pattern) && !string.IsNullOrEmpty(Replacement) && !string.IsNullOrEmpty(Test))
                 {
                     RegexOptions flags = RegexOptions.Compiled;
@@ -105,9 +104,16 @@ namespace Inject.Modules.Compiler.Presentation
                         flags |= RegexOptions.Multiline;
                     }
 
-                    Regex regex = new Regex(Pattern, flags);
+                    try
+                    {
+                        Regex regex = new Regex(Pattern, flags);
 
-                    return regex.Replace(Test, Replacement);
+                        return regex.Replace(Test, Replacement);
+                    }
+                    catch (System.ArgumentException)
+                    {
+                        return string.Empty;
+                    }
                 }
 
                 return string.Empty;
