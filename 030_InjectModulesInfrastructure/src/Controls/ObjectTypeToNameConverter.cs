@@ -17,6 +17,11 @@ namespace Inject.Modules.Infrastructure.Controls
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
+            if (value == null)
+            {
+                return null;
+            }
+
             var element = value as IElementDescriptor;
 
             if (element == null || string.IsNullOrEmpty(element.Name))
