@@ -36,7 +36,7 @@ namespace Inject.Modules.Infrastructure
         }
 
         /// <summary>
-        /// Stays false until a file has been loaded, and nothing here ever resets it.
+        /// Stays false until a file has been loaded or saved-as, and nothing here ever resets it.
         /// </summary>
         public bool CanSave { get; private set; }
 
@@ -166,6 +166,7 @@ namespace Inject.Modules.Infrastructure
             // Cleared before publishing, so changes raised while the save is handled mark the
             // document dirty again.
             Dirty = false;
+            CanSave = true;
             Settings.CurrentFile = filePath;
 
             EventAggregator.GetEvent<FileRequestEvent>()
