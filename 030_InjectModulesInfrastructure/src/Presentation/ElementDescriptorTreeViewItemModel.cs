@@ -68,7 +68,7 @@ namespace Inject.Modules.Infrastructure.Presentation
       base.Dispose();
 
       // Unsubscribes only if the descriptor was created, so disposing never builds it.
-      if(_Descriptor.IsValueCreated)
+      if(_Descriptor.IsValueCreated && _Descriptor.Value!=null)
         Descriptor.PropertyChanged-=OnDescriptorPropertyChanged;
     }
 
