@@ -28,8 +28,8 @@ namespace Inject.Modules.Modeler.Integration
 
         public string To
         {
-            // Throws if the reference has no To property.
-            get { return Item.To.Name; }
+            // Null if the reference has no To property.
+            get { return Item.To != null ? Item.To.Name : null; }
         }
         public ReferenceDescriptor(Reference association)
             : base(association)
