@@ -12,7 +12,7 @@ namespace Inject.Providers
       {
          IConnectionView factory = ProviderServiceFactoryFactory.Create(provider)
             .Create<IConnectionViewFactory>()
-            .Create(provider);
+            ?.Create(provider);
 
          // Returns null when no view factory exists or the dialog was not confirmed, so callers
          // must handle a null connection.
@@ -35,7 +35,7 @@ namespace Inject.Providers
          {
             IConnectionView view = ProviderServiceFactoryFactory.Create(connection.GetProvider())
                .Create<IConnectionViewFactory>()
-               .Create(copy);
+               ?.Create(copy);
 
             return view != null && view.Show();
          };
