@@ -50,8 +50,11 @@ namespace Inject.Providers.FixedLength
             {
                 Items.Add(new FixedLengthColumnViewModel(Connection, item));
             }
-            // Needs at least one property, because Items[0] is selected.
-            SelectedItem = Items[0];
+            // Items[0] is selected when there is at least one property.
+            if (Items.Count > 0)
+            {
+                SelectedItem = Items[0];
+            }
         }
 
         private void Insert(DataEntity table, IList<Tuple<string, int>> columns, bool schemaOnFirstRow)
