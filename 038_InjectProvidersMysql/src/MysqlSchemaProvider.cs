@@ -89,7 +89,7 @@ namespace Inject.Providers.Mysql
         protected override bool IsHidden(DataRow row)
         {
             bool? value = row.Field<bool?>("IsHidden");
-            return value != null && !value.Value;
+            return value != null && value.Value;
         }
     }
 }
