@@ -36,8 +36,8 @@ namespace Inject.Runtime
                 case DataType.Byte:
                     return (d) => d[0];
                 case DataType.SByte:
-                    // Convert.ToSByte throws OverflowException for bytes above 127.
-                    return (d) => Convert.ToSByte(d[0]);
+                    // The byte is read as two's complement, so bytes above 127 become negative.
+                    return (d) => unchecked((sbyte)d[0]);
                 case DataType.Double:
                     return (d) => BitConverter.ToDouble(d, 0);
                 case DataType.Float:
