@@ -104,7 +104,7 @@ namespace Inject.Runtime
 
             if (context != null)
             {
-                if (Lookup == null || Lookup.Table == null || Lookup.LookupProperty == null || Lookup.OutputProperty == null || context[Lookup.TableUid] == null)
+                if (Property == null || Lookup == null || Lookup.Table == null || Lookup.LookupProperty == null || Lookup.OutputProperty == null || context[Lookup.TableUid] == null)
                 {
                     return false;
                 }
