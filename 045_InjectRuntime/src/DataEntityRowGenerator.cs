@@ -122,8 +122,8 @@ namespace Inject.Runtime
 
                 if (n != null)
                 {
-                    // This cast throws unless the stored key is a boxed int.
-                    var i = (int)n;
+                    // Stored keys may be any integer type, so they are converted rather than unboxed.
+                    var i = Convert.ToInt32(n);
                     if (i > result)
                     {
                         result = i;
