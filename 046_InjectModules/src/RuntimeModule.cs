@@ -46,7 +46,7 @@ namespace Inject.Modules
             if (RegisterIfMissing<IProviderServiceFactoryLocator, ProviderServiceFactoryLocator>(true))
                 parts.Add(Container.Resolve<IProviderServiceFactoryLocator>());
             if (parts.Count > 0)
-                new CompositionContainer(new DirectoryCatalog(@".")).ComposeParts(parts.ToArray());
+                new CompositionContainer(new DirectoryCatalog(System.AppDomain.CurrentDomain.BaseDirectory)).ComposeParts(parts.ToArray());
         }
 
         /// <summary>
