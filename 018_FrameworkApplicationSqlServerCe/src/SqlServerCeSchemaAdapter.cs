@@ -78,7 +78,7 @@ namespace Framework.Application.SqlServerCe
         }
  
         /// <summary>
-        /// Deletes the sysdiagrams row so the table is not listed as a user table. SingleOrDefault
+        /// Removes the sysdiagrams row so the table is not listed as a user table. SingleOrDefault
         /// throws if that name appears more than once.
         /// </summary>
         protected override DataTable GetTables(IDataSource source)
@@ -92,7 +92,7 @@ namespace Framework.Application.SqlServerCe
 
             if (diagrams != null)
             {
-                diagrams.Delete();
+                tables.Rows.Remove(diagrams);
             }
 
             return tables;
