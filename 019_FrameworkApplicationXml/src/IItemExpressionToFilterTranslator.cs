@@ -162,8 +162,8 @@ namespace Framework.Application.Xml
                 switch (Type.GetTypeCode(c.Value.GetType()))
                 {
                     case TypeCode.Boolean:
-                        // Booleans are written as 1 or 0.
-                        Builder.Append(((bool)c.Value) ? 1 : 0);
+                        // Booleans are written as the literals true or false.
+                        Builder.Append(((bool)c.Value) ? "true" : "false");
                         break;
 
                     case TypeCode.String:
