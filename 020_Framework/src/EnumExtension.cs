@@ -27,6 +27,7 @@ namespace Framework
 		public static string GetText(this Enum value)
 		{
 			string text;
+			lock (Descriptions)
 			if (!Descriptions.TryGetValue(value, out text))
 			{
 				// Enum.GetName returns null for values with no declared name, such as combined
