@@ -21,6 +21,7 @@ namespace Inject.Models.Modeler
 
         protected Row(Row original) : base(original)
         {
+            Level = original.Level;
             _Ranges = new RangeCollection(this, original.Ranges);
         }
 

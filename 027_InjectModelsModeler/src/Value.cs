@@ -17,6 +17,7 @@ namespace Inject.Models.Modeler
         {
             DataType    = original.DataType;
             FormatStyle = original.FormatStyle;
+            FormatString = original.FormatString;
         }
 
         [Stereotype]

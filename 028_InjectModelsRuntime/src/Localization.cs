@@ -17,6 +17,7 @@ namespace Inject.Models.Runtime
             : base(original)
         {
             // Locale entries are copied into a new collection owned by this clone.
+            Language = original.Language;
             _Elements = new ElementLocaleCollection(this, original.Elements);
         }
 

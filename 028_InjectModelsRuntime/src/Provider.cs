@@ -40,6 +40,8 @@ namespace Inject.Models.Runtime
     protected Provider(Provider original)
       : base(original)
     {
+      RefId = original.RefId;
+      Invariant = original.Invariant;
       _Connections = new ConnectionCollection(this, original.Connections);
       // Clones share the original's lazy factory, so the service factory is created at most once
       // for the whole family of copies.

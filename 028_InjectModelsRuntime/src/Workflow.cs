@@ -54,6 +54,8 @@ namespace Inject.Models.Runtime
           : base(original)
         {
             // Phases are copied into a new collection; Instance is not copied.
+            Scheduling = original.Scheduling;
+            ExecutionMode = original.ExecutionMode;
             _Phases = new PhaseCollection(this, original._Phases);
         }
 
