@@ -101,12 +101,12 @@ namespace Inject.Models.Modeler
             // tokens here.
             switch (ast.Type)
             {
-                case 9:
-                case 26:
-                case 27:
-                case 28:
-                case 34:
-                case 37:
+                case FormulaParser.DIV:
+                case FormulaParser.MINUS:
+                case FormulaParser.MOD:
+                case FormulaParser.MULT:
+                case FormulaParser.PLUS:
+                case FormulaParser.POW:
                     break;
                 default:
                     return;
@@ -137,8 +137,8 @@ namespace Inject.Models.Modeler
             switch (ast.Type)
             {
                 // Logical operators (&& and ||)
-                case 20:
-                case 22:
+                case FormulaParser.LAND:
+                case FormulaParser.LOR:
                     VisitLogicalOperand((CommonTree) ast.GetChild(0));
                     Tokens.Add(ast.Text);
                     VisitLogicalOperand((CommonTree) ast.GetChild(1));
@@ -163,12 +163,12 @@ namespace Inject.Models.Modeler
             switch (ast.Type)
             {
                 // Relational operators
-                case 11:
-                case 14:
-                case 15:
-                case 24:
-                case 25:
-                case 31:
+                case FormulaParser.EQUALS:
+                case FormulaParser.GT:
+                case FormulaParser.GTEQ:
+                case FormulaParser.LT:
+                case FormulaParser.LTEQ:
+                case FormulaParser.NOTEQUALS:
                     VisitExpression((CommonTree) ast.GetChild(0));
                     Tokens.Add(ast.Text);
                     VisitExpression((CommonTree) ast.GetChild(1));
@@ -226,8 +226,8 @@ namespace Inject.Models.Modeler
             // absolute index is written as is.
             switch (index.Type)
             {
-                case 44:  Tokens.Add("+" + expression.Text);  break;
-                case 43:  Tokens.Add("-" + expression.Text);  break;
+                case FormulaParser.UNARY_PLUS:  Tokens.Add("+" + expression.Text);  break;
+                case FormulaParser.UNARY_MINUS:  Tokens.Add("-" + expression.Text);  break;
                 default:  Tokens.Add(expression.Text);        break;
             }
         }

@@ -76,7 +76,7 @@ namespace Inject.Runtime.Grammar
 
             switch (ast.Type)
             {
-                case 7:
+                case FormulaParser.CHAR:
                     {
                         // Backslashes are trimmed first, so escaped outer quotes like \'a\' also
                         // come out as a.
@@ -84,7 +84,7 @@ namespace Inject.Runtime.Grammar
                         text = t.Trim('\'');
                     }
                     break;
-                case 42:
+                case FormulaParser.STRING:
                     {
                         var t = text.Trim('\\');
                         text = t.Trim('"');
@@ -119,7 +119,7 @@ namespace Inject.Runtime.Grammar
             Func<string,string,string> func;
             switch (ast.Type)
             {
-                case 34:
+                case FormulaParser.PLUS:
                     func = (l, r) => l + r;
                     break;
                 default:
@@ -144,24 +144,24 @@ namespace Inject.Runtime.Grammar
             Func<string,string,bool> func;
             switch (ast.Type)
             {
-                case 24:
+                case FormulaParser.LT:
                     // String.Compare follows the current culture, so ordering can change between
                     // machines with different cultures, while == and != compare ordinally.
                     func = (l, r) => String.Compare(l,r) < 0;
                     break;
-                case 25:
+                case FormulaParser.LTEQ:
                     func = (l, r) => String.Compare(l, r) <= 0;
                     break;
-                case 14:
+                case FormulaParser.GT:
                     func = (l, r) => String.Compare(l, r) > 0;
                     break;
-                case 15:
+                case FormulaParser.GTEQ:
                     func = (l, r) => String.Compare(l, r) >= 0;
                     break;
-                case 11:
+                case FormulaParser.EQUALS:
                     func = (l, r) => l == r;
                     break;
-                case 31:
+                case FormulaParser.NOTEQUALS:
                     func = (l, r) => l != r;
                     break;
                 default:
@@ -278,7 +278,7 @@ namespace Inject.Runtime.Grammar
         {
             switch (ast.Type)
             {
-                case 6:
+                case FormulaParser.CALL:
                     return true;
             }
 

@@ -59,8 +59,8 @@ namespace Inject.Models.Grammars
                 case FormulaParser.MOD:
                 case FormulaParser.MINUS:
                 case FormulaParser.PLUS:
-                // Token type 37 is counted as arithmetic alongside the named operator tokens.
-                case 37:
+                // POW is counted as arithmetic alongside the other operator tokens.
+                case FormulaParser.POW:
                     return true;
                 default:
                     return false;
@@ -71,12 +71,12 @@ namespace Inject.Models.Grammars
         {
             switch (ast.Type)
             {
-                // Token types 43 and 44 count as unary here and also as relative-index below, so a
+                // UNARY_MINUS and UNARY_PLUS count as unary here and also as relative-index below, so a
                 // node can match both tests.
-                case 29:
-                case 30:
-                case 43:
-                case 44:
+                case FormulaParser.NEG:
+                case FormulaParser.NOT:
+                case FormulaParser.UNARY_MINUS:
+                case FormulaParser.UNARY_PLUS:
                     return true;
                 default:
                     return false;
@@ -101,8 +101,8 @@ namespace Inject.Models.Grammars
         {
             switch (ast.Type)
             {
-                case 43:
-                case 44:
+                case FormulaParser.UNARY_MINUS:
+                case FormulaParser.UNARY_PLUS:
                     return true;
                 default:
                     return false;

@@ -272,7 +272,7 @@ namespace Inject.Models.Grammars
 
         /// <summary>
         /// These private checks hide the same-named ones in CommonTreeVisitor. The unary test here
-        /// lacks token types 43 and 44.
+        /// lacks UNARY_MINUS and UNARY_PLUS.
         /// </summary>
         private bool IsConditionalExpression(CommonTree ast)
         {
@@ -321,7 +321,7 @@ namespace Inject.Models.Grammars
                 case FormulaParser.MOD:
                 case FormulaParser.MINUS:
                 case FormulaParser.PLUS:
-                case 37:
+                case FormulaParser.POW:
                     return true;
                 default:
                     return false;
@@ -332,8 +332,8 @@ namespace Inject.Models.Grammars
         {
             switch (ast.Type)
             {
-                case 29:
-                case 30:
+                case FormulaParser.NEG:
+                case FormulaParser.NOT:
                     return true;
                 default:
                     return false;
