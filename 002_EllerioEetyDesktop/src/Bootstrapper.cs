@@ -58,7 +58,7 @@ namespace Ellerio.Eety.Desktop
     {
       // The context is registered in ConfigureContainer, so this resolve works only after base.Run
       // has configured the container.
-      var app = Container.Resolve<ICurrrentApplicationContext>();
+      var app = Container.Resolve<ICurrentApplicationContext>();
 
       if (app != null)
         app.LoadCurrentFile(filePath, false); // Open
@@ -100,7 +100,7 @@ namespace Ellerio.Eety.Desktop
     protected override void ConfigureContainer()
     {
       // Application context.
-      RegisterTypeIfMissing(typeof(ICurrrentApplicationContext), typeof(CurrrentApplicationContext), true);
+      RegisterTypeIfMissing(typeof(ICurrentApplicationContext), typeof(CurrentApplicationContext), true);
 
       // Setup Shell Presentation model.
       RegisterTypeIfMissing(typeof(IRibbonApplicationMenuModel), typeof(CurrentApplicationMenuModel), false);

@@ -20,7 +20,7 @@ namespace Ellerio.Eety.Desktop.Presentation
   /// Shell view model. It owns the ribbon and the context, toggles the right flyout and the bottom
   /// workspace, and reacts to view and file requests published on the context's event aggregator.
   /// </summary>
-  public class ApplicationShellModel : Framework.Presentation.ViewModel, IApplicationShellModel, IShellModel<ICurrrentApplicationContext>
+  public class ApplicationShellModel : Framework.Presentation.ViewModel, IApplicationShellModel, IShellModel<ICurrentApplicationContext>
   {
     #region Data
 
@@ -31,7 +31,7 @@ namespace Ellerio.Eety.Desktop.Presentation
     /// <summary>
     /// Current Application context.
     /// </summary>
-    private readonly ICurrrentApplicationContext _Context;
+    private readonly ICurrentApplicationContext _Context;
 
     /// <summary>
     /// Close command.
@@ -78,7 +78,7 @@ namespace Ellerio.Eety.Desktop.Presentation
       get { return _Ribbon; }
     }
 
-    public ICurrrentApplicationContext Context
+    public ICurrentApplicationContext Context
     {
       get { return _Context; }
     }
@@ -137,7 +137,7 @@ namespace Ellerio.Eety.Desktop.Presentation
     #region Ctors
 
     public ApplicationShellModel(
-      ICurrrentApplicationContext context,
+      ICurrentApplicationContext context,
       IRibbonViewModel ribbon)
     {
       _Ribbon = ribbon;

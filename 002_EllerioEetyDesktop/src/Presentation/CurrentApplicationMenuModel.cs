@@ -25,12 +25,12 @@ namespace Ellerio.Eety.Desktop.Presentation
     /// <summary>
     /// Current application context.
     /// </summary>
-    private readonly ICurrrentApplicationContext _Context;
+    private readonly ICurrentApplicationContext _Context;
     #endregion Data
 
     #region Properties
 
-    public ICurrrentApplicationContext Context { get { return _Context; } }
+    public ICurrentApplicationContext Context { get { return _Context; } }
 
     #region Commands
 
@@ -72,7 +72,7 @@ namespace Ellerio.Eety.Desktop.Presentation
 
     #region Ctors
 
-    public CurrentApplicationMenuModel(ICurrrentApplicationContext context)
+    public CurrentApplicationMenuModel(ICurrentApplicationContext context)
     {
       _NewCommand = new DelegateCommand<object>(OnNewCommand);
       _OpenCommand = new DelegateCommand<object>(OnOpenCommand);

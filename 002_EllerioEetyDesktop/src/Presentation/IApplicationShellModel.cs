@@ -7,7 +7,7 @@ namespace Ellerio.Eety.Desktop.Presentation
     /// <summary>
     /// Shell model whose context type is the current application context.
     /// </summary>
-    public interface IApplicationShellModel : IShellModel<ICurrrentApplicationContext>
+    public interface IApplicationShellModel : IShellModel<ICurrentApplicationContext>
     {
         IRibbonViewModel Ribbon { get; }
 

@@ -26,7 +26,7 @@ namespace Inject.Modules.Compiler.Presentation
         private readonly DelegateCommand<object> _NewCommand;
         private readonly DelegateCommand<object> _OpenCommand;
         private readonly DelegateCommand<object> _SaveCommand;
-        private readonly ICurrrentApplicationContext _Context;
+        private readonly ICurrentApplicationContext _Context;
         #endregion Fields
 
         #region Properties
@@ -46,7 +46,7 @@ namespace Inject.Modules.Compiler.Presentation
         {
             get { return true; }
         }
-        protected ICurrrentApplicationContext Context
+        protected ICurrentApplicationContext Context
         {
             get { return _Context; }
         }
@@ -59,7 +59,7 @@ namespace Inject.Modules.Compiler.Presentation
             _OpenCommand = new DelegateCommand<object>(OnOpen, CanOpen);
             _SaveCommand = new DelegateCommand<object>(OnSave, CanSave);
 
-            _Context = ServiceLocator.Current.GetInstance<ICurrrentApplicationContext>();
+            _Context = ServiceLocator.Current.GetInstance<ICurrentApplicationContext>();
 
             // The commands must be assigned before this call, because the menu items capture
             // NewCommand, OpenCommand and SaveCommand. An override of BuildContextMenu runs before

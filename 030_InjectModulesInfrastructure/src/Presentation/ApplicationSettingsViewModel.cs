@@ -9,14 +9,14 @@ namespace Inject.Modules.Infrastructure.Presentation
 
   public class ApplicationSettingsViewModel: ItemViewModel<CurrentApplicationSettings>, IApplicationSettingsViewModel
   {
-    readonly CurrrentApplicationContext _Context;
-    protected CurrrentApplicationContext Context { get { return _Context; } }
+    readonly CurrentApplicationContext _Context;
+    protected CurrentApplicationContext Context { get { return _Context; } }
 
-    public ApplicationSettingsViewModel(ICurrrentApplicationContext context)
+    public ApplicationSettingsViewModel(ICurrentApplicationContext context)
       :base(context.Settings)
     {
-      // Context is null unless the given context is a CurrrentApplicationContext.
-      _Context=context as CurrrentApplicationContext;
+      // Context is null unless the given context is a CurrentApplicationContext.
+      _Context=context as CurrentApplicationContext;
     }
 
     protected override void OnCommit(object var)

@@ -45,7 +45,7 @@ namespace Eety.Tests.Programs
                 // The windows menu's command items are WPF types, which Mono can't make.
                 container.RegisterInstance(Fake<IWindowsViewModel>.Of(m => null));
                 // The program's context, whose settings the ribbon's settings view model edits.
-                container.RegisterInstance(Fake<ICurrrentApplicationContext>.Of(m => m == "get_Settings" ? new CurrentApplicationSettings() : null));
+                container.RegisterInstance(Fake<ICurrentApplicationContext>.Of(m => m == "get_Settings" ? new CurrentApplicationSettings() : null));
                 ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
                 var catalog = new ModuleCatalog()
                     .AddModule(typeof(InfrastructureModule))

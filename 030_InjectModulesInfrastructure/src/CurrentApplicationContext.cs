@@ -23,7 +23,7 @@ namespace Inject.Modules.Infrastructure
     /// Tracks the current file and unsaved changes. It prompts the user before data would be lost
     /// and saves settings on close.
     /// </summary>
-    public class CurrrentApplicationContext : PrismApplicationContext<CurrentApplicationSettings>, ICurrrentApplicationContext
+    public class CurrentApplicationContext : PrismApplicationContext<CurrentApplicationSettings>, ICurrentApplicationContext
     {
         #region Fields
         private readonly RefreshRequestEventSubscription _Subscription;
@@ -46,13 +46,13 @@ namespace Inject.Modules.Infrastructure
         /// </summary>
         private bool Dirty { get; set; }
 
-        CurrentApplicationSettings ICurrrentApplicationContext.Settings
+        CurrentApplicationSettings ICurrentApplicationContext.Settings
         {
             get { return Settings; }
         }
         #endregion
 
-        public CurrrentApplicationContext(IUnityContainer container, IRegionManager regionManager, IEventAggregator eventAggregator, ICacheAdapter cache)
+        public CurrentApplicationContext(IUnityContainer container, IRegionManager regionManager, IEventAggregator eventAggregator, ICacheAdapter cache)
             : base(container, regionManager, eventAggregator, cache, Create())
         {
             _Subscription = new RefreshRequestEventSubscription(eventAggregator);

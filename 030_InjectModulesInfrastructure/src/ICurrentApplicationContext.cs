@@ -4,7 +4,7 @@ namespace Inject.Modules.Infrastructure
     /// Context of the running application, giving access to its settings and to the file currently
     /// being edited.
     /// </summary>
-    public interface ICurrrentApplicationContext
+    public interface ICurrentApplicationContext
         : Framework.Application.IPrismApplicationContext
     {
         CurrentApplicationSettings Settings { get; }
