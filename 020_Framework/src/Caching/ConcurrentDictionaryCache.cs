@@ -61,7 +61,7 @@ namespace Framework.Caching
 		/// <param name="key">The key of the entry being retrieved.</param>
 		/// <param name="value">An object that specifies the value being retrieved.</param>
 		/// <returns>The value in the cache, or the value entered.</returns>
-		public TValue GetOrdAdd(TKey key, TValue value)
+		public TValue GetOrAdd(TKey key, TValue value)
 		{
 			// When the key already exists but its target has been collected, the entry is
 			// replaced with the supplied value.

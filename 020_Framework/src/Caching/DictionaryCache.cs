@@ -67,7 +67,7 @@ namespace Framework.Caching
 		/// <param name="key">The key of the entry being retrieved.</param>
 		/// <param name="value">An object that specifies the value being retrieved.</param>
 		/// <returns>The value in the cache, or the value entered.</returns>
-		public TValue GetOrdAdd(TKey key, TValue value)
+		public TValue GetOrAdd(TKey key, TValue value)
 		{
 			lock (SyncRoot)
 			{

@@ -7,7 +7,7 @@ namespace Framework.Caching
     {
         bool TryGetValue<TValue>(string key, out TValue value);
 
-        TValue GetOrdAdd<TValue>(string key, TValue value);
+        TValue GetOrAdd<TValue>(string key, TValue value);
 
         void Put<TValue>(string key, TValue value);
 

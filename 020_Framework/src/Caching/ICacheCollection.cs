@@ -7,7 +7,7 @@ namespace Framework.Caching
     {        
         bool TryGetValue(TKey key, out TValue value);
 
-        TValue GetOrdAdd(TKey key, TValue value);
+        TValue GetOrAdd(TKey key, TValue value);
 
         void Put(TKey key, TValue value);
 

@@ -42,7 +42,7 @@ namespace Framework.Caching
             return false;
         }
 
-        public TValue GetOrdAdd<TValue>(string key, TValue value)
+        public TValue GetOrAdd<TValue>(string key, TValue value)
         {
             if (Properties.Contains(key))
             {
