@@ -1,6 +1,8 @@
+using System;
 using System.Data;
 using System.Linq;
 using Framework;
+using Framework.Application.Data;
 using Framework.Integration;
 using Framework.Integration.InMemory;
 using Xunit;
@@ -77,6 +79,22 @@ namespace Eety.Tests.Application
             set.AcceptChanges();
             Assert.Equal(new[] { b }, set.ToArray());
             Assert.False(set.TryGetEntityState(a, out _));
+        }
+
+        [Fact]
+        public void ItemKeysWithTheSameJoinedTextStayDistinct()
+        {
+            Guid a = Guid.NewGuid(), b = Guid.NewGuid();
+            var set = new ItemSet(Guid.NewGuid(), new[] { a, b });
+            IItem first = set.Create(), second = set.Create();
+            first[a] = "p-q";
+            first[b] = "r";
+            second[a] = "p";
+            second[b] = "q-r";
+
+            Assert.False(first.Key.Equals(second.Key));
+            Assert.True(set.Insert(first));
+            Assert.True(set.Insert(second));
         }
 
         [Fact]

@@ -89,6 +89,26 @@ namespace Eety.Tests.Presentation
             Assert.False(model.CommitCommand.CanExecute(null));
         }
 
+        public class Contact
+        {
+            [System.ComponentModel.DataAnnotations.Required]
+            public string First { get; set; }
+
+            [System.ComponentModel.DataAnnotations.Required]
+            public string Second { get; set; }
+        }
+
+        [Fact]
+        public void ItemDoesNotCommitWhileAnEarlierValidatedPropertyStaysInvalid()
+        {
+            var model = new ItemViewModel<Contact>(new Contact { Second = "b" });
+
+            model.Dirty = true;
+            Assert.NotEqual(string.Empty, ((IDataErrorInfo)model)["First"]);
+            Assert.Equal(string.Empty, ((IDataErrorInfo)model)["Second"]);
+            Assert.False(model.CommitCommand.CanExecute(null));
+        }
+
         [Fact]
         public void LazyNodeLoadsOnExpandAndExpandingOpensAncestors()
         {

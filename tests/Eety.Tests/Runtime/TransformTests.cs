@@ -71,6 +71,12 @@ namespace Eety.Tests.Runtime
                 Engine.Insert(context, lines, new object[] { 1, 2, 30 }, new object[] { 2, 0, 60 }, new object[] { 3, 2, 5 });
 
                 Assert.Equal(new[] { new object[] { 1, 2, 30, 60, 20, 0 }, new object[] { 2, 0, 60, 0, 0, 1 }, new object[] { 3, 2, 5, 10, 45, 1 } }, Run(phase, context, lines));
+
+                // The designer's tokens keep both comparisons of a condition and the && joining them.
+                var tokens = new FormulaBuilder(Formula("V1 >= 2 && V2 < 10 ? 1 : 0", p[1], p[2])).Build();
+                Assert.Contains("&&", tokens);
+                Assert.Contains(">=", tokens);
+                Assert.Contains("<", tokens);
             }
         }
 
@@ -127,6 +133,8 @@ namespace Eety.Tests.Runtime
 
                 Assert.NotEqual(rows[0][1], rows[1][1]);
                 Assert.Equal(new[] { typeof(Guid), typeof(int), typeof(long), typeof(string) }, rows[0].Skip(1).Select(v => v.GetType()));
+                // Random bytes are read as two's complement for a signed byte.
+                Assert.Equal((sbyte)-1, BitConverterFactory.Create(new Property { DataType = DataType.SByte })(new byte[] { 0xFF }));
             }
         }
 

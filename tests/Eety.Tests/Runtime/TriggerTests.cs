@@ -68,6 +68,25 @@ namespace Eety.Tests.Runtime
         }
 
         [Fact]
+        public void AddedRowsContinueALongAutoIncrementKey()
+        {
+            using (var engine = new Engine())
+            {
+                var lines = engine.Class("Line", ("Id", DataType.Long), ("Name", DataType.String));
+                var csv = engine.Path(".csv");
+                File.WriteAllText(csv, "Id,Name\r\n1,a\r\n2,b\r\n");
+                var input = engine.Map(engine.File(Engine.Dsv, csv), lines, "lines", typeof(long), typeof(string));
+                input.Properties[0].AutoIncrement = true;
+                Trigger(input, new DataEntityAddRowsTriggerFactory(), ("Count", 2), ("Random", false), ("AutoIncrement", true));
+                var phase = engine.Phase<ExtractPhase>(input);
+                var context = DataContextFactory.Create(engine.Workflow);
+
+                Assert.Equal(TaskStatus.RanToCompletion, Run(new WorkflowExtractPhase(phase, context)));
+                Assert.Equal(new[] { new object[] { 1L, "a" }, new object[] { 2L, "b" }, new object[] { 3L, null }, new object[] { 4L, null } }, Engine.Rows(context, lines));
+            }
+        }
+
+        [Fact]
         public void LoadFillsDefaultValuesTruncatesConvertsBackOrStopsAtAnOverflow()
         {
             using (var engine = new Engine())

@@ -4,6 +4,7 @@ using CommonServiceLocator;
 using Eety.Tests.Runtime;
 using Framework.Application.Infrastructure;
 using Inject.Models;
+using Inject.Models.Runtime;
 using Inject.Modules;
 using Inject.Modules.Compiler.Integration;
 using Inject.Modules.Compiler.Presentation;
@@ -49,6 +50,10 @@ namespace Eety.Tests.Modules.Compiler
                 Assert.Equal(new[] { "people", "other" }, target.Mappings.Select(m => m.Name));
                 Assert.Same(target.Providers.Single().Connections.Single(), target.Mappings[1].Sources.Single().Connection);
                 Assert.Empty(new DataMappingImportListModel(target, target).Items);
+                // A new connection under a provider the target has can be imported; one it already holds can't.
+                var held = target.Providers.Single().Connections.Single();
+                Assert.True(ConnectionFactory.CanImport(new Connection { Provider = target.Providers.Single() }, target));
+                Assert.False(ConnectionFactory.CanImport(held, target));
             }
         }
     }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using Framework.Application.Data;
 using Framework.Application.Mysql;
+using Inject.Providers.Mysql;
 using Xunit;
 
 namespace Eety.Tests.Providers.Databases
@@ -26,6 +27,29 @@ namespace Eety.Tests.Providers.Databases
         protected override void CheckColumns(Dictionary<string, DataRow> columns)
         {
             Assert.Contains("n", (string)columns["note"]["DefaultValue"]);
+        }
+    }
+
+    /// <summary>
+    /// The schema provider's reading of the column rows, no server needed.
+    /// </summary>
+    public class MysqlSchemaProviderTests
+    {
+        private sealed class Columns : MysqlSchemaProvider
+        {
+            public bool Hidden(bool value)
+            {
+                var table = new DataTable();
+                table.Columns.Add("IsHidden", typeof(bool));
+                return IsHidden(table.Rows.Add(value));
+            }
+        }
+
+        [Fact]
+        public void ColumnsAreHiddenOnlyWhenTheirRowSaysSo()
+        {
+            Assert.False(new Columns().Hidden(false));
+            Assert.True(new Columns().Hidden(true));
         }
     }
 }

@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
+using Eety.Tests.Application;
 using Framework.Application.Data;
 using Framework.Application.PostgreSQL;
 using Xunit;
@@ -25,6 +28,31 @@ namespace Eety.Tests.Providers.Databases
         {
             Assert.StartsWith("nextval", (string)columns["id"]["COLUMN_DEFAULT"]);
             Assert.Equal("int4", columns["parent_id"]["UDT_NAME"]);
+        }
+
+        [Fact]
+        public void DeleteEmptiesATableThatHasAnAssociation()
+        {
+            if (Source == null)
+                return;
+            var association = Fake<IDataAssociation>.Of(m => m == "get_Name" || m == "get_Identifier" ? "eety_child_parent_id_fkey" : null);
+            var uid = Guid.NewGuid();
+            var child = Fake<IDataEntity>.Of(m => m == "GetDataSource" ? Source : m == "get_Name" || m == "get_Identifier" ? "eety_child"
+                : m == "get_Schema" ? "public" : m == "get_EntityUid" ? uid : m == "GetProperties" ? new List<IDataProperty>()
+                : m == "GetAssociations" ? new List<IDataAssociation> { association } : m.StartsWith("get_Can") ? (object)true : null);
+            using (var connection = DbProviderFactories.GetFactory("Npgsql").CreateConnection())
+            {
+                connection.ConnectionString = Db.Settings("EETY_PGSQL").ConnectionString;
+                connection.Open();
+                Db.Execute(connection, "INSERT INTO eety_child (parent_id, note) VALUES (1, 'a')");
+
+                Service.CreateDataManipulation(child).Delete();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = "SELECT COUNT(*) FROM eety_child";
+                    Assert.Equal(0L, Convert.ToInt64(command.ExecuteScalar()));
+                }
+            }
         }
     }
 }

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
+using Eety.Tests.Application;
 using Framework.Application.Data;
 using Framework.Application.MsAccess;
 using Framework.Application.Oracle;
@@ -74,6 +76,39 @@ namespace Eety.Tests.Providers.Databases
             Assert.StartsWith("CREATE TABLE [Orders] (\n[Id] INT IDENTITY(1,1) NOT NULL\n", new SqlServerQueryBuilder().BuildCreateStatement(entity));
             Assert.StartsWith("CREATE TABLE [Orders] (\n[Id] INT IDENTITY(1,1) NOT NULL\n", new SqlServerCeQueryBuilder().BuildCreateStatement(entity));
             Assert.StartsWith("CREATE TABLE [Orders] (\n[Id] COUNTER NOT NULL\n", new MsAccessQueryBuilder().BuildCreateStatement(entity));
+        }
+
+        [Fact]
+        public void AddedColumnsTakeOneAddClauseEachWithNoParentheses()
+        {
+            var entity = new DataEntity { Name = "Orders", Identifier = "Orders" };
+            entity.Properties.Add(new DataProperty { Name = "A", Identifier = "A", IsNullable = true, TypeInfo = TypeInfo.Create(typeof(int)) });
+            entity.Properties.Add(new DataProperty { Name = "B", Identifier = "B", IsNullable = true, TypeInfo = TypeInfo.Create(typeof(int)) });
+
+            Assert.Equal("ALTER TABLE [Orders] ADD [A] INT NULL,\nADD [B] INT NULL;", new SqlServerQueryBuilder().BuildAddColumnStatement(entity));
+        }
+
+        private static IDataComposition Composition(IDataEntity source, IDataProperty from, IDataEntity target, IDataProperty to)
+        {
+            var reference = Fake<IDataReference>.Of(m => m == "GetSource" ? from : m == "GetTarget" ? to : null);
+            return Fake<IDataComposition>.Of(m => m == "GetSource" ? source : m == "GetTarget" ? target : m == "get_SourceName" ? source.Name
+                : m == "get_TargetName" ? target.Name : m == "GetReferences" ? new List<IDataReference> { reference } : (object)null);
+        }
+
+        [Fact]
+        public void ChainedCompositionsJoinEachTableOnce()
+        {
+            var lines = Db.Entity(null, "OrderLines", null);
+            var customers = Db.Entity(null, "Customers", null);
+            var compositions = new List<IDataComposition>
+            {
+                Composition(lines, Db.Property("OrderId", typeof(int)), Plain, Id),
+                Composition(Plain, Db.Property("CustomerId", typeof(int)), customers, Id)
+            };
+            var entity = Fake<IDataCompositeEntity>.Of(m => m == "GetCompositions" ? compositions : null);
+
+            Assert.Equal("[OrderLines] INNER JOIN [Orders] ON [OrderLines].[OrderId] = [Orders].[Id] INNER JOIN [Customers] ON [Orders].[CustomerId] = [Customers].[Id]",
+                new SqlServerProviderIdiom().JoinFormatter.Format(entity));
         }
 
         [Fact]

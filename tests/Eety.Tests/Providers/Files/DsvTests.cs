@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using Eety.Tests.Application;
+using Framework.Application.Data;
 using Framework.Application.Dsv;
 using Xunit;
 
@@ -42,6 +45,25 @@ namespace Eety.Tests.Providers.Files
 
                 Assert.Equal("Id;\"Name\";\"Note\"\r\n1;\"a;\"\"b\"\"\";\"\"\r\n2;\"c\";\"d\"\r\n", File.ReadAllText(model.HostName));
                 Assert.Equal(new[] { new object[] { 1, "a;\"b\"", null }, new object[] { 2, "c", "d" } }, model.Select(new DsvEntityService().CreateAdapter(model.Context, model.Entity)));
+            }
+        }
+
+        [Fact]
+        public void AppendedColumnsExtendTheHeaderAndKeepTheRows()
+        {
+            using (var model = Model(ColumnDelimiter.Semicolon, true))
+            {
+                File.WriteAllText(model.HostName, "Id;Name\r\n1;a\r\n");
+                var note = model.Entity.GetProperties()[2];
+
+                new DsvFactory().AppendColumns(Fake<IDataEntity>.Of(m => m switch
+                {
+                    "GetDataSource" => model.Source,
+                    "GetProperties" => new List<IDataProperty> { note },
+                    _ => null
+                }));
+
+                Assert.Equal("Id;Name;Note\r\n1;a\r\n", File.ReadAllText(model.HostName));
             }
         }
 

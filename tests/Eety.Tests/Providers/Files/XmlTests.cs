@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Xml;
+using Eety.Tests.Application;
 using Framework.Application.Data;
 using Framework.Application.Xml;
 using Xunit;
@@ -31,6 +32,28 @@ namespace Eety.Tests.Providers.Files
 
                 var rows = new XmlReaderService().GetTable(model.Entity).Rows.Cast<DataRow>();
                 Assert.Equal(new[] { new object[] { "1", "Ann" }, new object[] { "2", "O'Brien" } }, rows.Select(r => r.ItemArray));
+            }
+        }
+
+        [Fact]
+        public void ItemsOfAnEntityWithAStringKeyAreUpdatedByTheirKey()
+        {
+            using (var model = Model())
+            {
+                var key = Fake<IDataKey>.Of(m => new[] { model.Entity.GetProperties()[0].PropertyUid });
+                var entity = Fake<IDataEntity>.Of(m => m switch
+                {
+                    "get_Name" or "get_Identifier" => "People",
+                    "get_EntityUid" => model.Entity.EntityUid,
+                    "GetProperties" => model.Entity.GetProperties(),
+                    "GetDataSource" => model.Source,
+                    "GetKey" => key,
+                    _ => m.StartsWith("get_Can") ? true : null
+                });
+
+                new XmlEntityService().CreateAdapter(model.Context, entity).Update(new[] { model.Item("1", "Bob") });
+
+                Assert.Equal(new[] { new object[] { "1", "Bob" } }, model.Select(new XmlEntityService().CreateAdapter(model.Context, entity)));
             }
         }
 

@@ -90,6 +90,18 @@ namespace Eety.Tests.Providers.OData
         }
 
         [Fact]
+        public void AViewPageAfterTheFirstSkipsTheRowsBeforeIt()
+        {
+            var connection = Db.Connection("System.Data.OData", _Url);
+            var entity = Db.Entity(Db.Source(connection, "Container"), "Customers", null, Db.Property("Id", typeof(int)), Db.Property("Name", typeof(string)));
+
+            // The request is sent before the rows become a view; Mono has no AsDataView, so only the
+            // query is checked.
+            Record.Exception(() => new ODataEntityService().CreateDataView(entity).Select(21, 10));
+            Assert.Equal("?$top=10&$skip=20", _Query);
+        }
+
+        [Fact]
         public void ThePlugInListsTheServiceAndItsEntitySetsAsReadOnlyEntities()
         {
             var connection = new Inject.Models.Runtime.Connection { Provider = Plugins.Plugins.Provider("OData"), HostName = _Url };
