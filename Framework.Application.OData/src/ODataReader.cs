@@ -14,17 +14,11 @@ namespace Framework.Application.OData
     public sealed class ODataReader : IEnumerable<ODataEntry>, IDisposable
     {
         private readonly Uri _Uri;
-        private readonly BlockingCollection<ODataEntry> _Queue;
         private readonly CancellationTokenSource _Cancellation;
         
         private Uri Uri
         {
             get { return _Uri; }
-        }
-
-        private BlockingCollection<ODataEntry> Queue
-        {
-            get { return _Queue; }
         }
 
         private CancellationTokenSource Cancellation
@@ -36,7 +30,6 @@ namespace Framework.Application.OData
         {
             _Uri = uri;
             _Cancellation = cancellation;
-            _Queue = new BlockingCollection<ODataEntry>();
         }
 
         public IEnumerator<ODataEntry> GetEnumerator()
@@ -78,8 +71,8 @@ namespace Framework.Application.OData
 
         public void Dispose()
         {
-            // Only the queue is disposed; the cancellation source still belongs to the caller.
-            Queue.Dispose();
+            // Nothing to release: each enumeration disposes its own queue, and the cancellation
+            // source belongs to the caller.
         }
     }
 }
