@@ -91,16 +91,9 @@ namespace Framework.Caching
 		/// <param name="value">An object that specifies the value being put.</param>
 		public void Put(TKey key, TValue value)
 		{
-			// Both branches add or update the entry in a single atomic call.
-			if (!Cache.ContainsKey(key))
-			{
-				Cache.AddOrUpdate(key, new System.WeakReference(value, false), (k, existing) => { existing.Target = value; return existing; });
-			}
-			else
-			{
-				// An existing entry is reused, including one whose target was already collected.
-				Cache.AddOrUpdate(key, new System.WeakReference(value, false), (k, existing) => { existing.Target = value; return existing; });
-			}
+			// The entry is added or updated in a single atomic call. An existing entry is reused,
+			// including one whose target was already collected.
+			Cache.AddOrUpdate(key, new System.WeakReference(value, false), (k, existing) => { existing.Target = value; return existing; });
 		}
 
 		#endregion Put
