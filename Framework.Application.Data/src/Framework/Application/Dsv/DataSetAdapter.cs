@@ -100,20 +100,12 @@ namespace Framework.Application.Dsv
         private System.Data.DataRow FindRow(System.Data.DataTable table, IItem item)
         {
             var properties = Entity.GetProperties();
-            Guid[] keys = Entity.GetKey().Keys;
+            var keys = Entity.GetKey().Keys.Select(key => properties.Single(p => p.PropertyUid == key)).ToArray();
 
             foreach (System.Data.DataRow row in table.Rows)
             {
-                if (row.RowState == System.Data.DataRowState.Deleted) continue;
-
-                bool match = true;
-                foreach (Guid key in keys)
-                {
-                    IDataProperty property = properties.Single(p => p.PropertyUid == key);
-                    if (!object.Equals(row[property.Name], item[key])) { match = false; break; }
-                }
-
-                if (match) return row;
+                if (row.RowState != System.Data.DataRowState.Deleted && keys.All(p => object.Equals(row[p.Name], item[p.PropertyUid])))
+                    return row;
             }
 
             return null;
