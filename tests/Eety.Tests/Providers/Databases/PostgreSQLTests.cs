@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using Eety.Tests.Application;
 using Framework.Application.Data;
 using Framework.Application.PostgreSQL;
@@ -40,10 +39,8 @@ namespace Eety.Tests.Providers.Databases
             var child = Fake<IDataEntity>.Of(m => m == "GetDataSource" ? Source : m == "get_Name" || m == "get_Identifier" ? "eety_child"
                 : m == "get_Schema" ? "public" : m == "get_EntityUid" ? uid : m == "GetProperties" ? new List<IDataProperty>()
                 : m == "GetAssociations" ? new List<IDataAssociation> { association } : m.StartsWith("get_Can") ? (object)true : null);
-            using (var connection = DbProviderFactories.GetFactory("Npgsql").CreateConnection())
+            using (var connection = Open())
             {
-                connection.ConnectionString = Db.Settings("EETY_PGSQL").ConnectionString;
-                connection.Open();
                 Db.Execute(connection, "INSERT INTO eety_child (parent_id, note) VALUES (1, 'a')");
 
                 Service.CreateDataManipulation(child).Delete();

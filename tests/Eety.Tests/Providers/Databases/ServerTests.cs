@@ -53,14 +53,18 @@ namespace Eety.Tests.Providers.Databases
                 Run(Drop);
         }
 
+        protected DbConnection Open()
+        {
+            var connection = DbProviderFactories.GetFactory(_Invariant).CreateConnection();
+            connection.ConnectionString = _ConnectionString;
+            connection.Open();
+            return connection;
+        }
+
         private void Run(string[] statements)
         {
-            using (var connection = DbProviderFactories.GetFactory(_Invariant).CreateConnection())
-            {
-                connection.ConnectionString = _ConnectionString;
-                connection.Open();
+            using (var connection = Open())
                 Db.Execute(connection, statements);
-            }
         }
 
         private static List<DataRow> Rows(DataTable table)
