@@ -84,7 +84,7 @@ namespace Framework.Messaging
 
 		public void Accept(T context)
 		{
-			if(this.Status == TaskStatus.Running)
+			if(this.Status != TaskStatus.WaitingForActivation && !this.Queue.IsAddingCompleted)
 				this.Queue.Add(context);
 		}
 

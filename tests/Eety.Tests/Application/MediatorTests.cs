@@ -71,9 +71,12 @@ namespace Eety.Tests.Application
             first.Start(new CancellationTokenSource());
             first.Accept(1);
             first.Accept(-1);
+            // Items accepted after a failed one are still consumed.
+            Assert.True(SpinWait.SpinUntil(() => first.Status == TaskStatus.Faulted, 5000));
+            first.Accept(2);
 
             Assert.Equal(TaskStatus.Faulted, first.Complete());
-            Assert.Equal(new[] { 1 }, last.Items);
+            Assert.Equal(new[] { 1, 2 }, last.Items);
         }
     }
 }
