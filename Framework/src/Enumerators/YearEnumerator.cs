@@ -50,15 +50,14 @@ namespace Framework.Enumerators
         /// </returns>
         public override bool MoveNext()
         {
-            // Only years are compared, and the check runs before stepping. A range within one year
-            // yields false on the first call, so Current is never confirmed.
-            if (Current.Year >= End.Year)
-            {
-                return false;
-            }
-
+            // The first call confirms Start. Only years are compared before each later step.
             if (MustIncrement)
             {
+                if (Current.Year >= End.Year)
+                {
+                    return false;
+                }
+
                 // AddYears turns 29 Feb into 28 Feb in years that are not leap years.
                 Current = Current.AddYears(1);
             }
@@ -78,15 +77,14 @@ namespace Framework.Enumerators
         /// </returns>
         public override bool MovePrev()
         {
-            // Like MoveNext, the year check comes before the first-call flag, so the starting year
-            // is reported only when another year lies beyond it.
-            if (Current.Year <= Start.Year)
-            {
-                return false;
-            }
-
+            // Like MoveNext, the first call confirms the starting date.
             if (MustIncrement)
             {
+                if (Current.Year <= Start.Year)
+                {
+                    return false;
+                }
+
                 Current = Current.AddYears(-1);
             }
 
