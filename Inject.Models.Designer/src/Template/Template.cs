@@ -26,9 +26,8 @@ namespace Inject.Models.Designer.Template
 
         protected Template(Template original) : base(original)
         {
-            // Content is assigned by reference, so a clone shares the same content tree as the
-            // original.
-            Content = original.Content;
+            // The clone gets its own copy of the content tree.
+            Content = (ContentTemplate)original.Content?.Clone();
         }
 
         public Template()
