@@ -36,6 +36,8 @@ namespace Eety.Tests.Grammars
             Assert.Equal(10, Evaluate<int>("2 * 3 >= 6 ? 10 : 20", out valuable));
             Assert.Equal(20, Evaluate<int>("7 % 4 != 3 ? 10 : 20", out valuable));
             Assert.Equal(true, Evaluate<bool>("false || true ? true : false", out valuable));
+            Assert.Equal(10, Evaluate<int>("1 < 2 && 3 > 2 ? 10 : 20", out valuable));
+            Assert.Equal(20, Evaluate<int>("1 > 2 || 3 < 2 ? 10 : 20", out valuable));
             Assert.Equal(42, Evaluate<int>("42", out valuable));
             Assert.IsType<Constant<int>>(valuable);
             Assert.Equal(new DateTime(2020, 1, 2), Evaluate<DateTime>("#2020-01-02#", out valuable));

@@ -10,8 +10,8 @@ namespace Inject.Models.Grammars
 {
     /// <summary>
     /// Builds an expression tree for one target variable of type TResult. Every operand, including
-    /// those under comparisons and logical operators, is built as TResult, so a formula works over
-    /// a single value type.
+    /// those under comparisons, is built as TResult, so a formula works over a single value type;
+    /// the operands of logical operators are Boolean.
     /// </summary>
     public class GrammarTreeVisitor<TResult>
     {
@@ -244,28 +244,27 @@ namespace Inject.Models.Grammars
         }
 
         /// <summary>
-        /// Operands are built through CreateExpression as TResult rather than as Boolean
-        /// sub-expressions. A nested comparison under AND or OR therefore goes to the leaf branch
-        /// and is converted from text.
+        /// Operands are built as Boolean: a comparison or a nested AND or OR as its expression, any
+        /// other operand as a literal converted from its text.
         /// </summary>
         public Expression<Boolean> CreateLogicalExpression(CommonTree ast)
         {
-            Func<TResult, TResult, Boolean> @operator;
+            Func<Boolean, Boolean, Boolean> @operator;
             switch (ast.Type)
             {
                 case FormulaParser.LAND:
-                    @operator = LogicalBinaryOperatorLocator<TResult, TResult>.And;
+                    @operator = LogicalBinaryOperatorLocator<Boolean, Boolean>.And;
                     break;
                 case FormulaParser.LOR:
-                    @operator = LogicalBinaryOperatorLocator<TResult, TResult>.Or;
+                    @operator = LogicalBinaryOperatorLocator<Boolean, Boolean>.Or;
                     break;
                 default:
                     return null;
             }
-            return new BooleanBinaryExpression<TResult, TResult>(
+            return new BooleanBinaryExpression<Boolean, Boolean>(
                 @operator,
-                CreateExpression((CommonTree)ast.GetChild(0)),
-                CreateExpression((CommonTree)ast.GetChild(1)));
+                CreateBooleanExpression((CommonTree)ast.GetChild(0)) ?? Literal<Boolean>.Create(ast.GetChild(0).Text),
+                CreateBooleanExpression((CommonTree)ast.GetChild(1)) ?? Literal<Boolean>.Create(ast.GetChild(1).Text));
         }
 
         #region Match Type
