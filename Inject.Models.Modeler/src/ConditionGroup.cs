@@ -20,10 +20,11 @@ namespace Inject.Models.Modeler
         }
 
         /// <summary>
-        /// Children are cloned deeply, but their filter and conjunction are not reassigned, as this
-        /// list does no bookkeeping.
+        /// The group's own conjunction is copied and children are cloned deeply, but their filter
+        /// is not reassigned, as this list does no bookkeeping.
         /// </summary>
         protected ConditionGroup(ConditionGroup original)
+            : base(original)
         {
             _Conditions = new ObservableList<Condition>();
             foreach (Condition condition in original.Conditions)

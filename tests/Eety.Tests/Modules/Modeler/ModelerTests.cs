@@ -199,6 +199,10 @@ namespace Eety.Tests.Modules.Modeler
             Assert.Equal(new Condition[] { first, second }, filter.Conditions);
             Assert.Equal(ConjunctionType.None, first.Conjunction);
             Assert.Equal(ConjunctionType.And, second.Conjunction);
+
+            // A copied filter keeps each condition's conjunction, a group's too.
+            filter.Conditions.Add(new ConditionGroup { Conjunction = ConjunctionType.Or });
+            Assert.Equal(ConjunctionType.Or, filter.Clone().Conditions[2].Conjunction);
         }
 
         [Fact]
