@@ -29,8 +29,10 @@ namespace Inject.Models.Runtime
             : base(original)
         {
             Identifier = original.Identifier;
-            // The clone's trigger collection is built from the original's triggers.
-            _Triggers = new TriggerCollection<T>(original.Triggers);
+            // The clone owns its trigger collection, which holds the original's triggers.
+            _Triggers = new TriggerCollection<T>(this);
+            foreach (var trigger in original.Triggers)
+                _Triggers.Add(trigger);
         }
         
         public void RaiseTriggers(TriggerTask task, TriggerEvent evt, object sender, object arg)
