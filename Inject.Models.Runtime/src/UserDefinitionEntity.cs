@@ -38,5 +38,10 @@ namespace Inject.Models.Runtime
         {
             return new UserDefinitionEntity(this);
         }
+
+        protected override UserDefinition DoClone()
+        {
+            return new UserDefinitionEntity(this);
+        }
     }
 }

@@ -41,6 +41,17 @@ namespace Eety.Tests.Models
         }
 
         [Fact]
+        public void AClonedConnectionKeepsItsCompositeDefinitions()
+        {
+            var connection = new Connection();
+            connection.Definitions.Add(new UserDefinitionEntity { Entity = new DataCompositeEntity(), SourceName = "sales" });
+
+            var copy = Assert.IsType<UserDefinitionEntity>(Assert.Single(connection.Clone().Definitions));
+            Assert.Equal("sales", copy.SourceName);
+            Assert.True(copy.Entity.IsComposite);
+        }
+
+        [Fact]
         public void MappedPropertyTakesItsTypeFromTheModel()
         {
             var model = new Model();
