@@ -113,14 +113,14 @@ namespace Inject.Modules.Compiler.Integration
                 return false;
             }
 
-            if (target.Mappings.Count == 0)         // mappings can be always imported into an application without any defined mapping
-            {
-                return true;
-            }
-
             if (target.Model == null)               // target application has no model assigned, so it cannot be determined
             {
                 return false;
+            }
+
+            if (target.Mappings.Count == 0)         // mappings can be always imported into an application with a model and without any defined mapping
+            {
+                return true;
             }
 
 

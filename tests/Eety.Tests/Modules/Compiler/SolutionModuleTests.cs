@@ -50,6 +50,8 @@ namespace Eety.Tests.Modules.Compiler
                 Assert.Equal(new[] { "people", "other" }, target.Mappings.Select(m => m.Name));
                 Assert.Same(target.Providers.Single().Connections.Single(), target.Mappings[1].Sources.Single().Connection);
                 Assert.Empty(new DataMappingImportListModel(target, target).Items);
+                // An application with no model takes no mapping, even with no mappings of its own.
+                Assert.Empty(new DataMappingImportListModel(new Inject.Models.Runtime.Application(), source.Application).Items);
                 // A new connection under a provider the target has can be imported; one it already holds can't.
                 var held = target.Providers.Single().Connections.Single();
                 Assert.True(ConnectionFactory.CanImport(new Connection { Provider = target.Providers.Single() }, target));
