@@ -52,7 +52,7 @@ namespace Inject.Runtime
 
         public override Trigger<DataEntity> Create(MappingElementTrigger<DataEntity, DataEntityMapping> trigger, DataEntity entity, DataEntityMapping mapping)
         {
-            return new DataEntityAddRowsTrigger(Name, Priority, entity, trigger.GetArgument<Int32>(Count), trigger.GetArgument<Boolean>(Random), GetAutoIncrement(trigger));
+            return new DataEntityAddRowsTrigger(Name, trigger.Priority, entity, trigger.GetArgument<Int32>(Count), trigger.GetArgument<Boolean>(Random), GetAutoIncrement(trigger));
         }
     }
 }

@@ -83,6 +83,11 @@ namespace Eety.Tests.Runtime
 
                 Assert.Equal(TaskStatus.RanToCompletion, Run(new WorkflowExtractPhase(phase, context)));
                 Assert.Equal(new[] { new object[] { 1L, "a" }, new object[] { 2L, "b" }, new object[] { 3L, null }, new object[] { 4L, null } }, Engine.Rows(context, lines));
+
+                // The trigger runs at the priority its mapping sets.
+                var configured = input.Triggers.Single();
+                configured.Priority = 5;
+                Assert.Equal(5, new DataEntityAddRowsTriggerFactory().Create(configured, new DataEntity(), input).Priority);
             }
         }
 
