@@ -17,6 +17,7 @@ namespace Inject.Runtime
     {
       // Constructing any instance resets the shared static Priority to 1.
       Priority = 1;
+      AddRange(TransformFactoryFactory.Create<Model>(TransformType.Model));
     }
   }
 
