@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.Common;
 using System.IO;
 using Framework.Application.Data;
@@ -97,6 +98,36 @@ namespace Eety.Tests.Application
 
             using (new DbConnectionScope())
                 Assert.Same(factory.Create().Connection, factory.Create().Connection);
+        }
+
+        /// <summary>
+        /// SQLite's factory, keeping the last connection it made.
+        /// </summary>
+        private sealed class Recording : DbProviderFactory
+        {
+            public DbConnection Last;
+
+            public override DbConnection CreateConnection()
+            {
+                return Last = DbProviderFactories.GetFactory(Invariant).CreateConnection();
+            }
+
+            public override System.Data.Common.DbDataAdapter CreateDataAdapter()
+            {
+                return DbProviderFactories.GetFactory(Invariant).CreateDataAdapter();
+            }
+        }
+
+        [Fact]
+        public void ATableReadOutsideAScopeClosesTheConnectionItOpened()
+        {
+            var factory = DbProviderFactoryLocator.Instance.ResolveOrRegister("Eety.Tests.Recording", () => new Recording());
+            Execute("INSERT INTO t VALUES (1)");
+
+            var table = new DataTableAdapter("Eety.Tests.Recording", _ConnectionString).Execute("SELECT v FROM t");
+
+            Assert.Equal(1L, Convert.ToInt64(table.Rows[0][0]));
+            Assert.Equal(ConnectionState.Closed, factory.Last.State);
         }
 
         [Fact]

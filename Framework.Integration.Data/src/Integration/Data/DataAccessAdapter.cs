@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using Framework.Application.Data;
 
 namespace Framework.Integration.Data
 {
@@ -61,13 +62,23 @@ namespace Framework.Integration.Data
             return Command.Invoke(command);
         }
         /// <summary>
-        /// The connection adapter is not disposed here, so whatever ExecuteCommand returns relies
-        /// on the connection staying open. Inside a DbConnectionScope the shared connection is
-        /// reused.
+        /// The connection adapter is disposed once the result is read, except for a reader, which
+        /// relies on the connection staying open (CommandBehavior.CloseConnection closes it with
+        /// the reader). Inside a DbConnectionScope the shared connection is reused.
         /// </summary>
         public TData Execute(string commandText)
         {
-            return Command.Invoke(this.Create(Factory.Create().Connection, commandText));
+            DbConnectionAdapter adapter = Factory.Create();
+            TData result = default(TData);
+            try
+            {
+                return result = Command.Invoke(this.Create(adapter.Connection, commandText));
+            }
+            finally
+            {
+                if (!(result is IDataReader))
+                    adapter.Dispose();
+            }
         }
 
         /// <summary>
