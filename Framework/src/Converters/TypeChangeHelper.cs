@@ -21,14 +21,11 @@ namespace Framework.Converters
             if (value == null || string.IsNullOrEmpty(value.ToString()))
                 return default(T);
 
-            try
-            {
-                return (T)Convert.ChangeType(value, typeof(T).GetNonNullableType(), CultureInfo.CurrentCulture);
-            }
-            catch
-            {
-                return default(T);
-            }
+            Type type = typeof(T).GetNonNullableType();
+            // Convert.ChangeType can't make an enum: it is parsed from its name or number.
+            if (type.IsEnum)
+                return (T)Enum.Parse(type, value.ToString());
+            return (T)Convert.ChangeType(value, type, CultureInfo.CurrentCulture);
         }
 
         public static T To<T>(object obj)

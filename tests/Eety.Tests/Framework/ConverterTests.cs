@@ -50,5 +50,13 @@ namespace Eety.Tests.Framework
             Assert.False(converter.TryConvert("x", null, CultureInfo.InvariantCulture, out _));
             Assert.Equal(1, ValueConverterFactory.Create<bool, int>().Convert(true, null, null));
         }
+
+        [Fact]
+        public void ValuesChangeTypeIntoEnumsAndFailWhenTheyDontConvert()
+        {
+            Assert.Equal(DayOfWeek.Monday, TypeChangeHelper.ChangeType<DayOfWeek>("Monday"));
+            Assert.Equal(DayOfWeek.Monday, TypeChangeHelper.ChangeType(1, typeof(DayOfWeek?)));
+            Assert.Throws<FormatException>(() => TypeChangeHelper.ChangeType<int>("x"));
+        }
     }
 }
