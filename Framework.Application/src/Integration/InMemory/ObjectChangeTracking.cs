@@ -98,8 +98,8 @@ namespace Framework.Integration.InMemory
 			_Class = ClassCacheLocator.Current.GetOrAdd(typeof(TEntity));
 			_State = state;
 
-			// The baseline values are captured only here. A later reject restores the values the
-			// entity had when it started being tracked.
+			// The baseline values are captured here and refreshed on accept. A later reject restores
+			// the values the entity had when its changes were last accepted.
 			InitializeTracking(entity, memberTracking);
 		}
 
@@ -206,7 +206,7 @@ namespace Framework.Integration.InMemory
 
 		private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			// Only the name is recorded. Rejecting restores the construction-time value, whatever
+			// Only the name is recorded. Rejecting restores the last accepted value, whatever
 			// intermediate values the property had.
 			ChangedValues.Add(e.PropertyName);
 			State = EntityState.Modified;
@@ -266,6 +266,11 @@ namespace Framework.Integration.InMemory
 		{
 			if(ChangedValues.Count > 0)
 			{
+				foreach (string propertyName in ChangedValues)
+				{
+					if(Class.Properties.ContainsKey(propertyName) && OriginalValues.ContainsKey(propertyName))
+						OriginalValues[propertyName] = Class.Properties[propertyName].GetValue(Entity);
+				}
 				ChangedValues.Clear();
 			}
 
@@ -279,8 +284,6 @@ namespace Framework.Integration.InMemory
 				_RemoveFromMembers.Clear();
 			}
 
-			// OriginalValues is not refreshed. A property changed after this point is still
-			// restored to its construction-time value on reject.
 			State = EntityState.Unchanged;
 		}
 
