@@ -253,11 +253,11 @@ namespace Framework.Application.Data
                     if (!original.Equals(item))
                     {
                         // Conflict is a flag set: Merge is tested by bit, but Replace only as the
-                        // exact value.
+                        // exact value, which stores the incoming item in this set.
                         if ((conflict & ContextConflict.Merge) == ContextConflict.Merge)
                             item = original.Merge(item, conflict);
                         else if (conflict == ContextConflict.Replace)
-                            item = original;
+                            item.Set = this;
 
                         // Example: with Union and no conflict flags, a differing copy of a stored
                         // key replaces it and is marked Modified unless its own State is Added.

@@ -114,6 +114,29 @@ namespace Eety.Tests.Application
             Assert.Equal("a", person.Name);
             Assert.Empty(person.Pets);
             Assert.Equal(EntityState.Unchanged, state);
+
+            // Discarding goes back to the last accepted value.
+            person.Name = "c";
+            set.AcceptChanges();
+            person.Name = "d";
+            set.DiscardChanges(person);
+            Assert.Equal("c", person.Name);
+        }
+
+        [Fact]
+        public void AReplacingMergeStoresTheIncomingItem()
+        {
+            Guid key = Guid.NewGuid(), value = Guid.NewGuid();
+            var set = new ItemSet(Guid.NewGuid(), new[] { key });
+            IItem stored = set.Create(), incoming = set.Create();
+            stored[key] = incoming[key] = 1;
+            stored[value] = "old";
+            incoming[value] = "new";
+            set.Add(stored, ContextAggregation.Intersection, ContextConflict.Replace);
+
+            set.Add(incoming, ContextAggregation.Intersection, ContextConflict.Replace);
+
+            Assert.Equal("new", set.Single(incoming.Key)[value]);
         }
     }
 }
