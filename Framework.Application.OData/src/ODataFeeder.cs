@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
+using System.Threading;
 using Microsoft.Data.OData;
 
 namespace Framework.Application.OData
@@ -22,11 +23,14 @@ namespace Framework.Application.OData
             _Queue = queue;
         }
 
-        public void Read(Uri requestUri)
+        /// <summary>
+        /// Reading stops quietly at the next entry once the token is cancelled.
+        /// </summary>
+        public void Read(Uri requestUri, CancellationToken cancellation)
         {
             try
             {
-                ReadPage(requestUri);
+                ReadPage(requestUri, cancellation);
             }
             finally
             {
@@ -37,7 +41,7 @@ namespace Framework.Application.OData
             }
         }
 
-        private void ReadPage(Uri requestUri)
+        private void ReadPage(Uri requestUri, CancellationToken cancellation)
         {
             var odataResponse = new ClientHttpResponseMessage(requestUri);
             
@@ -45,7 +49,7 @@ namespace Framework.Application.OData
             {
                 Microsoft.Data.OData.ODataReader oDataFeedReader = odataReader.CreateODataFeedReader();
 
-                while (oDataFeedReader.Read())
+                while (!cancellation.IsCancellationRequested && oDataFeedReader.Read())
                 {
                     switch (oDataFeedReader.State)
                     {
@@ -66,7 +70,7 @@ namespace Framework.Application.OData
                                 // The next page is read recursively while the current reader is
                                 // still open. A long chain of pages nests that many calls and
                                 // keeps that many responses open.
-                                this.ReadPage(oDataFeed.NextPageLink);
+                                this.ReadPage(oDataFeed.NextPageLink, cancellation);
                             }
 
                             break;

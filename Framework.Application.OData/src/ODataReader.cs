@@ -37,11 +37,13 @@ namespace Framework.Application.OData
             // The feed is fetched again each time the enumerator is obtained, and every
             // enumeration fills a queue of its own.
             var queue = new BlockingCollection<ODataEntry>();
+            var stop = CancellationTokenSource.CreateLinkedTokenSource(Cancellation.Token);
             var task = new TaskFactory(Cancellation.Token).StartNew(() =>
             {
-                new ODataFeeder(queue).Read(Uri); }
+                new ODataFeeder(queue).Read(Uri, stop.Token); }
             );
 
+            using (stop)
             using (queue)
             using (task)
             {
@@ -56,9 +58,9 @@ namespace Framework.Application.OData
                 }
                 finally
                 {
-                    // The finally block waits for the producer, so any producer exception comes
-                    // out here as an AggregateException. If the consumer stops early, it blocks
-                    // until the rest of the feed has been read.
+                    // The finally block stops the producer at its next entry, then waits for it,
+                    // so any producer exception comes out here as an AggregateException.
+                    stop.Cancel();
                     task.Wait();
                 }
             }

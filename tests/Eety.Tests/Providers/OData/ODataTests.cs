@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Eety.Tests.Application;
 using Eety.Tests.Providers.Databases;
@@ -29,6 +30,7 @@ namespace Eety.Tests.Providers.OData
         private readonly HttpListener _Listener = new HttpListener();
         private readonly string _Url;
         private string _Query;
+        private readonly List<int> _Pages = new List<int>();
 
         /// <summary>
         /// A small OData v4 service on a free loopback port: its metadata and the Customers feed.
@@ -49,8 +51,16 @@ namespace Eety.Tests.Providers.OData
                     var metadata = context.Request.Url.AbsolutePath == "/$metadata";
                     if (!metadata)
                         _Query = Uri.UnescapeDataString(context.Request.Url.Query);
+                    // /Pages?p=N serves a feed of three pages of one customer each; page 2 answers late.
+                    var page = context.Request.Url.AbsolutePath == "/Pages" ? int.Parse(context.Request.QueryString["p"]) : 0;
+                    if (page > 0)
+                        _Pages.Add(page);
+                    if (page == 2)
+                        Thread.Sleep(500);
+                    var entries = page > 0 ? "{\"Id\":" + page + ",\"Name\":\"Ann\"}]" + (page < 3 ? ",\"@odata.nextLink\":\"" + _Url + "Pages?p=" + (page + 1) + "\"" : "")
+                        : "{\"Id\":1,\"Name\":\"Ann\"},{\"Id\":2,\"Name\":\"Bob\"}]";
                     var body = Encoding.UTF8.GetBytes(metadata ? Metadata : "{\"@odata.context\":\"" + _Url
-                        + "$metadata#Customers\",\"value\":[{\"Id\":1,\"Name\":\"Ann\"},{\"Id\":2,\"Name\":\"Bob\"}]}");
+                        + "$metadata#Customers\",\"value\":[" + entries + "}");
                     context.Response.ContentType = metadata ? "application/xml" : "application/json;odata.metadata=minimal";
                     context.Response.AddHeader("OData-Version", "4.0");
                     context.Response.OutputStream.Write(body, 0, body.Length);
@@ -99,6 +109,15 @@ namespace Eety.Tests.Providers.OData
             // query is checked.
             Record.Exception(() => new ODataEntityService().CreateDataView(entity).Select(21, 10));
             Assert.Equal("?$top=10&$skip=20", _Query);
+        }
+
+        [Fact]
+        public void AReaderStoppedEarlyReadsNoFurtherPages()
+        {
+            using (var reader = new ODataReader(new Uri(_Url + "Pages?p=1"), new CancellationTokenSource()))
+                Assert.Equal(1, reader.First().Properties.Single(p => p.Name == "Id").Value);
+
+            Assert.DoesNotContain(3, _Pages);
         }
 
         [Fact]
