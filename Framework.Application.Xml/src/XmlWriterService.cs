@@ -36,7 +36,7 @@ namespace Framework.Application.Xml
 
         private DataTable Create(IDataEntity entity)
         {
-            var dataTable = new DataTable();
+            var dataTable = new DataTable(entity.Identifier);
 
             foreach (var property in entity.GetProperties())
             {
@@ -84,8 +84,8 @@ namespace Framework.Application.Xml
             }
             else
             {
-                // The DataSet built here has unnamed tables, so GetTable's lookup by Identifier
-                // finds nothing in it.
+                // The DataSet built here names each table after its entity's Identifier, as
+                // GetTable looks it up.
                 dataSet = Create(source);
             }
 
@@ -105,11 +105,8 @@ namespace Framework.Application.Xml
         {
             var file = new DataFile(source.GetConnection());
 
-            // The file is never created here; when it is missing, changes are dropped.
-            if (file.Exists)
-            {
-                dataSet.WriteXml(file.FilePath, XmlWriteMode.WriteSchema);
-            }
+            // A missing file is created with the data.
+            dataSet.WriteXml(file.FilePath, XmlWriteMode.WriteSchema);
         }
 
         public void WriteData(IDataEntity entity, DataTable table)

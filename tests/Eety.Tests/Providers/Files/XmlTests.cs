@@ -32,6 +32,14 @@ namespace Eety.Tests.Providers.Files
 
                 var rows = new XmlReaderService().GetTable(model.Entity).Rows.Cast<DataRow>();
                 Assert.Equal(new[] { new object[] { "1", "Ann" }, new object[] { "2", "O'Brien" } }, rows.Select(r => r.ItemArray));
+
+                // A file that doesn't exist yet is written with the entity's table.
+                File.Delete(model.HostName);
+                table = writer.GetTable(model.Entity);
+                table.Rows.Add("3", "Bob");
+                writer.WriteData(model.Entity, table);
+                rows = new XmlReaderService().GetTable(model.Entity).Rows.Cast<DataRow>();
+                Assert.Equal(new[] { new object[] { "3", "Bob" } }, rows.Select(r => r.ItemArray));
             }
         }
 
