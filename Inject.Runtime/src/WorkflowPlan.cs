@@ -79,12 +79,16 @@ namespace Inject.Runtime
 
             // Children are always added in extract, transform, load order, so the tree reads in
             // execution order whatever order GetPhase finds them.
+            var extract = item.GetPhase<ExtractPhase>();
             var transform = item.GetPhase<TransformPhase>();
-            node.Children.Add(this.BuildExtractPhase(item.GetPhase<ExtractPhase>()));
-            // The transform phase is optional.
+            var load = item.GetPhase<LoadPhase>();
+            // Each phase is optional, as the run skips a missing one.
+            if (extract != null)
+                node.Children.Add(this.BuildExtractPhase(extract));
             if (transform != null)
                 node.Children.Add(this.BuildTransformPhase(transform));
-            node.Children.Add(this.BuildSavePhase(item.GetPhase<LoadPhase>()));
+            if (load != null)
+                node.Children.Add(this.BuildSavePhase(load));
 
             node.Expanded = true;
 

@@ -187,6 +187,10 @@ namespace Eety.Tests.Runtime
                     source.Children.OfType<ITriggerPlanItem>().Select(t => t.Type));
                 var property = source.Children.Except(source.Children.OfType<ITriggerPlanItem>()).Single().Children.Single();
                 Assert.Equal(new[] { typeof(DataPropertyTruncateTrigger), typeof(DataPropertyLoadConverterTrigger) }, property.Children.Cast<ITriggerPlanItem>().Select(t => t.Type));
+
+                // A workflow without an extract phase is planned from its load alone.
+                engine.Workflow.Phases.Remove(engine.Workflow.GetPhase<ExtractPhase>());
+                Assert.IsType<WorkflowPlanItem<LoadPhase>>(Assert.Single(Assert.Single(new WorkflowPlan(engine.Workflow).Items).Children));
             }
         }
     }
