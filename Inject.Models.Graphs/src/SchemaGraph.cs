@@ -20,10 +20,13 @@ namespace Inject.Models.Graphs
     public sealed class SchemaGraph : BidirectionalGraph<EntityNode, EntityEdge>
     {
         /// <summary>
-        /// Reverse topological order. QuickGraph throws if the graph has a cycle.
+        /// Reverse topological order. A graph with a cycle, such as two entities associated both
+        /// ways or a self-association, has none, and keeps the order its nodes were added in.
         /// </summary>
         public IEnumerable<EntityNode> TopologicalSort()
         {
+            if (!this.IsDirectedAcyclicGraph())
+                return this.Vertices.ToList();
             var sort = new TopologicalSortAlgorithm<EntityNode, EntityEdge>(this);
             sort.Compute();
             return sort.SortedVertices.Reverse().ToList();

@@ -85,7 +85,7 @@ namespace Inject.Models.Graphs.Presentation
         /// </summary>
         private void OnAddComposite(Object current)
         {
-            // TopologicalSort throws if the graph has a cycle.
+            // A graph with a cycle keeps the order its nodes were added in.
             var selected = this.Graph.TopologicalSort().Where(v => v.Properties.Count(p => p.IsChecked) > 0).ToList();
             // The name is "Join " plus the centre entity's name, e.g. "Join Orders".
             var newEntity = new Runtime.DataCompositeEntity(String.Format("Join {0}", this.Item.Name), this.Item.Source.Connection.Provider, this.Graph.GetCompletePath(selected).Select(e => e.Association));
