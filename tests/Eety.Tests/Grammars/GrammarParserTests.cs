@@ -40,6 +40,7 @@ namespace Eety.Tests.Grammars
             Assert.Equal(20, Evaluate<int>("1 > 2 || 3 < 2 ? 10 : 20", out valuable));
             Assert.Equal(42, Evaluate<int>("42", out valuable));
             Assert.IsType<Constant<int>>(valuable);
+            Assert.Equal(42L, Evaluate<long>("42", out valuable));
             Assert.Equal(new DateTime(2020, 1, 2), Evaluate<DateTime>("#2020-01-02#", out valuable));
         }
 

@@ -103,13 +103,17 @@ namespace Inject.Models.Grammars
         }
 
         /// <summary>
-        /// Only conditional or arithmetic roots produce an expression. Any other root, such as a
-        /// comparison or a literal of another type, leaves the expression null when the formula is
-        /// built.
+        /// Conditional and arithmetic roots produce their expression, and a literal of another type
+        /// its text converted to TResult. Any other root, such as a comparison, leaves the
+        /// expression null when the formula is built.
         /// </summary>
         public Formula<TResult> CreateFormula(IVariable<TResult> variable, CommonTree ast)
         {
             Expression<TResult> expression = null;
+            if (IsConstant(ast))
+            {
+                expression = Literal<TResult>.Create(ast.Text);
+            }
             if (IsConditionalExpression(ast))
             {
                 expression = CreateConditionalExpression(ast);
