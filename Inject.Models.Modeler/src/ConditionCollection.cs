@@ -49,6 +49,14 @@ namespace Inject.Models.Modeler
                 // A non-first entry without a link defaults to AND; an explicit OR is kept.
                 if (index > 0 && item.Conjunction == ConjunctionType.None)
                     item.Conjunction = ConjunctionType.And;
+                // A new first entry has nothing before it, and the one it displaces is joined
+                // with AND unless it carries a link.
+                if (index == 0)
+                {
+                    item.Conjunction = ConjunctionType.None;
+                    if (Count > 1 && this[1] != null && this[1].Conjunction == ConjunctionType.None)
+                        this[1].Conjunction = ConjunctionType.And;
+                }
             }
         }
 

@@ -203,6 +203,11 @@ namespace Eety.Tests.Modules.Modeler
             // A copied filter keeps each condition's conjunction, a group's too.
             filter.Conditions.Add(new ConditionGroup { Conjunction = ConjunctionType.Or });
             Assert.Equal(ConjunctionType.Or, filter.Clone().Conditions[2].Conjunction);
+
+            // A condition put first drops its link, and the one it displaces is joined with AND.
+            filter.Conditions.Insert(0, new ConditionGroup { Conjunction = ConjunctionType.Or });
+            Assert.Equal(ConjunctionType.None, filter.Conditions[0].Conjunction);
+            Assert.Equal(ConjunctionType.And, first.Conjunction);
         }
 
         [Fact]
