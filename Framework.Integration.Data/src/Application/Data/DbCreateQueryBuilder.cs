@@ -236,9 +236,7 @@ namespace Framework.Application.Data
                 {
                     if (c > 0)
                         builder.Append(',');
-                    // SourceName is written unformatted, while the target columns are passed
-                    // through the name formatter.
-                    builder.Append(references[c].SourceName);
+                    builder.Append(Names.Format(references[c].GetSource()));
                 }
 
                 builder.AppendFormat(") REFERENCES {0} (", Names.Format(assoctn.GetTarget()));

@@ -76,6 +76,17 @@ namespace Eety.Tests.Providers.Databases
             Assert.StartsWith("CREATE TABLE [Orders] (\n[Id] INT IDENTITY(1,1) NOT NULL\n", new SqlServerQueryBuilder().BuildCreateStatement(entity));
             Assert.StartsWith("CREATE TABLE [Orders] (\n[Id] INT IDENTITY(1,1) NOT NULL\n", new SqlServerCeQueryBuilder().BuildCreateStatement(entity));
             Assert.StartsWith("CREATE TABLE [Orders] (\n[Id] COUNTER NOT NULL\n", new MsAccessQueryBuilder().BuildCreateStatement(entity));
+
+            // A foreign key's columns are quoted on both sides.
+            var source = new DataSource();
+            source.Entities.Add(entity);
+            var lines = new DataEntity { Name = "Lines", Identifier = "Lines" };
+            lines.Properties.Add(new DataProperty { Name = "Order Id", Identifier = "Order Id", IsNullable = true, TypeInfo = TypeInfo.Create(typeof(int)) });
+            source.Entities.Add(lines);
+            var association = new DataAssociation { Identifier = "FK Lines", SourceName = "Lines", TargetName = "Orders" };
+            lines.Associations.Add(association);
+            association.References.Add(new DataReference { SourceName = "Order Id", TargetName = "Id" });
+            Assert.Contains(",CONSTRAINT FK_Lines FOREIGN KEY ([Order Id]) REFERENCES [Orders] ([Id])\n", new SqlServerQueryBuilder().BuildCreateStatement(lines));
         }
 
         [Fact]
