@@ -211,7 +211,8 @@ namespace Framework.Presentation
 
         private bool CanMoveToPosition(object @var)
         {
-            int position = (int)@var;
+            // WPF asks before the parameter is bound, with null, which gives no valid position.
+            int position = @var as int? ?? -1;
 
             return position >= 0 && position < Table.Rows.Count;
         }

@@ -397,7 +397,8 @@ namespace Framework.Presentation
 
         private bool CanMoveToPosition(object var)
         {
-            int position = (int)var;
+            // WPF asks before the parameter is bound, with null, which gives no valid position.
+            int position = var as int? ?? -1;
             // Counts only the items that pass the filter, so with 5 visible items the valid
             // positions are 0 to 4.
             return position >= 0 && position < DataView.Cast<IListViewItemModel<TEntity>>().Count();
