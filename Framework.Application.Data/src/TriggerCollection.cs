@@ -12,8 +12,8 @@ namespace Framework.Application.Data
     public class TriggerCollection<TTarget> : ObservableList<Trigger<TTarget>> where TTarget : class, IDataElement
     {
         /// <summary>
-        /// Set once in the constructor and never replaced, so copies made by the cloning
-        /// constructor share the same target element.
+        /// Set once in the constructor and never replaced; a copy made by the cloning constructor
+        /// takes the target it is given.
         /// </summary>
         private readonly IDataElement _Target;
 
@@ -37,10 +37,11 @@ namespace Framework.Application.Data
         }
 
         /// <summary>
-        /// Clones a new Instance of <see cref="TriggerCollection{TTarget}"/> from the original.
+        /// Clones a new Instance of <see cref="TriggerCollection{TTarget}"/> from the original, for
+        /// the given target.
         /// </summary>
-        public TriggerCollection(TriggerCollection<TTarget> original)
-            : this(original.Target)
+        public TriggerCollection(IDataElement target, TriggerCollection<TTarget> original)
+            : this(target)
         {
             foreach (var trigger in original)
                 Add(trigger);

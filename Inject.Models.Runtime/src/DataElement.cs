@@ -30,9 +30,7 @@ namespace Inject.Models.Runtime
         {
             Identifier = original.Identifier;
             // The clone owns its trigger collection, which holds the original's triggers.
-            _Triggers = new TriggerCollection<T>(this);
-            foreach (var trigger in original.Triggers)
-                _Triggers.Add(trigger);
+            _Triggers = new TriggerCollection<T>(this, original.Triggers);
         }
         
         public void RaiseTriggers(TriggerTask task, TriggerEvent evt, object sender, object arg)
