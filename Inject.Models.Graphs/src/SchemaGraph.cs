@@ -25,10 +25,15 @@ namespace Inject.Models.Graphs
         /// </summary>
         public IEnumerable<EntityNode> TopologicalSort()
         {
-            if (!this.IsDirectedAcyclicGraph())
-                return this.Vertices.ToList();
             var sort = new TopologicalSortAlgorithm<EntityNode, EntityEdge>(this);
-            sort.Compute();
+            try
+            {
+                sort.Compute();
+            }
+            catch (NonAcyclicGraphException)
+            {
+                return this.Vertices.ToList();
+            }
             return sort.SortedVertices.Reverse().ToList();
         }
 
