@@ -48,7 +48,7 @@ namespace Eety.Tests.Models.Graphs
             Assert.Equal(new[] { "Customers", "Lines" }, ends.Select(n => n.Entity.Name));
             Assert.Equal(new[] { "OrdersCustomers", "LinesOrders" }, graph.GetCompletePath(ends).Select(e => e.Name).OrderByDescending(n => n));
 
-            // An association back, or a self-association, makes a cycle: the nodes keep their order.
+            // An association back makes a cycle: the nodes keep their order.
             customers.Associations.Add(new DataAssociation { Name = "CustomersOrders", SourceName = "Customers", TargetName = "Orders" });
             graph.AddEdge(new EntityEdge(graph, customers.Associations.Single()));
             Assert.Equal(graph.Vertices, graph.TopologicalSort());
